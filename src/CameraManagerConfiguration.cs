@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using ElroRia.RiftWorlds.Camera.Scripts;
+using UnityEngine;
+
+/// <summary>
+/// Lists the cameras the manager handles.
+/// </summary>
+public class CameraManagerConfiguration : MonoBehaviour
+{
+    public List<SubordinateCamera> cameras = new List<SubordinateCamera>();
+}

@@ -1,0 +1,10 @@
+namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Events
+{
+    /// <summary>
+    /// React event with no payload; the type itself is the message.
+    /// </summary>
+    public class DisableReactEvent : global::React.ReactEvent
+    {
+
+    }
+}

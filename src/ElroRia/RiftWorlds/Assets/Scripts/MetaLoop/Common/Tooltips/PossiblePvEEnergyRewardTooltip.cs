@@ -1,0 +1,14 @@
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.impl;
+
+namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips
+{
+    /// <summary>
+    /// The prefab holds fixed content, so the context is not used.
+    /// </summary>
+    public class PossiblePvEEnergyRewardTooltip : AnimatedTooltip<PvEEnergyRewardEntity>
+    {
+        protected override void UpdateViewWithContext(PvEEnergyRewardEntity context)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using ElroRia.RiftWorlds.MetaLoop.Tutorial;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
+
+
+namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Tutorial.Tutorials.PvEStory
+{
+public class PvEStory02_01 : PvEStoryTutorial
+{
+	public PvEStory02_01() : base(TutorialGroups.PVE_STORY_2_1)
+	{}
+
+	protected override void CreateTutorial()
+	{
+		// One step shown when battle 201 starts; it completes when the battle ends or its box
+		// closes.
+		CreatePvEStoryTutorial(201, new PvEStoryStep(true, Characters.TRINITY, true, "pve_story_2_1"));
+	}
+}
+}

@@ -1,0 +1,28 @@
+using System;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Hero.HeroAttributeModifiers;
+using React;
+using UnityEngine;
+
+namespace React {
+	/// <summary>
+	/// Condition node that passes when Health reports the hero is invincible.
+	/// </summary>
+	[React.ReactNode(true, null, path = "Hero/Attribute Modifiers/Health/If/IsInvincible")]
+	[System.Serializable]
+	public class If_Health_IsInvincible : IfBase<ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Hero.HeroAttributeModifiers.Health> {
+
+		public override string ReflectedMethodName { get { return "IsInvincible"; } }
+
+		protected override bool ConditionCheck()
+		{	
+			// The answer is returned unchanged from Health.
+			return ReflectedObject.IsInvincible();
+		}
+		
+		public override string ToString ()
+		{
+			return base.ToString () + " " + String.Format ("[{0}.{1}]", "Health", "IsInvincible");
+		}
+		
+	}
+}

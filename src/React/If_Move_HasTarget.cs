@@ -1,0 +1,28 @@
+using System;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Effect;
+using React;
+using UnityEngine;
+
+namespace React {
+	/// <summary>
+	/// Condition node that passes when the Move effect reports a target.
+	/// </summary>
+	[React.ReactNode(true, null, path = "Effect/Move/If/HasTarget")]
+	[System.Serializable]
+	public class If_Move_HasTarget : IfBase<ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Effect.Move> {
+
+		public override string ReflectedMethodName { get { return "HasTarget"; } }
+
+		protected override bool ConditionCheck()
+		{	
+			// The answer is returned unchanged from Move.
+			return ReflectedObject.HasTarget();
+		}
+		
+		public override string ToString ()
+		{
+			return base.ToString () + " " + String.Format ("[{0}.{1}]", "Move", "HasTarget");
+		}
+		
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Skill.Damaging;
+using React;
+using UnityEngine;
+
+namespace React {
+	/// <summary>
+	/// Condition node that passes when Projectile reports a target.
+	/// </summary>
+	[React.ReactNode(true, null, path = "Damaging/Projectile/If/HasTarget")]
+	[System.Serializable]
+	public class If_Projectile_HasTarget : IfBase<Projectile> {
+
+		public override string ReflectedMethodName { get { return "HasTarget"; } }
+
+		protected override bool ConditionCheck()
+		{	
+			// The answer is returned unchanged from Projectile.
+			return ReflectedObject.HasTarget();
+		}
+		
+		public override string ToString ()
+		{
+			return base.ToString () + " " + String.Format ("[{0}.{1}]", "Projectile", "HasTarget");
+		}
+		
+	}
+}
