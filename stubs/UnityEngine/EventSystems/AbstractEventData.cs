@@ -1,0 +1,23 @@
+// Stand-in for the Unity engine: AbstractEventData, the base of the event data handed to handlers.
+namespace UnityEngine.EventSystems
+{
+    public abstract class AbstractEventData
+    {
+        protected bool m_Used;
+
+        public virtual bool used
+        {
+            get { return m_Used; }
+        }
+
+        public virtual void Use()
+        {
+            m_Used = true;
+        }
+
+        public virtual void Reset()
+        {
+            m_Used = false;
+        }
+    }
+}

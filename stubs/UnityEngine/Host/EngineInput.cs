@@ -1,0 +1,418 @@
+// Stand-in for the Unity engine: the host's touch input and text screen, used by the start program (not by
+// the game). It plays the part of the device's touch screen and the engine's input module.
+//
+// Paths: an object's hierarchy path from its scene root, names joined by '/', e.g. "Canvas/Home/PlayButton".
+// Only active objects count. When active siblings share a name, the first is written by its name and the
+// n-th (n >= 2) as "Name#n", e.g. "Canvas/List/Cell(Clone)#2".
+//
+// Screen() gives one line for every active object under an enabled Canvas (on the object or above it) that
+// shows something, in hierarchy order:
+//     PATH [image SPRITE] [button] [drag] [slider VALUE] [input "TEXT"] [dropdown "TEXT"] "TEXT"
+// Each part is there only when it applies, always in this order, separated by one space:
+//     [image SPRITE]     an enabled Image with a sprite, and the sprite's name;
+//     [button]           an enabled click handler (a Button or any IPointerClickHandler);
+//                        "[button disabled]" when it is a control that is not interactable;
+//     [drag]             an enabled drag handler (IBeginDragHandler or IDragHandler, e.g. a ScrollRect);
+//     [slider VALUE]     a Slider and its value (invariant culture, up to 3 decimals);
+//     [input "TEXT"]     an InputField and its text;
+//     [dropdown "TEXT"]  a Dropdown and its chosen option's text;
+//     "TEXT"             an enabled Text or TextMeshProUGUI with non-empty text.
+// Quoted text escapes \ as \\, " as \", and line breaks and tabs as \n, \r and \t.
+//
+// Click(path) taps the object: pointer down (to the first handler up its parents), up, then click when the
+// pressed object is also the click handler, as the engine's touch input does. Drag(from, to) presses on the
+// first object, moves the pointer to the second in a few steps, one frame apart (begin drag and drag to the
+// drag handler found up the first object's parents), and releases over the second object (pointer up, then
+// drop up the second object's parents, then end drag). The screen position of an object is the centre of its
+// rectangle (UI) or its position through Camera.main (other objects). While the host's pointer is on an
+// object, EventSystem.RaycastAll reports that object. Input is refused while the scene has an EventSystem
+// and none of them is active and enabled (the game blocks input that way); a scene with none takes input.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using TMPro;
+
+namespace UnityEngine
+{
+    public static class EngineInput
+    {
+        // Pointer moves between pressing on the first object and releasing over the second.
+        private const int DragSteps = 3;
+
+        public static string[] Screen()
+        {
+            List<string> lines = new List<string>();
+            foreach (KeyValuePair<string, Transform> root in Named(null))
+            {
+                Describe(root.Value, root.Key, false, lines);
+            }
+            return lines.ToArray();
+        }
+
+        public static bool Click(string path)
+        {
+            GameObject target = Find(path);
+            if (target == null)
+            {
+                return Refuse("click " + path + ": no active object at that path");
+            }
+            if (InputBlocked())
+            {
+                return Refuse("click " + path + ": input is blocked (the scene's EventSystem is inactive or disabled)");
+            }
+            PointerEventData data = Press(target);
+            try
+            {
+                GameObject pressed = data.pointerPress;
+                ExecuteEvents.Execute(pressed, data, ExecuteEvents.pointerUpHandler);
+                GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+                if (pressed != null && pressed == clickHandler)
+                {
+                    ExecuteEvents.Execute(pressed, data, ExecuteEvents.pointerClickHandler);
+                }
+                data.eligibleForClick = false;
+                data.pointerPress = null;
+                if (pressed == null)
+                {
+                    return Refuse("click " + path + ": nothing there or above it handles a tap");
+                }
+                if (clickHandler != null && !Interactable(clickHandler))
+                {
+                    return Refuse("click " + path + ": " + clickHandler.name + " is not interactable");
+                }
+                return true;
+            }
+            finally
+            {
+                EventSystem.s_PointerTarget = null;
+            }
+        }
+
+        public static bool Drag(string fromPath, string toPath)
+        {
+            GameObject from = Find(fromPath);
+            GameObject to = Find(toPath);
+            string what = "drag " + fromPath + " " + toPath + ": ";
+            if (from == null || to == null)
+            {
+                return Refuse(what + "no active object at " + (from == null ? fromPath : toPath));
+            }
+            if (InputBlocked())
+            {
+                return Refuse(what + "input is blocked (the scene's EventSystem is inactive or disabled)");
+            }
+            Vector2 start = ScreenPosition(from);
+            Vector2 end = ScreenPosition(to);
+            PointerEventData data = Press(from);
+            try
+            {
+                data.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(from) ?? ExecuteEvents.GetEventHandler<IBeginDragHandler>(from);
+                if (data.pointerDrag == null)
+                {
+                    ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
+                    return Refuse(what + "nothing at " + fromPath + " or above it handles a drag");
+                }
+                for (int step = 1; step <= DragSteps; step++)
+                {
+                    PlayerLoop.RunFrame();
+                    if (InputBlocked())
+                    {
+                        return Refuse(what + "input was blocked during the drag; the rest of it is lost");
+                    }
+                    Vector2 next = Vector2.Lerp(start, end, step / (float)DragSteps);
+                    data.delta = next - data.position;
+                    data.position = next;
+                    if (step == DragSteps)
+                    {
+                        PointAt(data, to);
+                    }
+                    if (!data.dragging)
+                    {
+                        ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.beginDragHandler);
+                        data.dragging = true;
+                    }
+                    if (data.pointerPress != null && data.pointerPress != data.pointerDrag)
+                    {
+                        ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
+                        data.eligibleForClick = false;
+                        data.pointerPress = null;
+                    }
+                    ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.dragHandler);
+                }
+                PlayerLoop.RunFrame();
+                if (InputBlocked())
+                {
+                    return Refuse(what + "input was blocked during the drag; the release is lost");
+                }
+                data.delta = Vector2.zero;
+                ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
+                GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(to);
+                if (data.pointerPress != null && data.pointerPress == clickHandler && data.eligibleForClick)
+                {
+                    ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerClickHandler);
+                }
+                else
+                {
+                    ExecuteEvents.ExecuteHierarchy(to, data, ExecuteEvents.dropHandler);
+                }
+                data.eligibleForClick = false;
+                data.pointerPress = null;
+                ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.endDragHandler);
+                data.dragging = false;
+                data.pointerDrag = null;
+                return true;
+            }
+            finally
+            {
+                EventSystem.s_PointerTarget = null;
+            }
+        }
+
+        // Puts the pointer down on the object: pointer down goes to the first handler up its parents, which
+        // becomes the pressed object (or else the click handler there does).
+        private static PointerEventData Press(GameObject target)
+        {
+            Vector2 position = ScreenPosition(target);
+            PointerEventData data = new PointerEventData(EventSystem.current)
+            {
+                position = position,
+                pressPosition = position,
+                delta = Vector2.zero,
+                eligibleForClick = true,
+                clickCount = 1
+            };
+            PointAt(data, target);
+            GameObject pressed = ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
+            data.pointerPress = pressed ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+            return data;
+        }
+
+        private static void PointAt(PointerEventData data, GameObject target)
+        {
+            data.pointerCurrentRaycast = new RaycastResult { gameObject = target };
+            data.pointerEnter = target;
+            EventSystem.s_PointerTarget = target;
+        }
+
+        private static bool Refuse(string why)
+        {
+            Debug.LogWarning(why);
+            return false;
+        }
+
+        private static bool InputBlocked()
+        {
+            List<EventSystem> all = EventSystem.AllInScene();
+            if (all.Count == 0)
+            {
+                return false;
+            }
+            foreach (EventSystem system in all)
+            {
+                if (system.isActiveAndEnabled)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private static bool Interactable(GameObject clickHandler)
+        {
+            foreach (Selectable selectable in clickHandler.GetComponents<Selectable>())
+            {
+                if (selectable is IPointerClickHandler && selectable.isActiveAndEnabled && !selectable.IsInteractable())
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private static Vector2 ScreenPosition(GameObject go)
+        {
+            RectTransform rect = go.transform as RectTransform;
+            if (UnderCanvas(go.transform))
+            {
+                Vector3 centre = rect != null ? rect.TransformPoint(rect.rect.center) : go.transform.position;
+                return RectTransformUtility.WorldToScreenPoint(null, centre);
+            }
+            return RectTransformUtility.WorldToScreenPoint(Camera.main, go.transform.position);
+        }
+
+        private static bool UnderCanvas(Transform t)
+        {
+            for (; t != null; t = t.parent)
+            {
+                if (HasCanvas(t))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static bool HasCanvas(Transform t)
+        {
+            Canvas canvas = t.GetComponent<Canvas>();
+            return canvas != null && canvas.enabled;
+        }
+
+        // The active object at the path, or null.
+        private static GameObject Find(string path)
+        {
+            Transform current = null;
+            foreach (string segment in path.Trim().Trim('/').Split('/'))
+            {
+                Transform next = null;
+                foreach (KeyValuePair<string, Transform> child in Named(current))
+                {
+                    if (child.Key == segment)
+                    {
+                        next = child.Value;
+                        break;
+                    }
+                }
+                if (next == null)
+                {
+                    return null;
+                }
+                current = next;
+            }
+            return current != null ? current.gameObject : null;
+        }
+
+        // The active children of parent (the scene's active roots for null), each with its path segment.
+        private static List<KeyValuePair<string, Transform>> Named(Transform parent)
+        {
+            List<Transform> children = new List<Transform>();
+            if (parent == null)
+            {
+                foreach (GameObject root in PlayerLoop.SceneRoots())
+                {
+                    children.Add(root.transform);
+                }
+            }
+            else
+            {
+                foreach (Transform child in parent)
+                {
+                    children.Add(child);
+                }
+            }
+            List<KeyValuePair<string, Transform>> named = new List<KeyValuePair<string, Transform>>();
+            Dictionary<string, int> seen = new Dictionary<string, int>();
+            foreach (Transform child in children)
+            {
+                if (!child.gameObject.activeInHierarchy)
+                {
+                    continue;
+                }
+                int count;
+                seen.TryGetValue(child.name, out count);
+                seen[child.name] = ++count;
+                named.Add(new KeyValuePair<string, Transform>(count == 1 ? child.name : child.name + "#" + count, child));
+            }
+            return named;
+        }
+
+        private static void Describe(Transform t, string path, bool underCanvas, List<string> lines)
+        {
+            underCanvas = underCanvas || HasCanvas(t);
+            if (underCanvas)
+            {
+                string shown = Shown(t.gameObject);
+                if (shown.Length > 0)
+                {
+                    lines.Add(path + shown);
+                }
+            }
+            foreach (KeyValuePair<string, Transform> child in Named(t))
+            {
+                Describe(child.Value, path + "/" + child.Key, underCanvas, lines);
+            }
+        }
+
+        // What the object shows, as the parts of its screen line after the path.
+        private static string Shown(GameObject go)
+        {
+            StringBuilder line = new StringBuilder();
+            Image image = Live(go.GetComponent<Image>());
+            if (image != null && image.sprite != null)
+            {
+                line.Append(" [image ").Append(image.sprite.name).Append(']');
+            }
+            if (Has<IPointerClickHandler>(go))
+            {
+                line.Append(Interactable(go) ? " [button]" : " [button disabled]");
+            }
+            if (Has<IBeginDragHandler>(go) || Has<IDragHandler>(go))
+            {
+                line.Append(" [drag]");
+            }
+            Slider slider = Live(go.GetComponent<Slider>());
+            if (slider != null)
+            {
+                line.Append(" [slider ").Append(slider.value.ToString("0.###", CultureInfo.InvariantCulture)).Append(']');
+            }
+            InputField input = Live(go.GetComponent<InputField>());
+            if (input != null)
+            {
+                line.Append(" [input ").Append(Quote(input.text)).Append(']');
+            }
+            Dropdown dropdown = Live(go.GetComponent<Dropdown>());
+            if (dropdown != null)
+            {
+                List<Dropdown.OptionData> options = dropdown.options;
+                string chosen = dropdown.value < options.Count && options[dropdown.value] != null ? options[dropdown.value].text : "";
+                line.Append(" [dropdown ").Append(Quote(chosen)).Append(']');
+            }
+            Text text = Live(go.GetComponent<Text>());
+            TMP_Text tmpText = Live(go.GetComponent<TMP_Text>());
+            string shownText = text != null ? text.text : tmpText != null ? tmpText.text : null;
+            if (!string.IsNullOrEmpty(shownText))
+            {
+                line.Append(' ').Append(Quote(shownText));
+            }
+            return line.ToString();
+        }
+
+        private static T Live<T>(T behaviour) where T : Behaviour
+        {
+            return behaviour != null && behaviour.isActiveAndEnabled ? behaviour : null;
+        }
+
+        private static bool Has<T>(GameObject go)
+        {
+            foreach (T handler in go.GetComponents<T>())
+            {
+                Behaviour behaviour = handler as Behaviour;
+                if (behaviour == null || behaviour.isActiveAndEnabled)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static string Quote(string text)
+        {
+            StringBuilder quoted = new StringBuilder("\"");
+            foreach (char c in text ?? "")
+            {
+                switch (c)
+                {
+                    case '\\': quoted.Append("\\\\"); break;
+                    case '"': quoted.Append("\\\""); break;
+                    case '\n': quoted.Append("\\n"); break;
+                    case '\r': quoted.Append("\\r"); break;
+                    case '\t': quoted.Append("\\t"); break;
+                    default: quoted.Append(c); break;
+                }
+            }
+            return quoted.Append('"').ToString();
+        }
+    }
+}

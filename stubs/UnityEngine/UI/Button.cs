@@ -1,0 +1,37 @@
+// Stand-in for the Unity engine: Button, a control whose onClick fires when a click reaches it while it is
+// active, enabled and interactable.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Button : Selectable, IPointerClickHandler
+    {
+        [Serializable]
+        public class ButtonClickedEvent : UnityEvent
+        {
+        }
+
+        [SerializeField] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+        public ButtonClickedEvent onClick
+        {
+            get { return m_OnClick; }
+            set { m_OnClick = value; }
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left)
+            {
+                return;
+            }
+            if (!IsActive() || !IsInteractable())
+            {
+                return;
+            }
+            m_OnClick.Invoke();
+        }
+    }
+}
