@@ -6,7 +6,7 @@ public class FrameLoopTests
 {
     public FrameLoopTests()
     {
-        PlayerLoop.Reset();
+        FreshGame.Reset();
     }
 
     [Fact]

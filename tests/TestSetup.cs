@@ -1,4 +1,24 @@
+using Core;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Manage;
+using UnityEngine;
 using Xunit;
 
-// The engine stand-in keeps one scene and one clock for the process, so tests run one at a time.
+// The engine stand-in and the registries keep one game per process, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A fresh engine and empty registries, as a new run of the program has them.
+/// </summary>
+internal static class FreshGame
+{
+    public static void Reset()
+    {
+        PlayerLoop.Reset();
+        ServiceRegistry.Reset();
+        ModelRegistry.Reset();
+        SignalRegistry.Reset();
+        ExternalDependenciesRegistry.Reset();
+        Modularity.Reset();
+    }
+}

@@ -1,7 +1,7 @@
 namespace ElroRia.RiftWorlds.Assets
 {
     using Com.Elroria.Riftworlds.Protobuf.Data.PvpBattle;
-    using Core.Localization;
+    using global::Core.Localization;
     using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase;
     using ElroRia.RiftWorlds.Communication;
     using ElroRia.RiftWorlds.Communication.Manage;

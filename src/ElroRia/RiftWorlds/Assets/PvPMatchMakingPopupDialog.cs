@@ -2,7 +2,7 @@ using Com.Elroria.Riftworlds.Protobuf.Data.Leaderboards;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Sound.Player;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Localization;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Assets;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;

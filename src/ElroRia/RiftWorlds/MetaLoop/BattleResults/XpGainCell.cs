@@ -86,7 +86,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleResults
             else
             {
                 UpdateXpBar(currentPercentage);
-                xpLabel.SetLabel("+" + xpGain.Gain + Core.Localization.Localize.Text("powerup_xp"));
+                xpLabel.SetLabel("+" + xpGain.Gain + global::Core.Localization.Localize.Text("powerup_xp"));
                 StartCoroutine(AnimateCell());
             }
         }

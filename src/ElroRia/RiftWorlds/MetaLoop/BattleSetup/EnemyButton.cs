@@ -1,4 +1,4 @@
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips;
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;

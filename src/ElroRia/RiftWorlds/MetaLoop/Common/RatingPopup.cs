@@ -128,7 +128,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common {
             // Close runs before the message box opens, so the confirmation opens after this popup
             // and the postpone signal in Close has already been dispatched.
             Close ();
-			MessageBoxContext messageBoxContext = new MessageBoxContext(MessageBoxTypes.Ok, MessageBoxAppearances.Standard, "rating_feedback_sent_title", Core.Localization.Localize.Text("rating_feedback_sent"), null);
+			MessageBoxContext messageBoxContext = new MessageBoxContext(MessageBoxTypes.Ok, MessageBoxAppearances.Standard, "rating_feedback_sent_title", global::Core.Localization.Localize.Text("rating_feedback_sent"), null);
 			SignalRegistry<GeneralUtilities.Helpers.PopupNames, RiftWorldsClient.UICommunication.WindowManager.TransitionContext>.Get<OpenPopupSignal>().Dispatch(GeneralUtilities.Helpers.PopupNames.MESSAGE_BOX_POPUP, messageBoxContext);
 
         }
@@ -206,7 +206,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common {
                     description.SetVisible(false);
                     title.SetLabel("rating_feedback_title");
                     sendFeedbackContainer.SetActive(true);
-                    feedbackInputField.PlaceHolder.text = Core.Localization.Localize.Text("rating_feedback_desc");
+                    feedbackInputField.PlaceHolder.text = global::Core.Localization.Localize.Text("rating_feedback_desc");
                     // Disabled on entry because the input starts empty until OnInputFieldChanged
                     // reports text.
                     sendFeedBackButton.SetEnabled(false);

@@ -4,7 +4,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common {
 	using EnhancedUI.EnhancedScroller;
 	using UI;
 	using UnityEngine;
-    using Helpers.Pooling;
+    using ElroRia.RiftWorlds.Helpers.Pooling;
 	using RiftWorldsClient.Helpers;
 	using Assets.Scripts.Helpers;
 	

@@ -1,7 +1,7 @@
 namespace ElroRia.RiftWorlds.MetaLoop.LevelUp
 {
     using System.Collections.Generic;
-    using Core.Localization;
+    using global::Core.Localization;
     using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rewards.Items;
     using ElroRia.RiftWorlds.Assets.Scripts.UI;
     using ElroRia.RiftWorlds.MetaLoop.BattleSetup;

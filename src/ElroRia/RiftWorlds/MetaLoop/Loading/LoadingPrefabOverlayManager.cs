@@ -5,7 +5,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Loading
     using ElroRia.RiftWorlds.Communication.Manage;
     using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
     using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
-    using Helpers.Pooling;
+    using ElroRia.RiftWorlds.Helpers.Pooling;
     using UnityEngine;
 
     /// <summary>

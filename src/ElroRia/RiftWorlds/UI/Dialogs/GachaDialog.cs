@@ -36,7 +36,7 @@ using ElroRia.RiftWorlds.MetaLoop.Gacha;
 using ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents;
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Services;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.TextureProvider;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.TextureProvider;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Helper;
 using ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.Builders.api;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers;

@@ -56,7 +56,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
         /// Kept from touch down, because a swipe is only recognised after the finger has moved away
         /// from the hero it started on.
         /// </summary>
-        private MathHelper.RVector2 touchStartPos = MathHelper.RVector2.Zero;
+        private RVector2 touchStartPos = RVector2.Zero;
 
         /// <summary>
         /// The grid-finished listener and the GridView must exist before BuildGridSignal is
@@ -108,12 +108,12 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
 
         #region UserActions
 
-        private void OnTouchDown(MathHelper.RVector2 TouchPosition)
+        private void OnTouchDown(RVector2 TouchPosition)
         {
             touchStartPos = TouchPosition;
         }
 
-        private void OnTouchUp(MathHelper.RVector2 TouchPosition)
+        private void OnTouchUp(RVector2 TouchPosition)
         {
         }
 
@@ -121,7 +121,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
         /// Picks up the hero under the touch-down point rather than the current point. Starting a
         /// swipe on an empty cell resets any selection.
         /// </summary>
-        private void OnSwipeStart(MathHelper.RVector2 TouchPosition)
+        private void OnSwipeStart(RVector2 TouchPosition)
         {
             var pos = PositionToScreenPoints(touchStartPos);
             var zone = GetZoneFromCell(pos);
@@ -141,7 +141,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
         /// Releasing outside the world area removes the dragged hero. Releasing inside moves it to
         /// a free zone near the release point, and an invalid target leaves it where it was.
         /// </summary>
-        private void OnSwipeEnd(MathHelper.RVector2 TouchPosition)
+        private void OnSwipeEnd(RVector2 TouchPosition)
         {
             if (draggedSpawnZone == SpawnZoneVO.INVALID || !isDragging)
             {
@@ -168,7 +168,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
             OnDragReset();
         }
 
-        private void OnGridDrag(MathHelper.RVector2 TouchPosition)
+        private void OnGridDrag(RVector2 TouchPosition)
         {
             if (draggedSpawnZone == SpawnZoneVO.INVALID || !isDragging)
             {
@@ -188,7 +188,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
         /// first tap selects a placed hero, and a second tap either switches the selection to
         /// another placed hero or places the selected one.
         /// </summary>
-        private void OnTap(MathHelper.RVector2 tapPosition)
+        private void OnTap(RVector2 tapPosition)
         {
             var position = PositionToScreenPoints(tapPosition);
 
@@ -254,7 +254,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
             }
         }
 
-        private void OnDrag(MathHelper.RVector2 vec, long heroId)
+        private void OnDrag(RVector2 vec, long heroId)
         {
             var position = PositionToScreenPoints(vec);
 
@@ -269,7 +269,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
         /// A drag from the hero bar brings a new hero, so no existing zone should be treated as its
         /// current position.
         /// </summary>
-        private void OnDragBegin(MathHelper.RVector2 t, long u)
+        private void OnDragBegin(RVector2 t, long u)
         {
             gridView.ClearHighlight();
             draggedSpawnZone = SpawnZoneVO.INVALID;
@@ -288,7 +288,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
             selectedHeroId = -1;
         }
 
-        private void OnDragEnded(MathHelper.RVector2 vec, long heroId)
+        private void OnDragEnded(RVector2 vec, long heroId)
         {
             var position = PositionToScreenPoints(vec);
 
@@ -364,7 +364,7 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
         /// Casts the screen point onto the horizontal plane through the grid, giving the world
         /// point under the finger.
         /// </summary>
-        private Vector3 PositionToScreenPoints(MathHelper.RVector2 position)
+        private Vector3 PositionToScreenPoints(RVector2 position)
         {
             Ray ray = CameraGameObjectProvider.Instance.ActiveCamera.Camera.ScreenPointToRay(position.ToVector2());
             float rayDistance;

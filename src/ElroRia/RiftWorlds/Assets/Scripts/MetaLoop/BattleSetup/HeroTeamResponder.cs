@@ -59,7 +59,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.BattleSetup
 					MessageBoxTypes.OK,
 					MessageBoxAppearances.Red,
 					"messagebox_title_information",
-					Core.Localization.Localize.Text("teamsetup_error_teamisfull"));
+					global::Core.Localization.Localize.Text("teamsetup_error_teamisfull"));
 				var openPopupSignal = SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>();
 				openPopupSignal.Dispatch(PopupNames.MessageBox, message);
 				return false;
@@ -72,7 +72,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.BattleSetup
 					MessageBoxTypes.OK,
 					MessageBoxAppearances.Red,
 					"popup_error",
-					Core.Localization.Localize.Text("teamsetup_error_twoheroesofsametype"));
+					global::Core.Localization.Localize.Text("teamsetup_error_twoheroesofsametype"));
 				var openPopupSignal = SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>();
 				openPopupSignal.Dispatch(PopupNames.MessageBox, message);
 				return false;

@@ -310,7 +310,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.HomeScreen
 
             // Width and height come from configuration, not the model, so layout works before the
             // asynchronous asset has loaded.
-            MathHelper.RVector3 characterBoundsSize = heroConfigurationVO.Externals.BoundsSize;
+            RVector3 characterBoundsSize = heroConfigurationVO.Externals.BoundsSize;
             // Centres the hero half its width away from the given edge: direction -1 places it
             // left of the edge, 1 right, 0 on it.
             float heroOffSetX = heroPositionX + (direction * characterBoundsSize.x / 2);

@@ -3,7 +3,7 @@ using ElroRia.RiftWorlds.Assets.Scripts.Balancing;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Entities;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Skill.ExecutionRules;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts;
 using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts.ExternalServices;
 using ElroRia.RiftWorlds.Battlefield.Scripts;

@@ -1,5 +1,5 @@
 using System;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;
 using UnityEngine;
 using UnityEngine.UI;

@@ -32,7 +32,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rewards.Items
 		public override string GetLocalizedDescription()
 		{
 			// The amount is passed as the argument of the "reward_pve_energy" text.
-			return Core.Localization.Localize.Text("reward_pve_energy", rewardEntity.Amount.ToString());
+			return global::Core.Localization.Localize.Text("reward_pve_energy", rewardEntity.Amount.ToString());
 		}
 
 		public override string GetAmountLabel()

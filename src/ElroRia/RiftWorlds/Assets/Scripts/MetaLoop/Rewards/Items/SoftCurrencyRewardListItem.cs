@@ -1,4 +1,4 @@
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips.Elements;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.impl;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;

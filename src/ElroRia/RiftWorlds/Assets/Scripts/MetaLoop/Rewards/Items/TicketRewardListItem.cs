@@ -1,5 +1,5 @@
 using Core.Localization;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips.Elements;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;

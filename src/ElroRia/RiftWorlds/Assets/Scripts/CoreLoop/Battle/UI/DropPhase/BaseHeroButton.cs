@@ -1,6 +1,6 @@
 using System;
 using DG.Tweening;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;

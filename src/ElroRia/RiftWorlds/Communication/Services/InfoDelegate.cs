@@ -1,0 +1,4 @@
+namespace ElroRia.RiftWorlds.Communication.Services
+{
+    public delegate void InfoDelegate(string message);
+}

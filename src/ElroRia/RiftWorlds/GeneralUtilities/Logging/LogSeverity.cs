@@ -1,0 +1,9 @@
+namespace ElroRia.RiftWorlds.GeneralUtilities.Logging
+{
+    public enum LogSeverity
+    {
+        MAJOR,
+        MINOR,
+        TRIVIAL
+    }
+}

@@ -1,0 +1,8 @@
+namespace ElroRia.RiftWorlds.GeneralUtilities.Logging
+{
+    public enum LogSeverityDetail
+    {
+        ADVANCED,
+        MEDIUM
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElroRia.RiftWorlds.GeneralUtilities.Logging
+{
+    public enum WarningCodes
+    {
+        UNABLE_TO_LOAD_RESOURCE
+    }
+}
