@@ -1,0 +1,206 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.GeneralUtilities.Logging;
+using ElroRia.RiftWorlds.Helpers.Pooling;
+using ElroRia.RiftWorlds.MetaLoop.WM;
+using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
+{
+    /// <summary>
+    /// The window manager. It opens dialogs and popups by name from their prefabs, keeps the stack of open
+    /// dialogs (back closes the top one and opens the one below again), and changes scenes. Input is blocked
+    /// while a view opens; the view lifts the block once it shows the player's data.
+    /// </summary>
+    public class UIManager : MonoBehaviour
+    {
+        private readonly List<DialogContainer> dialogStack = new List<DialogContainer>();
+        private readonly List<BasePopup> popups = new List<BasePopup>();
+        private readonly InteractionBlockController interactionBlockController = new InteractionBlockController();
+
+        public static UIManager Instance { get; private set; }
+
+        public IList<DialogContainer> DialogStack
+        {
+            get { return dialogStack; }
+        }
+
+        public BaseDialog CurrentDialog
+        {
+            get { return dialogStack.Count > 0 ? dialogStack[dialogStack.Count - 1].BaseDialog : null; }
+        }
+
+        public BasePopup CurrentPopup
+        {
+            get { return popups.Count > 0 ? popups[popups.Count - 1] : null; }
+        }
+
+        public SceneNames CurrentSceneState { get; private set; }
+
+        private void Awake()
+        {
+            Instance = this;
+            DontDestroyOnLoad(gameObject);
+            SceneNames scene;
+            CurrentSceneState = Enum.TryParse(SceneManager.GetActiveScene().name, out scene) ? scene : SceneNames.None;
+
+            interactionBlockController.Register();
+            SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().AddListener(OpenDialog);
+            SignalRegistry.Get<CloseDialogSignal>().AddListener(CloseDialog);
+            SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().AddListener(OpenPopup);
+            SignalRegistry<PopupDataVO>.Get<ShowPopupSignal>().AddListener(ShowMessage);
+            SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().AddListener(OpenScene);
+        }
+
+        private void OnDestroy()
+        {
+            interactionBlockController.UnRegister();
+            SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().RemoveListener(OpenDialog);
+            SignalRegistry.Get<CloseDialogSignal>().RemoveListener(CloseDialog);
+            SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().RemoveListener(OpenPopup);
+            SignalRegistry<PopupDataVO>.Get<ShowPopupSignal>().RemoveListener(ShowMessage);
+            SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().RemoveListener(OpenScene);
+            if (Instance == this)
+            {
+                Instance = null;
+            }
+        }
+
+        private void OpenDialog(DialogNames dialogName, TransitionContext context)
+        {
+            context = context ?? new TransitionContext();
+            BlockInput();
+            int open = dialogStack.FindIndex(container => container.BaseDialog.DialogName == dialogName);
+            if (context.ClearStack)
+            {
+                CloseDialogsAbove(-1);
+            }
+            else if (open >= 0)
+            {
+                // A dialog already on the stack is returned to, with the new context.
+                CloseDialogsAbove(open);
+                BaseDialog current = CurrentDialog;
+                if (current.gameObject.activeSelf)
+                {
+                    current.Hide();
+                }
+                current.SetContext(context, dialogName);
+                current.Open();
+                return;
+            }
+            else if (CurrentDialog != null)
+            {
+                CurrentDialog.Hide();
+            }
+
+            GameObject prefab = LoadPrefab(ExternalDependenciesRegistry.Get<IAssetPathProvider<DialogNames>>().GetAssetPath(dialogName));
+            BaseDialog dialog = prefab.Spawn().GetComponent<BaseDialog>();
+            dialogStack.Add(new DialogContainer(dialog, prefab));
+            dialog.SetContext(context, dialogName);
+            dialog.Open();
+        }
+
+        private void CloseDialog()
+        {
+            if (dialogStack.Count < 2)
+            {
+                Log.Warning(LogCategory.UI, 2, "No dialog to go back to from " + (CurrentDialog != null ? CurrentDialog.DialogName.ToString() : "none"));
+                return;
+            }
+            BlockInput();
+            CloseDialogsAbove(dialogStack.Count - 2);
+            CurrentDialog.Open();
+        }
+
+        private void CloseDialogsAbove(int index)
+        {
+            for (int i = dialogStack.Count - 1; i > index; i--)
+            {
+                BaseDialog dialog = dialogStack[i].BaseDialog;
+                dialogStack.RemoveAt(i);
+                dialog.Close();
+            }
+        }
+
+        private void OpenPopup(PopupNames popupName, TransitionContext context)
+        {
+            BlockInput();
+            GameObject prefab = LoadPrefab(ExternalDependenciesRegistry.Get<IAssetPathProvider<PopupNames>>().GetAssetPath(popupName));
+            BasePopup popup = prefab.Spawn().GetComponent<BasePopup>();
+            popups.Add(popup);
+            popup.OnPopupClosed = OnPopupClosed;
+            popup.SetContext(context ?? new TransitionContext(), popupName);
+            popup.Open();
+        }
+
+        private void OnPopupClosed(BasePopup popup)
+        {
+            popups.Remove(popup);
+            popup.OnPopupClosed = null;
+            SignalRegistry<PopupNames>.Get<ClosedPopupSignal>().Dispatch(popup.PopupName);
+        }
+
+        private void ShowMessage(PopupDataVO message)
+        {
+            OpenPopup(PopupNames.MessageBox, new MessageBoxContext(MessageBoxTypes.OkOnly, MessageBoxAppearances.Standard, message.Title, message.Text));
+        }
+
+        private void OpenScene(SceneNames scene, TransitionContext context)
+        {
+            StartCoroutine(LoadScene(scene));
+        }
+
+        private IEnumerator LoadScene(SceneNames scene)
+        {
+            BlockInput();
+            SignalRegistry<bool>.Get<ShowLoadingSceneOverlaySignal>().Dispatch(true);
+            while (CurrentPopup != null)
+            {
+                CurrentPopup.Close();
+            }
+            CloseDialogsAbove(-1);
+
+            AsyncOperation loading = SceneManager.LoadSceneAsync(ExternalDependenciesRegistry.Get<IAssetPathProvider<SceneNames>>().GetAssetPath(scene));
+            while (!loading.isDone)
+            {
+                SignalRegistry<float>.Get<UpdateSceneLoadingProgressSignal>().Dispatch(loading.progress);
+                yield return null;
+            }
+            SignalRegistry<float>.Get<UpdateSceneLoadingProgressSignal>().Dispatch(1f);
+
+            CurrentSceneState = scene;
+            SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().Dispatch();
+            SignalRegistry<bool>.Get<ShowLoadingSceneOverlaySignal>().Dispatch(false);
+        }
+
+        private static GameObject LoadPrefab(string path)
+        {
+            GameObject prefab = ResourceManager.Get<GameObject>(path);
+            if (prefab == null)
+            {
+                throw new InvalidOperationException("No view prefab at " + path);
+            }
+            return prefab;
+        }
+
+        private static void BlockInput()
+        {
+            SignalRegistry<bool, BlockingSources>.Get<SetInteractiveSignal>().Dispatch(false, BlockingSources.Dialog);
+        }
+    }
+}

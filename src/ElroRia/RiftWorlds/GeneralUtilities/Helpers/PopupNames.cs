@@ -1,0 +1,34 @@
+namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
+{
+    /// <summary>
+    /// The game's popups. Names that the code spells several ways for one popup share its value.
+    /// </summary>
+    public enum PopupNames
+    {
+        BattleMenuDialog,
+        OptionsPopup = BattleMenuDialog,
+        ChestOpeningAnimation,
+        OpenChestAnimationPopup = ChestOpeningAnimation,
+        IngameStoreConfirmationPopup,
+        LanguagePopup,
+        LoadingPrefabs,
+        MessageBox,
+        MESSAGE_BOX_POPUP = MessageBox,
+        PRIME_DAY,
+        PRIME_TIME,
+        PointEventRulesDialog,
+        Rating,
+        Reward,
+        RewardDialog,
+        RewardPopup,
+        RewardsPopup,
+        RuneEquipmentConfirmationPopup,
+        RuneMaxlevel,
+        RunePowerUpPopup,
+        RuneSell,
+        Settings,
+        ShopBuyConfirmationPopupDialog,
+        ShopChoicePopupDialog,
+        UNIT_UNLOCKED
+    }
+}

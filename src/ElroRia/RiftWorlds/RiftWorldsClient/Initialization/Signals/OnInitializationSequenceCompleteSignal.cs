@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals
+{
+    public class OnInitializationSequenceCompleteSignal : Signal
+    {
+    }
+}

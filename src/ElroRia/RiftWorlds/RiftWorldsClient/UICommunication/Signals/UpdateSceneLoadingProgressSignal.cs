@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Signals
+{
+    public class UpdateSceneLoadingProgressSignal : Signal<float>
+    {
+    }
+}

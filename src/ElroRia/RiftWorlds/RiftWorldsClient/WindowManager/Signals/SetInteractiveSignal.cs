@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals
+{
+    public class SetInteractiveSignal : Signal<bool, BlockingSources>
+    {
+    }
+}
