@@ -6,7 +6,6 @@ using ElroRia.RiftWorlds.Audio;
 using ElroRia.RiftWorlds.Audio.Managers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Localization.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.ToastPopup.Info.Types;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.ToastPopup.VOs;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;

@@ -1,4 +1,4 @@
-using ElroRia.RiftWorlds.Assets.Scripts.UI.component;
+using ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.api;
 
 using ElroRia.RiftWorlds.MetaLoop.Common.api;
 
@@ -25,7 +25,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.impl
     }
 
 
-    public abstract class GenericBaseTabButton : BaseButton, IHighlightable
+    public abstract class GenericBaseTabButton : BaseButton, IHighlightable, ITabButton
     {
         private Color TextColorSelected = UnityEngine.Color.white;
         private Color TextColorNotSelected = UnityEngine.Color.white;
