@@ -8,6 +8,8 @@ using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.Helpers.Pooling;
 using ElroRia.RiftWorlds.MetaLoop.WM;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums;
@@ -83,6 +85,11 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
 
         private void OpenDialog(DialogNames dialogName, TransitionContext context)
         {
+            GameObject prefab = LoadPrefab(ExternalDependenciesRegistry.Get<IAssetPathProvider<DialogNames>>().GetAssetPath(dialogName), dialogName);
+            if (prefab == null)
+            {
+                return;
+            }
             context = context ?? new TransitionContext();
             BlockInput();
             int open = dialogStack.FindIndex(container => container.BaseDialog.DialogName == dialogName);
@@ -108,7 +115,6 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
                 CurrentDialog.Hide();
             }
 
-            GameObject prefab = LoadPrefab(ExternalDependenciesRegistry.Get<IAssetPathProvider<DialogNames>>().GetAssetPath(dialogName));
             BaseDialog dialog = prefab.Spawn().GetComponent<BaseDialog>();
             dialogStack.Add(new DialogContainer(dialog, prefab));
             dialog.SetContext(context, dialogName);
@@ -139,8 +145,12 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
 
         private void OpenPopup(PopupNames popupName, TransitionContext context)
         {
+            GameObject prefab = LoadPrefab(ExternalDependenciesRegistry.Get<IAssetPathProvider<PopupNames>>().GetAssetPath(popupName), popupName);
+            if (prefab == null)
+            {
+                return;
+            }
             BlockInput();
-            GameObject prefab = LoadPrefab(ExternalDependenciesRegistry.Get<IAssetPathProvider<PopupNames>>().GetAssetPath(popupName));
             BasePopup popup = prefab.Spawn().GetComponent<BasePopup>();
             popups.Add(popup);
             popup.OnPopupClosed = OnPopupClosed;
@@ -184,16 +194,23 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
             SignalRegistry<float>.Get<UpdateSceneLoadingProgressSignal>().Dispatch(1f);
 
             CurrentSceneState = scene;
+            if (scene == SceneNames.Home)
+            {
+                ModelRegistry.Get<ApplicationStateModel>().SetApplicationState(ApplicationStates.HOME);
+            }
             SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().Dispatch();
             SignalRegistry<bool>.Get<ShowLoadingSceneOverlaySignal>().Dispatch(false);
         }
 
-        private static GameObject LoadPrefab(string path)
+        /// <summary>
+        /// The view's prefab; a view this build has no prefab for is logged and not opened.
+        /// </summary>
+        private static GameObject LoadPrefab(string path, object view)
         {
-            GameObject prefab = ResourceManager.Get<GameObject>(path);
+            GameObject prefab = string.IsNullOrEmpty(path) ? null : ResourceManager.Get<GameObject>(path);
             if (prefab == null)
             {
-                throw new InvalidOperationException("No view prefab at " + path);
+                Log.Warning(LogCategory.UI, 2, "There is no prefab for " + view + (string.IsNullOrEmpty(path) ? "" : " at " + path));
             }
             return prefab;
         }

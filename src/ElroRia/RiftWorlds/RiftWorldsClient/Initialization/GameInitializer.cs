@@ -1,0 +1,132 @@
+using ElroRia.RiftWorlds.Assets.Scripts.Balancing;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.Communication.Services;
+using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.GeneralUtilities.Logging;
+using ElroRia.RiftWorlds.Helpers;
+using ElroRia.RiftWorlds.Helpers.Network;
+using ElroRia.RiftWorlds.Helpers.Platform;
+using ElroRia.RiftWorlds.Helpers.Version;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Network.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.News.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Platform.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
+using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
+using UnityEngine;
+using GameLocalization = ElroRia.RiftWorlds.MetaLoop.Localization;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
+{
+    /// <summary>
+    /// The game's start, on the first scene's boot object beside its PersistenceChecker. It routes the log
+    /// to the engine, binds the external providers, then connects, checks the version, logs in and loads
+    /// the player's data, each step on the signal of the one before, and finally opens the Home scene with
+    /// the home screen.
+    /// </summary>
+    public class GameInitializer : MonoBehaviour
+    {
+        private RiftWorldsClientService client;
+        private ServerCheats serverCheats;
+
+        private void Awake()
+        {
+            UnityCallbackSetup.Setup();
+            ServiceRegistry.Get<ThreadDispatcherService>();
+            BindExternalDependencies();
+            GameLocalization.Instance.SetLanguage(ServiceRegistry.Get<SettingsService>().GetLanguageSetting());
+            client = ServiceRegistry.Get<RiftWorldsClientService>();
+        }
+
+        private void Start()
+        {
+            serverCheats = GetComponentInChildren<ServerCheats>();
+            SignalRegistry.Get<VersionCheckPassedSignal>().AddListener(OnVersionCheckPassed);
+            SignalRegistry.Get<LoginSuccessfulSignal>().AddListener(OnLoginSuccessful);
+            SignalRegistry.Get<OnInitializationSequenceCompleteSignal>().AddListener(OnInitializationSequenceComplete);
+
+            if (!GetComponent<PersistenceChecker>().ConnectToServerOnStartup)
+            {
+                Log.Info(LogCategory.CORE, "Not connecting to the game server on startup.");
+                return;
+            }
+            Log.Info(LogCategory.CORE, "Connecting to the game server.");
+            client.Connect(OnConnected);
+        }
+
+        private void OnDestroy()
+        {
+            SignalRegistry.Get<VersionCheckPassedSignal>().RemoveListener(OnVersionCheckPassed);
+            SignalRegistry.Get<LoginSuccessfulSignal>().RemoveListener(OnLoginSuccessful);
+            SignalRegistry.Get<OnInitializationSequenceCompleteSignal>().RemoveListener(OnInitializationSequenceComplete);
+            SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().RemoveListener(OnHomeSceneLoaded);
+        }
+
+        private static void BindExternalDependencies()
+        {
+            ExternalDependenciesRegistry.Bind<IServerEndpointProvider>(new UnityServerEndpointProvider());
+            ExternalDependenciesRegistry.Bind<IPlatformProvider>(new UnityPlatformProvider());
+            ExternalDependenciesRegistry.Bind<IExternalNavigationProvider>(new UnityExternalNavigationProvider());
+            ExternalDependenciesRegistry.Bind<IVersionInformationProvider>(new UnityVersionInformationProvider());
+            ExternalDependenciesRegistry.Bind<IAssetPathProvider<DialogNames>>(new UnityDialogPrefabPathProvider());
+            ExternalDependenciesRegistry.Bind<IAssetPathProvider<PopupNames>>(new UnityPopupPrefabPathProvider());
+            ExternalDependenciesRegistry.Bind<IAssetPathProvider<SceneNames>>(new UnityScenePathProvider());
+            ExternalDependenciesRegistry.Bind<INewsConfigurationProvider>(new UnityNewsConfigurationProvider());
+        }
+
+        private void OnConnected()
+        {
+            Log.Info(LogCategory.CORE, "Checking the client version.");
+            client.CheckVersion();
+        }
+
+        private void OnVersionCheckPassed()
+        {
+            Log.Info(LogCategory.CORE, "Version check passed.");
+            if (serverCheats != null && serverCheats.CheckForContentUpdates)
+            {
+                // Content comes in asset bundles, and this build has none to update.
+                Log.Info(LogCategory.CORE, "No content updates: the build carries all its content.");
+            }
+            if (serverCheats != null && !serverCheats.LoginOnStart)
+            {
+                Log.Info(LogCategory.CORE, "Not logging in on startup.");
+                return;
+            }
+            client.Login();
+        }
+
+        private void OnLoginSuccessful()
+        {
+            Log.Info(LogCategory.CORE, "Logged in; loading the player's data.");
+            client.LoadPlayerData();
+        }
+
+        private void OnInitializationSequenceComplete()
+        {
+            SignalRegistry.Get<OnInitializationSequenceCompleteSignal>().RemoveListener(OnInitializationSequenceComplete);
+            PlayerVO player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
+            Log.Info(LogCategory.CORE, "Initialization sequence complete for " + player.Name + ", level " + player.Level + " with " + player.Xp + " XP; opening the Home scene.");
+            SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(OnHomeSceneLoaded);
+            SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(SceneNames.Home, new TransitionContext(true));
+        }
+
+        private void OnHomeSceneLoaded()
+        {
+            SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().RemoveListener(OnHomeSceneLoaded);
+            SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.HomeScreen, new TransitionContext(true));
+        }
+    }
+}

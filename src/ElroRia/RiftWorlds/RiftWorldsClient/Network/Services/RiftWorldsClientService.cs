@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using Core.Net;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities.Logging;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application;
+using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Network.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.Version.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
+{
+    /// <summary>
+    /// The game's client of its server. The start runs its steps in turn, each on the signal of the
+    /// one before: Connect, CheckVersion (VersionCheckPassedSignal), Login (LoginSuccessfulSignal) and
+    /// LoadPlayerData (OnInitializationSequenceCompleteSignal). A step the server refuses logs an error
+    /// and raises nothing. Creating the service (on the frame loop's thread) also creates the client's
+    /// persistent ApplicationEventsListener.
+    /// </summary>
+    public class RiftWorldsClientService
+    {
+        /// <summary>
+        /// The file under Application.persistentDataPath that keeps this install's device id.
+        /// </summary>
+        public const string DeviceIdFileName = "device_id.txt";
+
+        private readonly SocketService socketService = new SocketService();
+
+        public RiftWorldsClientService()
+        {
+            ApplicationEventsListener.Create();
+        }
+
+        public ISocketService SocketService
+        {
+            get { return socketService; }
+        }
+
+        /// <summary>
+        /// Connects to the address IServerEndpointProvider gives; the callback runs once connected.
+        /// A failed connection logs an error.
+        /// </summary>
+        public void Connect(Action onConnected)
+        {
+            KeyValuePair<string, int> address = ExternalDependenciesRegistry.Get<IServerEndpointProvider>().GetGameAddress();
+            socketService.Connect(address.Key, address.Value, connected =>
+            {
+                if (connected)
+                {
+                    Log.Info(LogCategory.Client, "Connected to the game server at " + address.Key + ":" + address.Value);
+                    if (onConnected != null)
+                    {
+                        onConnected();
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// Sends the client's version (IVersionInformationProvider); when the server accepts it,
+        /// VersionInfoModel holds the client's and the server's versions and VersionCheckPassedSignal
+        /// is raised.
+        /// </summary>
+        public void CheckVersion()
+        {
+            IVersionInformationProvider versionInformation = ExternalDependenciesRegistry.Get<IVersionInformationProvider>();
+            VersionInfoModel versionModel = ModelRegistry.Get<VersionInfoModel>();
+            versionModel.VersionName = versionInformation.GetVersionName();
+            versionModel.ClientBalancingVersion = versionInformation.GetContentVersion();
+
+            Dictionary<string, object> request = new Dictionary<string, object>
+            {
+                { "versionName", versionModel.VersionName },
+                { "versionDate", versionInformation.GetVersionDate() },
+                { "networkId", versionInformation.GetNetworkId() },
+                { "contentVersion", versionModel.ClientBalancingVersion }
+            };
+
+            Request("versionCheck", request, answer =>
+            {
+                versionModel.ServerBalancingVersion = answer.GetProperty("serverBalancingVersion").GetInt32();
+                if (!answer.GetProperty("passed").GetBoolean())
+                {
+                    JsonElement reason;
+                    Log.Error(LogCategory.Client, "The server refused client version " + versionModel.VersionName + ": "
+                        + (answer.TryGetProperty("reason", out reason) ? reason.GetString() : "no reason given"));
+                    return;
+                }
+
+                SignalRegistry.Get<VersionCheckPassedSignal>().Dispatch();
+            });
+        }
+
+        /// <summary>
+        /// Signs in with this install's device id; the server finds or creates its account, which
+        /// AccountModel then holds, and LoginSuccessfulSignal is raised.
+        /// </summary>
+        public void Login()
+        {
+            Dictionary<string, object> request = new Dictionary<string, object>
+            {
+                { "deviceId", GetDeviceId() }
+            };
+
+            Request("login", request, answer =>
+            {
+                AccountVO account = new AccountVO();
+                account.Id = answer.GetProperty("accountId").GetInt64();
+                account.AuthServiceType = (AuthServiceTypes)Enum.Parse(typeof(AuthServiceTypes), answer.GetProperty("authService").GetString());
+                ModelRegistry.Get<AccountModel>().AccountVO = account;
+
+                SignalRegistry.Get<LoginSuccessfulSignal>().Dispatch();
+            });
+        }
+
+        /// <summary>
+        /// Loads the signed-in player's data into PlayerService (profile), ResourceService (currencies)
+        /// and NotificationTagService (badge counts), then raises OnInitializationSequenceCompleteSignal.
+        /// </summary>
+        public void LoadPlayerData()
+        {
+            Request("playerData", null, answer =>
+            {
+                JsonElement profile = answer.GetProperty("profile");
+                PlayerVO player = new PlayerVO();
+                player.Id = profile.GetProperty("id").GetInt64();
+                player.Name = profile.GetProperty("name").GetString();
+                player.Level = profile.GetProperty("level").GetInt32();
+                player.Xp = profile.GetProperty("xp").GetInt64();
+                player.TutorialFinished = profile.GetProperty("tutorialFinished").GetBoolean();
+                ServiceRegistry.Get<PlayerService>().SetCurrentPlayer(player);
+
+                ResourceService resourceService = ServiceRegistry.Get<ResourceService>();
+                foreach (JsonProperty currency in answer.GetProperty("currencies").EnumerateObject())
+                {
+                    ResourceTypes type;
+                    if (Enum.TryParse(currency.Name, out type))
+                    {
+                        resourceService.SetResource(type, currency.Value.GetInt32(), 0f);
+                    }
+                    else
+                    {
+                        Log.Warning(LogCategory.Client, "Unknown currency " + currency.Name + " in the player data");
+                    }
+                }
+
+                JsonElement tags;
+                if (answer.TryGetProperty("notificationTags", out tags))
+                {
+                    NotificationTagService tagService = ServiceRegistry.Get<NotificationTagService>();
+                    foreach (JsonProperty tagValue in tags.EnumerateObject())
+                    {
+                        Tags tag;
+                        if (Enum.TryParse(tagValue.Name, out tag))
+                        {
+                            tagService.SetValueForTag(tag, tagValue.Value.GetInt32());
+                        }
+                        else
+                        {
+                            Log.Warning(LogCategory.Client, "Unknown notification tag " + tagValue.Name + " in the player data");
+                        }
+                    }
+                }
+
+                SignalRegistry.Get<OnInitializationSequenceCompleteSignal>().Dispatch();
+            });
+        }
+
+        /// <summary>
+        /// Sends a request and passes the answer's data on; an error answer is logged and ends there.
+        /// </summary>
+        private void Request(string type, object data, Action<JsonElement> onAnswer)
+        {
+            socketService.Send(type, data, response =>
+            {
+                if (response.IsError)
+                {
+                    Log.Error(LogCategory.Client, "The game server refused " + type + ": " + response.Error);
+                    return;
+                }
+
+                onAnswer(response.Data);
+            });
+        }
+
+        /// <summary>
+        /// This install's id: read from its file under Application.persistentDataPath, or made and
+        /// written there on the first run.
+        /// </summary>
+        private static string GetDeviceId()
+        {
+            string folder = UnityEngine.Application.persistentDataPath;
+            string path = Path.Combine(folder, DeviceIdFileName);
+            if (File.Exists(path))
+            {
+                string storedId = File.ReadAllText(path).Trim();
+                if (storedId.Length > 0)
+                {
+                    return storedId;
+                }
+            }
+
+            string deviceId = Guid.NewGuid().ToString("N");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(path, deviceId);
+            return deviceId;
+        }
+    }
+}

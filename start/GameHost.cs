@@ -1,0 +1,124 @@
+// The host's part of the game: what the engine and the device do around the game's code. It registers what
+// each scene holds (there are no scene files), starts the game server's stand-in at the address the game's
+// setting names, loads the first scene and carries out the commands of standard input.
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.Threading;
+using System.IO;
+using ElroRia.RiftWorlds.MetaLoop.HomeScreen;
+using ElroRia.RiftWorlds.Helpers.Network;
+using RiftWorldsServer;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public sealed class GameHost : IDisposable
+{
+    private readonly GameServer server;
+
+    private GameHost(GameServer server)
+    {
+        this.server = server;
+    }
+
+    public bool Quit { get; private set; }
+
+    public static GameHost Start()
+    {
+        SceneManager.RegisterBuilder("LoadingScene", BuildLoadingScene);
+        SceneManager.RegisterBuilder("Home", BuildHome);
+        System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
+        GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));
+        SceneManager.LoadScene("LoadingScene");
+        PlayerLoop.RunFrame();
+        return host;
+    }
+
+    /// <summary>
+    /// Carries out one command: wait SECONDS, click PATH, drag PATH PATH, screen, quit.
+    /// </summary>
+    public void Execute(string line, TextWriter output)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string argument = words.Length > 1 ? words[1].Trim() : "";
+        switch (words.Length > 0 ? words[0] : "")
+        {
+            case "":
+                break;
+            case "wait":
+                Wait(float.Parse(argument, CultureInfo.InvariantCulture));
+                break;
+            case "click":
+                EngineInput.Click(argument);
+                PlayerLoop.RunFrame();
+                break;
+            case "drag":
+                string[] paths = argument.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (paths.Length != 2)
+                {
+                    output.WriteLine("drag needs two paths");
+                    break;
+                }
+                EngineInput.Drag(paths[0], paths[1]);
+                PlayerLoop.RunFrame();
+                break;
+            case "screen":
+                foreach (string screenLine in EngineInput.Screen())
+                {
+                    output.WriteLine(screenLine);
+                }
+                break;
+            case "quit":
+                Quit = true;
+                break;
+            default:
+                output.WriteLine("unknown command: " + line.Trim());
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Runs frames for that much game time at the pace of real time, as a device does; the server's answers
+    /// arrive meanwhile.
+    /// </summary>
+    public static void Wait(float seconds)
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        float end = Time.unscaledTime + seconds - PlayerLoop.FrameStep * 0.5f;
+        while (Time.unscaledTime < end)
+        {
+            PlayerLoop.RunFrame();
+            int ahead = (int)(clock.Elapsed.TotalMilliseconds < 0 ? 0 : PlayerLoop.FrameStep * 1000 - clock.Elapsed.TotalMilliseconds);
+            if (ahead > 0)
+            {
+                Thread.Sleep(ahead);
+            }
+            clock.Restart();
+        }
+    }
+
+    public void Dispose()
+    {
+        server.Stop();
+    }
+
+    // Every scene has its camera and its event system, the object the game blocks input through.
+    private static void BuildSceneBasics()
+    {
+        new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+        new GameObject("EventSystem", typeof(EventSystem));
+    }
+
+    private static void BuildLoadingScene()
+    {
+        BuildSceneBasics();
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scenes/LoadingScene/Boot")).name = "Boot";
+    }
+
+    private static void BuildHome()
+    {
+        BuildSceneBasics();
+        new GameObject("DragArea", typeof(DragArea));
+    }
+}

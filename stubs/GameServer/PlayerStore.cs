@@ -1,0 +1,60 @@
+// Stand-in for the game server: the players' state, kept in memory while the server runs.
+using System.Collections.Generic;
+using System.Text.Json;
+
+namespace RiftWorldsServer
+{
+    /// <summary>
+    /// Holds the players, seeded from the data file, and makes new ones from its new-player state.
+    /// Sessions run on their own threads: whoever reads or changes a player holds SyncRoot.
+    /// </summary>
+    public class PlayerStore
+    {
+        private readonly List<PlayerRecord> players;
+        private readonly PlayerRecord newPlayer;
+
+        public PlayerStore(SeedData seed)
+        {
+            Version = seed.Version;
+            players = seed.Players;
+            newPlayer = seed.NewPlayer;
+            SyncRoot = new object();
+        }
+
+        public object SyncRoot { get; private set; }
+
+        public VersionRequirement Version { get; private set; }
+
+        /// <summary>
+        /// The player that signs in with this device, made from the new-player state (with the next
+        /// free id) when there is none yet.
+        /// </summary>
+        public PlayerRecord FindOrCreate(string deviceId, out bool created)
+        {
+            lock (SyncRoot)
+            {
+                long highestId = 1000;
+                foreach (PlayerRecord player in players)
+                {
+                    if (player.DeviceId == deviceId)
+                    {
+                        created = false;
+                        return player;
+                    }
+                    if (player.Id > highestId)
+                    {
+                        highestId = player.Id;
+                    }
+                }
+
+                string template = JsonSerializer.Serialize(newPlayer, SeedData.JsonOptions);
+                PlayerRecord record = JsonSerializer.Deserialize<PlayerRecord>(template, SeedData.JsonOptions);
+                record.Id = highestId + 1;
+                record.DeviceId = deviceId;
+                players.Add(record);
+                created = true;
+                return record;
+            }
+        }
+    }
+}

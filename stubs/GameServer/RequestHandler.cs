@@ -1,0 +1,162 @@
+// Stand-in for the game server: answers the client's requests from the players' state.
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+
+namespace RiftWorldsServer
+{
+    /// <summary>
+    /// Answers one request of a session: "versionCheck", then "login", then "playerData". Each returns
+    /// the answer's data, or throws RequestRefusedException with the error to send back.
+    /// </summary>
+    public class RequestHandler
+    {
+        private readonly PlayerStore store;
+
+        public RequestHandler(PlayerStore store)
+        {
+            this.store = store;
+        }
+
+        public object Handle(ClientSession session, string type, JsonElement data)
+        {
+            switch (type)
+            {
+                case "versionCheck":
+                    return CheckVersion(session, data);
+                case "login":
+                    return Login(session, data);
+                case "playerData":
+                    return GetPlayerData(session);
+                default:
+                    throw new RequestRefusedException("unknown request type " + type);
+            }
+        }
+
+        /// <summary>
+        /// Passes a client whose version name is at least the minimum and whose network id is the
+        /// server's; the answer carries the server's balancing version either way.
+        /// </summary>
+        private object CheckVersion(ClientSession session, JsonElement data)
+        {
+            VersionRequirement requirement = store.Version;
+            string versionName = GetString(data, "versionName");
+            int networkId = GetInt(data, "networkId");
+
+            string reason = null;
+            Version clientVersion;
+            if (!System.Version.TryParse(versionName, out clientVersion))
+            {
+                reason = "unreadable version name " + versionName;
+            }
+            else if (clientVersion < System.Version.Parse(requirement.MinimumVersion))
+            {
+                reason = "version " + versionName + " is older than " + requirement.MinimumVersion;
+            }
+            else if (networkId != requirement.NetworkId)
+            {
+                reason = "network id " + networkId + " is not the server's " + requirement.NetworkId;
+            }
+
+            session.VersionChecked = reason == null;
+
+            Dictionary<string, object> answer = new Dictionary<string, object>
+            {
+                { "passed", reason == null },
+                { "serverBalancingVersion", requirement.BalancingVersion }
+            };
+            if (reason != null)
+            {
+                answer["reason"] = reason;
+            }
+            return answer;
+        }
+
+        /// <summary>
+        /// Signs the session in to the device's player, made from the new-player state on its first
+        /// login.
+        /// </summary>
+        private object Login(ClientSession session, JsonElement data)
+        {
+            if (!session.VersionChecked)
+            {
+                throw new RequestRefusedException("login before a passed version check");
+            }
+
+            string deviceId = GetString(data, "deviceId");
+            if (deviceId.Length == 0)
+            {
+                throw new RequestRefusedException("login without a device id");
+            }
+
+            bool created;
+            PlayerRecord player = store.FindOrCreate(deviceId, out created);
+            session.Player = player;
+
+            return new Dictionary<string, object>
+            {
+                { "accountId", player.Id },
+                { "authService", "Device" },
+                { "created", created }
+            };
+        }
+
+        /// <summary>
+        /// The signed-in player's profile, currencies and notification badge counts.
+        /// </summary>
+        private object GetPlayerData(ClientSession session)
+        {
+            PlayerRecord player = session.Player;
+            if (player == null)
+            {
+                throw new RequestRefusedException("player data before login");
+            }
+
+            lock (store.SyncRoot)
+            {
+                PlayerProfile profile = player.Profile;
+                Dictionary<string, object> answer = new Dictionary<string, object>
+                {
+                    {
+                        "profile", new Dictionary<string, object>
+                        {
+                            { "id", player.Id },
+                            { "name", profile.Name },
+                            { "level", profile.Level },
+                            { "xp", profile.Xp },
+                            { "tutorialFinished", profile.TutorialFinished }
+                        }
+                    },
+                    { "currencies", new Dictionary<string, int>(player.Currencies ?? new Dictionary<string, int>()) }
+                };
+                if (player.NotificationTags != null)
+                {
+                    answer["notificationTags"] = new Dictionary<string, int>(player.NotificationTags);
+                }
+                return answer;
+            }
+        }
+
+        private static string GetString(JsonElement data, string name)
+        {
+            JsonElement field;
+            if (data.ValueKind != JsonValueKind.Object || !data.TryGetProperty(name, out field) || field.ValueKind != JsonValueKind.String)
+            {
+                throw new RequestRefusedException("missing text field " + name);
+            }
+            return field.GetString();
+        }
+
+        private static int GetInt(JsonElement data, string name)
+        {
+            JsonElement field;
+            int value;
+            if (data.ValueKind != JsonValueKind.Object || !data.TryGetProperty(name, out field)
+                || field.ValueKind != JsonValueKind.Number || !field.TryGetInt32(out value))
+            {
+                throw new RequestRefusedException("missing number field " + name);
+            }
+            return value;
+        }
+    }
+}
