@@ -29,7 +29,7 @@ namespace UnityEngine
         private static readonly List<MonoBehaviour> s_Live = new List<MonoBehaviour>();
         private static readonly List<PendingDestroy> s_Destroy = new List<PendingDestroy>();
         private static readonly List<PendingInvoke> s_Invokes = new List<PendingInvoke>();
-        private static readonly Dictionary<string, MethodInfo> s_Messages = new Dictionary<string, MethodInfo>();
+        private static readonly Dictionary<ValueTuple<Type, string, int>, MethodInfo> s_Messages = new Dictionary<ValueTuple<Type, string, int>, MethodInfo>();
         // While a scene is built, objects wait and wake together once it is complete.
         private static bool s_Deferring;
 
@@ -380,7 +380,7 @@ namespace UnityEngine
 
         private static MethodInfo FindMessage(Type type, string message, int parameterCount)
         {
-            string key = type.AssemblyQualifiedName + ":" + message + ":" + parameterCount;
+            ValueTuple<Type, string, int> key = ValueTuple.Create(type, message, parameterCount);
             MethodInfo found;
             if (s_Messages.TryGetValue(key, out found))
             {

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace ElroRia.RiftWorlds.Communication
 {
     /// <summary>
@@ -8,28 +5,16 @@ namespace ElroRia.RiftWorlds.Communication
     /// </summary>
     public static class ServiceRegistry
     {
-        private static readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
+        private static readonly InstancesByType services = new InstancesByType();
 
         public static T Get<T>() where T : class, new()
         {
-            lock (services)
-            {
-                object service;
-                if (!services.TryGetValue(typeof(T), out service))
-                {
-                    service = new T();
-                    services[typeof(T)] = service;
-                }
-                return (T)service;
-            }
+            return services.Get<T>();
         }
 
         internal static void Reset()
         {
-            lock (services)
-            {
-                services.Clear();
-            }
+            services.Clear();
         }
     }
 }

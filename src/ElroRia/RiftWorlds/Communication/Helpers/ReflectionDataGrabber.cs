@@ -16,7 +16,6 @@ namespace ElroRia.RiftWorlds.Communication.Helpers
     public class ReflectionDataGrabber
     {
         private const BindingFlags PrivateInstance = BindingFlags.Instance | BindingFlags.NonPublic;
-        private const BindingFlags PrivateStatic = BindingFlags.Static | BindingFlags.NonPublic;
 
         private readonly SortedDictionary<string, List<string>> mappings = new SortedDictionary<string, List<string>>();
 
@@ -27,20 +26,9 @@ namespace ElroRia.RiftWorlds.Communication.Helpers
         {
             mappings.Clear();
 
-            FieldInfo signalsField = typeof(SignalRegistry).GetField("signals", PrivateStatic);
-            IDictionary signals = signalsField == null ? null : signalsField.GetValue(null) as IDictionary;
-            if (signals == null)
+            foreach (KeyValuePair<Type, object> signal in SignalRegistry.All())
             {
-                Log.Warning(LogCategory.SYSTEMS, "[ReflectionDataGrabber] The signal registry could not be read.");
-                return;
-            }
-
-            lock (signals)
-            {
-                foreach (DictionaryEntry entry in signals)
-                {
-                    mappings[((Type)entry.Key).FullName] = GetListeners(entry.Value);
-                }
+                mappings[signal.Key.FullName] = GetListeners(signal.Value);
             }
         }
 

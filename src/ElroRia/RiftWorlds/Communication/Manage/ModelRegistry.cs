@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace ElroRia.RiftWorlds.Communication.Manage
 {
     /// <summary>
@@ -8,28 +5,16 @@ namespace ElroRia.RiftWorlds.Communication.Manage
     /// </summary>
     public static class ModelRegistry
     {
-        private static readonly Dictionary<Type, object> models = new Dictionary<Type, object>();
+        private static readonly InstancesByType models = new InstancesByType();
 
         public static T Get<T>() where T : class, new()
         {
-            lock (models)
-            {
-                object model;
-                if (!models.TryGetValue(typeof(T), out model))
-                {
-                    model = new T();
-                    models[typeof(T)] = model;
-                }
-                return (T)model;
-            }
+            return models.Get<T>();
         }
 
         internal static void Reset()
         {
-            lock (models)
-            {
-                models.Clear();
-            }
+            models.Clear();
         }
     }
 }

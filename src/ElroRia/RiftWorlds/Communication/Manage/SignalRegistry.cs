@@ -10,20 +10,11 @@ namespace ElroRia.RiftWorlds.Communication.Manage
     /// </summary>
     public static class SignalRegistry
     {
-        private static readonly Dictionary<Type, object> signals = new Dictionary<Type, object>();
+        private static readonly InstancesByType signals = new InstancesByType();
 
         public static T Get<T>() where T : class, new()
         {
-            lock (signals)
-            {
-                object signal;
-                if (!signals.TryGetValue(typeof(T), out signal))
-                {
-                    signal = new T();
-                    signals[typeof(T)] = signal;
-                }
-                return (T)signal;
-            }
+            return signals.Get<T>();
         }
 
         /// <summary>
@@ -31,18 +22,20 @@ namespace ElroRia.RiftWorlds.Communication.Manage
         /// </summary>
         public static void UnBind<T>()
         {
-            lock (signals)
-            {
-                signals.Remove(typeof(T));
-            }
+            signals.Remove(typeof(T));
+        }
+
+        /// <summary>
+        /// Every signal handed out so far, by type.
+        /// </summary>
+        internal static KeyValuePair<Type, object>[] All()
+        {
+            return signals.Snapshot();
         }
 
         internal static void Reset()
         {
-            lock (signals)
-            {
-                signals.Clear();
-            }
+            signals.Clear();
         }
     }
 
