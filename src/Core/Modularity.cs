@@ -48,7 +48,15 @@ namespace Core
 
         public static void MapService<TService>(TService service, Enum name) where TService : class
         {
-            dependencies.Map(typeof(TService), name.ToString(), service);
+            MapService(service, name.ToString());
+        }
+
+        /// <summary>
+        /// Maps a service under the name its module was installed with.
+        /// </summary>
+        internal static void MapService<TService>(TService service, string name) where TService : class
+        {
+            dependencies.Map(typeof(TService), name, service);
         }
 
         internal static void Reset()

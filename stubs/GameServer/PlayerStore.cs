@@ -18,12 +18,15 @@ namespace RiftWorldsServer
             Version = seed.Version;
             players = seed.Players;
             newPlayer = seed.NewPlayer;
+            Events = seed.Events;
             SyncRoot = new object();
         }
 
         public object SyncRoot { get; private set; }
 
         public VersionRequirement Version { get; private set; }
+
+        public List<EventRecord> Events { get; private set; }
 
         /// <summary>
         /// The player that signs in with this device, made from the new-player state (with the next

@@ -6,7 +6,8 @@ using System.Text.Json;
 namespace RiftWorldsServer
 {
     /// <summary>
-    /// Answers one request of a session: "versionCheck", then "login", then "playerData". Each returns
+    /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
+    /// of the player's screens ("events"). Each returns
     /// the answer's data, or throws RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
@@ -28,6 +29,8 @@ namespace RiftWorldsServer
                     return Login(session, data);
                 case "playerData":
                     return GetPlayerData(session);
+                case "events":
+                    return GetEvents(session, data);
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -133,8 +136,44 @@ namespace RiftWorldsServer
                 {
                     answer["notificationTags"] = new Dictionary<string, int>(player.NotificationTags);
                 }
+                answer["heroes"] = Section(player, "heroes", "[]");
+                answer["teams"] = Section(player, "teams", "[]");
+                answer["quests"] = Section(player, "quests", "[]");
+                answer["inbox"] = Section(player, "inbox", "[]");
+                answer["inGameStore"] = Section(player, "inGameStore", "{\"newItemsAvailable\": false}");
+                answer["primeDay"] = Section(player, "primeDay", "null");
+                answer["primeTime"] = Section(player, "primeTime", "null");
                 return answer;
             }
+        }
+
+        /// <summary>
+        /// The events of a kind that run now: started and not yet ended.
+        /// </summary>
+        private object GetEvents(ClientSession session, JsonElement data)
+        {
+            if (session.Player == null)
+            {
+                throw new RequestRefusedException("events before login");
+            }
+
+            string type = GetString(data, "type");
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            List<EventRecord> running = store.Events.FindAll(e => e.Type == type && e.StartTime <= now && now < e.EndTime);
+            return new Dictionary<string, object> { { "events", running } };
+        }
+
+        /// <summary>
+        /// A section of the player's state as it stands, or its empty form when the player has none.
+        /// </summary>
+        private static JsonElement Section(PlayerRecord player, string name, string empty)
+        {
+            JsonElement section;
+            if (player.Sections != null && player.Sections.TryGetValue(name, out section))
+            {
+                return section;
+            }
+            return JsonDocument.Parse(empty).RootElement.Clone();
         }
 
         private static string GetString(JsonElement data, string name)

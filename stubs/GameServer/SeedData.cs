@@ -6,8 +6,8 @@ using System.Text.Json;
 namespace RiftWorldsServer
 {
     /// <summary>
-    /// The version requirement, the state a new player starts with, and the players that exist when the
-    /// server starts.
+    /// The version requirement, the state a new player starts with, the players that exist when the
+    /// server starts, and the timed events.
     /// </summary>
     public class SeedData
     {
@@ -24,6 +24,11 @@ namespace RiftWorldsServer
 
         public List<PlayerRecord> Players { get; set; }
 
+        /// <summary>
+        /// The timed events, the same for every player.
+        /// </summary>
+        public List<EventRecord> Events { get; set; }
+
         public static SeedData Load(string path)
         {
             SeedData data = JsonSerializer.Deserialize<SeedData>(File.ReadAllText(path), JsonOptions);
@@ -34,6 +39,10 @@ namespace RiftWorldsServer
             if (data.Players == null)
             {
                 data.Players = new List<PlayerRecord>();
+            }
+            if (data.Events == null)
+            {
+                data.Events = new List<EventRecord>();
             }
             return data;
         }

@@ -244,16 +244,17 @@ namespace UnityEngine
             GetComponentsInChildren(false, results);
         }
 
+        // As the engine does, the object asked is always searched; below it, inactive objects are left out
+        // unless includeInactive.
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
         {
-            if (!includeInactive && !m_ActiveSelf)
-            {
-                return;
-            }
             GetComponents(results);
             foreach (Transform child in m_Transform)
             {
-                child.gameObject.GetComponentsInChildren(includeInactive, results);
+                if (includeInactive || child.gameObject.m_ActiveSelf)
+                {
+                    child.gameObject.GetComponentsInChildren(includeInactive, results);
+                }
             }
         }
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Data;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
 using UnityEngine;

@@ -148,7 +148,7 @@ namespace ElroRia.RiftWorlds.MetaLoop
         {
             SetCurrentValue(finalValue);
             FinalizeAnimation();
-            UIAnimationManager.Instance.Register(currencyType, currencyImage.rectTransform);
+            UIAnimationManager.Instance.Register((AnimationTargetType)currencyType, currencyImage.rectTransform);
         }
 
         protected override void OnDisable()

@@ -40,7 +40,7 @@ namespace ElroRia.RiftWorlds.UI
             T component = child != null ? child.GetComponent<T>() : default(T);
             if (component == null)
             {
-                Log.Error(LogCategory.UI, name + " has no " + typeof(T).Name + " at '" + path + "'");
+                Log.Warning(LogCategory.UI, name + " has no " + typeof(T).Name + " at '" + path + "'");
             }
             return component;
         }
@@ -57,7 +57,7 @@ namespace ElroRia.RiftWorlds.UI
             }
             if (component == null)
             {
-                Log.Error(LogCategory.UI, name + " has no " + typeof(T).Name);
+                Log.Warning(LogCategory.UI, name + " has no " + typeof(T).Name);
             }
             return component;
         }
@@ -77,7 +77,7 @@ namespace ElroRia.RiftWorlds.UI
             Transform child = transform.Find(path);
             if (child == null)
             {
-                Log.Error(LogCategory.UI, name + " has no object at '" + path + "'");
+                Log.Warning(LogCategory.UI, name + " has no object at '" + path + "'");
                 return null;
             }
             return child.gameObject;

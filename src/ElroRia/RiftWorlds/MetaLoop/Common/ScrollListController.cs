@@ -4,7 +4,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common {
 	using UnityEngine;
 	using EnhancedUI.EnhancedScroller;
 	using UI;
-	using RiftWorldsClient.Communication;
 	using RiftWorldsClient.Helpers;
 	using Communication.Helpers;
 

@@ -1,21 +1,15 @@
 namespace ElroRia.RiftWorlds.MetaLoop.GlobalPrime
 {
     using Communication;
-    using Helpers.Balancing.Premium;
     using RiftWorldsClient.Helpers;
     using RiftWorldsClient.PrimeEvent.Enums;
     using RiftWorldsClient.PrimeEvent.Model;
     using RiftWorldsClient.PrimeEvent.VOs;
     using RiftWorldsClient.PrimeEvent.Service;
-    using RiftWorldsClient.Shop.Service;
     using RiftWorldsClient.Shop.VOs;
-    using RiftWorldsClient.Times;
     using UnityEngine;
     using UnityEngine.UI;
     using UI;
-    using Common.Navigation;
-    using RiftWorldsClient.PrimeEvent.Helpers;
-    using Common.Utils;
 
     /// <summary>
     /// Prime time offer button. It only binds the prime time type and service to the shared button

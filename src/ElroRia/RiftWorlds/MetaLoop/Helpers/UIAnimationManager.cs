@@ -5,7 +5,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.Helpers
     using DG.Tweening;
     using GeneralUtilities.Logging;
     using RiftWorldsClient.Helpers;
-    using RiftWorldsClient.Interaction;
     using System.Collections.Generic;
     using Tutorial;
     using UI;

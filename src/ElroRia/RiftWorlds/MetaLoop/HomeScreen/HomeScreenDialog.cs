@@ -1,7 +1,6 @@
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.HomeScreen;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.NewsPopup.impl;
 using ElroRia.RiftWorlds.Communication;
-using ElroRia.RiftWorlds.Communication.Common.Logger;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents;

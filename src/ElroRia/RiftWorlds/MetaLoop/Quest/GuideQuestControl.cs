@@ -1,4 +1,3 @@
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Localization;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.MetaLoop.Quest.ListController;

@@ -7,6 +7,7 @@ using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 using UnityEngine.UI;
+using Manage = ElroRia.RiftWorlds.Communication.Manage;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Shop
 {

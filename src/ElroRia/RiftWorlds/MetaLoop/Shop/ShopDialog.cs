@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Core.Payment;
-using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.GlobalPrime;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Shop;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents;
@@ -29,6 +28,7 @@ using UnityEngine;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Signals;
 using UI = ElroRia.RiftWorlds.UI;
+using Manage = ElroRia.RiftWorlds.Communication.Manage;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Shop
 {

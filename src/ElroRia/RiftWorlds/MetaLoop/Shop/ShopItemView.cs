@@ -14,6 +14,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 using UI = ElroRia.RiftWorlds.UI;
+using Manage = ElroRia.RiftWorlds.Communication.Manage;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,5 @@
 using ElroRia.RiftWorlds.Assets.Scripts.Balancing;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
@@ -12,6 +13,16 @@ using ElroRia.RiftWorlds.Helpers.Platform;
 using ElroRia.RiftWorlds.Helpers.Version;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
@@ -46,6 +57,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             UnityCallbackSetup.Setup();
             ServiceRegistry.Get<ThreadDispatcherService>();
             BindExternalDependencies();
+            CreateRequestHandlers();
             GameLocalization.Instance.SetLanguage(ServiceRegistry.Get<SettingsService>().GetLanguageSetting());
             client = ServiceRegistry.Get<RiftWorldsClientService>();
         }
@@ -84,6 +96,24 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IAssetPathProvider<PopupNames>>(new UnityPopupPrefabPathProvider());
             ExternalDependenciesRegistry.Bind<IAssetPathProvider<SceneNames>>(new UnityScenePathProvider());
             ExternalDependenciesRegistry.Bind<INewsConfigurationProvider>(new UnityNewsConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IHeroConfigurationProvider>(new UnityHeroConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IPlayerProgressionConfigurationProvider>(new UnityPlayerProgressionConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IContentGateConfigurationProvider>(new UnityContentGateConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IQuestConfigurationProvider>(new UnityQuestConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IQuestGuideResolverProvider>(new UnityQuestGuideResolverProvider());
+            ExternalDependenciesRegistry.Bind<IRewardConfigurationProvider>(new UnityRewardConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IShopConfigurationProvider>(new UnityShopConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IInGameStoreConfigurationProvider>(new UnityInGameStoreConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IPaymentConfigurationProvider>(new UnityPaymentConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ILayerProvider>(new UnityLayerProvider());
+        }
+
+        /// <summary>
+        /// Creates the services that answer request signals, so they listen before any screen asks.
+        /// </summary>
+        private static void CreateRequestHandlers()
+        {
+            ServiceRegistry.Get<EventService>();
         }
 
         private void OnConnected()

@@ -1,7 +1,5 @@
 using ElroRia.RiftWorlds.MetaLoop.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
-using ElroRia.RiftWorlds.RiftWorldsClient.Model.Enum;
-using ElroRia.RiftWorlds.RiftWorldsClient.Models.Resource;
 using System.Collections.Generic;
 using UnityEngine;
 

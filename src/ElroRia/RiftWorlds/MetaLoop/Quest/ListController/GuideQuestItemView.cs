@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Sound.Player;
 using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rewards.Items;
 using ElroRia.RiftWorlds.Communication;
@@ -7,10 +6,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.MetaLoop.Quest.ListController;
 using ElroRia.RiftWorlds.MetaLoop.Rewards;
-using ElroRia.RiftWorlds.RiftWorldsClient.Assets.Helpers.Entity;
-using ElroRia.RiftWorlds.RiftWorldsClient.Assets.Tooltip;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.Sound.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 using Core.Net;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
@@ -10,7 +11,22 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.VOs;
+using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
@@ -38,6 +54,17 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         /// The file under Application.persistentDataPath that keeps this install's device id.
         /// </summary>
         public const string DeviceIdFileName = "device_id.txt";
+
+        /// <summary>
+        /// How the server's data reads into the client's VOs: camelCase names onto their fields and
+        /// properties, enums by name.
+        /// </summary>
+        private static readonly JsonSerializerOptions ReadOptions = new JsonSerializerOptions
+        {
+            PropertyNameCaseInsensitive = true,
+            IncludeFields = true,
+            Converters = { new JsonStringEnumConverter() }
+        };
 
         private readonly SocketService socketService = new SocketService();
 
@@ -129,8 +156,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
-        /// Loads the signed-in player's data into PlayerService (profile), ResourceService (currencies)
-        /// and NotificationTagService (badge counts), then raises OnInitializationSequenceCompleteSignal.
+        /// Loads the signed-in player's data into PlayerService (profile), ResourceService (currencies),
+        /// NotificationTagService (badge counts) and the services LoadPlayerState names, then raises
+        /// OnInitializationSequenceCompleteSignal.
         /// </summary>
         public void LoadPlayerData()
         {
@@ -177,14 +205,59 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
                     }
                 }
 
+                LoadPlayerState(answer);
+
                 SignalRegistry.Get<OnInitializationSequenceCompleteSignal>().Dispatch();
             });
         }
 
         /// <summary>
+        /// Hands the rest of the player's data to the services that keep it: heroes, teams, quests,
+        /// the inbox, the in-game store's news and the running prime offers.
+        /// </summary>
+        private static void LoadPlayerState(JsonElement answer)
+        {
+            ServiceRegistry.Get<HeroService>().SetHeroes(Read<List<HeroVO>>(answer.GetProperty("heroes")));
+            ServiceRegistry.Get<TeamService>().SetTeams(Read<List<TeamVO>>(answer.GetProperty("teams")));
+            ModelRegistry.Get<QuestModel>().SetQuests((QuestTypes[])Enum.GetValues(typeof(QuestTypes)), Read<List<QuestVO>>(answer.GetProperty("quests")));
+
+            List<RewardInboxEntryVO> inbox = new List<RewardInboxEntryVO>();
+            foreach (JsonElement entry in answer.GetProperty("inbox").EnumerateArray())
+            {
+                inbox.Add(new RewardInboxEntryVO { Id = entry.GetProperty("id").GetInt64(), Reward = ReadReward(entry.GetProperty("rewards")) });
+            }
+            ServiceRegistry.Get<RewardInboxService>().SetEntries(inbox);
+
+            ServiceRegistry.Get<InGameStoreService>().SetNewItemsAvailable(answer.GetProperty("inGameStore").GetProperty("newItemsAvailable").GetBoolean());
+            ServiceRegistry.Get<PrimeDayService>().SetPrimeDayInfo(Read<PrimeDayInfoVO>(answer.GetProperty("primeDay")));
+            ServiceRegistry.Get<PrimeTimeService>().SetPrimeTimeInfo(Read<PrimeTimeInfoVO>(answer.GetProperty("primeTime")));
+        }
+
+        /// <summary>
+        /// Reads a granted reward: its parts, each {type, itemId, amount}.
+        /// </summary>
+        public static RewardVO ReadReward(JsonElement parts)
+        {
+            RewardVO reward = new RewardVO();
+            foreach (JsonElement part in parts.EnumerateArray())
+            {
+                PossibleRewardConfigurationVO configuration = Read<PossibleRewardConfigurationVO>(part);
+                int amount = part.GetProperty("amount").GetInt32();
+                configuration.Min = amount;
+                configuration.Max = amount;
+                ABaseRewardEntity entity = ABaseRewardEntity.Create(configuration, amount);
+                if (entity != null)
+                {
+                    reward.Rewards.Add(entity);
+                }
+            }
+            return reward;
+        }
+
+        /// <summary>
         /// Sends a request and passes the answer's data on; an error answer is logged and ends there.
         /// </summary>
-        private void Request(string type, object data, Action<JsonElement> onAnswer)
+        public void Request(string type, object data, Action<JsonElement> onAnswer)
         {
             socketService.Send(type, data, response =>
             {
@@ -196,6 +269,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
                 onAnswer(response.Data);
             });
+        }
+
+        /// <summary>
+        /// Reads part of an answer into a client VO.
+        /// </summary>
+        public static T Read<T>(JsonElement data)
+        {
+            return data.Deserialize<T>(ReadOptions);
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
- using Com.Elroria.Riftworlds.Protobuf.Data.Chestdata;
  using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.SOs;
  using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.VOs;
  using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Helpers;

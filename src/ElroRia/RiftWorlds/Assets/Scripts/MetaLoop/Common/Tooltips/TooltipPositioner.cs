@@ -1,6 +1,5 @@
 using System;
 using ElroRia.RiftWorlds.Assets.Scripts.GeneralUtilities;
-using ElroRia.RiftWorlds.Assets.Scripts.GeneralUtilities.Math;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using UnityEngine;
 

@@ -15,7 +15,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips.Groups
     {
         private readonly bool useLongTap;
 
-        public TapAndHoldTooltipGroup(TooltipConfigVO config, bool useLongTap) : base(config)
+        public TapAndHoldTooltipGroup(TooltipConfigVO config, bool useLongTap = false) : base(config)
         {
             this.useLongTap = useLongTap;
         }

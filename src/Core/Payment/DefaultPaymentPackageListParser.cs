@@ -1,0 +1,9 @@
+namespace Core.Payment
+{
+    /// <summary>
+    /// Reads the server's payment package list answer.
+    /// </summary>
+    public class DefaultPaymentPackageListParser
+    {
+    }
+}

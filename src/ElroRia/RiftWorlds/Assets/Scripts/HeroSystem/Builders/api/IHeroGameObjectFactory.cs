@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.Builders.api
+{
+    /// <summary>
+    /// Makes a hero's model from its prefab.
+    /// </summary>
+    public interface IHeroGameObjectFactory
+    {
+        CharacterConfigurator Create(GameObject heroPrefab, int heroConfigId, bool pooled);
+    }
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rewards;
+using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rewards.Items;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.impl;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
+
+namespace ElroRia.RiftWorlds.MetaLoop.Rewards
+{
+    /// <summary>
+    /// Makes the list items that show rewards, one a reward part.
+    /// </summary>
+    public static class RewardHelper
+    {
+        /// <summary>
+        /// The items of a configured reward, each showing the most its part can give.
+        /// </summary>
+        public static IList<BaseRewardListItem> CreateFrom(RewardConfigurationVO reward, bool actionsEnabled)
+        {
+            List<ABaseRewardEntity> entities = new List<ABaseRewardEntity>();
+            foreach (PossibleRewardConfigurationVO part in reward.Rewards)
+            {
+                entities.Add(ABaseRewardEntity.Create(part, part.Max));
+            }
+            return CreateFrom(entities, actionsEnabled);
+        }
+
+        /// <summary>
+        /// The items of a granted reward.
+        /// </summary>
+        public static IList<BaseRewardListItem> CreateFrom(RewardVO reward, bool actionsEnabled)
+        {
+            return CreateFrom(reward.Rewards, actionsEnabled);
+        }
+
+        private static IList<BaseRewardListItem> CreateFrom(IList<ABaseRewardEntity> entities, bool actionsEnabled)
+        {
+            BaseRewardListItemContext context = new BaseRewardListItemContext(actionsEnabled);
+            List<BaseRewardListItem> items = new List<BaseRewardListItem>();
+            foreach (ABaseRewardEntity entity in entities)
+            {
+                if (entity is SCRewardEntity)
+                {
+                    items.Add(new SoftCurrencyRewardListItem((SCRewardEntity)entity, context));
+                }
+                else if (entity is HCRewardEntity)
+                {
+                    items.Add(new HardCurrencyRewardListItem((HCRewardEntity)entity, context));
+                }
+                else if (entity is PvEEnergyRewardEntity)
+                {
+                    items.Add(new PvEEnergyRewardListItem((PvEEnergyRewardEntity)entity, context));
+                }
+                else if (entity is PvPEnergyRewardEntity)
+                {
+                    items.Add(new PvPEnergyRewardListItem((PvPEnergyRewardEntity)entity, context));
+                }
+            }
+            return items;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services
+{
+    /// <summary>
+    /// The hero configuration, from the bound IHeroConfigurationProvider.
+    /// </summary>
+    public class HeroConfigurationService
+    {
+        /// <summary>
+        /// The configuration of a configuration id; null for an id the configuration lacks.
+        /// </summary>
+        public HeroConfigurationVO GetHeroConfiguration(int configId)
+        {
+            HeroConfigurationVO configuration;
+            ExternalDependenciesRegistry.Get<IHeroConfigurationProvider>().GetHeroConfigurations().TryGetValue(configId, out configuration);
+            return configuration;
+        }
+
+        /// <summary>
+        /// The configuration of one of the player's heroes, by hero id.
+        /// </summary>
+        public HeroConfigurationVO GetCurrentPlayerHeroConfiguration(long heroId)
+        {
+            return GetHeroConfiguration(ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(heroId).ConfigId);
+        }
+    }
+}

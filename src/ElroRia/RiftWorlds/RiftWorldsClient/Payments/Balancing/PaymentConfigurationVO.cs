@@ -1,0 +1,17 @@
+using System;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Payments.Balancing
+{
+    /// <summary>
+    /// A real-money package of the payment configuration, by its product tag: the product's id in the
+    /// store, its icon and its text.
+    /// </summary>
+    [Serializable]
+    public class PaymentConfigurationVO
+    {
+        public string Tag;
+        public string StoreId;
+        public int IconId;
+        public string LocaTag;
+    }
+}

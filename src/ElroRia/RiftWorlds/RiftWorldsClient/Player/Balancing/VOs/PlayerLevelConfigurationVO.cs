@@ -1,0 +1,14 @@
+using System;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Balancing.VOs
+{
+    /// <summary>
+    /// A player level of the progression: the XP it takes to reach the next level from it.
+    /// </summary>
+    [Serializable]
+    public class PlayerLevelConfigurationVO
+    {
+        public int Level;
+        public int XpForNextLevel;
+    }
+}

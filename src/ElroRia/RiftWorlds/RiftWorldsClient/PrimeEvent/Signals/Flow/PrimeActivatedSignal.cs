@@ -1,0 +1,12 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Enums;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Signals.Flow
+{
+    /// <summary>
+    /// Raised when a prime offer starts.
+    /// </summary>
+    public class PrimeActivatedSignal : Signal<PrimeTypes>
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs
+{
+    /// <summary>
+    /// What the server granted: each part with its rolled amount.
+    /// </summary>
+    public class RewardVO
+    {
+        public List<ABaseRewardEntity> Rewards = new List<ABaseRewardEntity>();
+
+    public RewardVO()
+    {
+    }
+
+    /// <summary>
+    /// The parts of a configured reward, each at the most it can give.
+    /// </summary>
+    public RewardVO(RewardConfigurationVO reward)
+    {
+        foreach (PossibleRewardConfigurationVO part in reward.Rewards)
+        {
+            Rewards.Add(ABaseRewardEntity.Create(part, part.Max));
+        }
+    }
+    }
+}

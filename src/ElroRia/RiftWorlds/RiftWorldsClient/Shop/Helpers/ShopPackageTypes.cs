@@ -1,0 +1,13 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Shop.Helpers
+{
+    /// <summary>
+    /// The kinds of shop package.
+    /// </summary>
+    public enum ShopPackageTypes
+    {
+        ShopPackageTypeNone,
+        SoftCurrency,
+        HardCurrency,
+        SpecialOffers
+    }
+}

@@ -1,0 +1,13 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient
+{
+    /// <summary>
+    /// Where a shortage of currency was met, for the not-enough-currency prompt.
+    /// </summary>
+    public enum ShopSources
+    {
+        InGameStore,
+        PRIME_DAY,
+        PRIME_TIME,
+        PaySpin42
+    }
+}
