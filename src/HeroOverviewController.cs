@@ -1,5 +1,3 @@
-using ElroRia.RiftWorlds.Art.Loading.Date;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsResourcesDatab;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.HeroDetails.Components;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;

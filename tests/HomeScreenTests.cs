@@ -5,6 +5,7 @@ using System.Linq;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.Assets.Scripts.Balancing;
 using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
@@ -190,8 +191,8 @@ public class HomeScreenTests
         });
         ServiceRegistry.Get<TeamService>().SetTeams(new[]
         {
-            new TeamVO { Id = 7, HeroIds = new List<long>() },
-            new TeamVO { Id = 8, HeroIds = new List<long> { 5, 4, 1, 2, 3, 99 }, LeaderId = 4 }
+            new TeamVO { Id = 7, HeroIds = new InternalList<long>() },
+            new TeamVO { Id = 8, HeroIds = new InternalList<long> { 5, 4, 1, 2, 3, 99 }, LeaderId = 4 }
         });
 
         Assert.Equal(8, ServiceRegistry.Get<TeamService>().GetNonEmptyTeamId());

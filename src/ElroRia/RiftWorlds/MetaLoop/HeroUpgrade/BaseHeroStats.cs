@@ -41,7 +41,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroUpgrade
             GainedStats = stats;
         }
 
-        public virtual void SetDurationAndStartValue(float duration, bool useOldValue)
+        public virtual void SetDurationAndStartValue(float duration, bool useOldValue = false)
         {
         }
 

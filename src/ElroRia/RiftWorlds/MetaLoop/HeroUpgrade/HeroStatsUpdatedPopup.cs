@@ -6,7 +6,6 @@ using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.Assets
 using ElroRia.RiftWorlds.Assets.Scripts.UI;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.RiftWorldsClient.AssetsDatabase.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;

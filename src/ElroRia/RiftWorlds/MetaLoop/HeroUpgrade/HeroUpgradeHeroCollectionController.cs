@@ -3,7 +3,6 @@ using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Signals;

@@ -1,6 +1,5 @@
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.RiftWorldsClient.Board.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Model;

@@ -1,8 +1,6 @@
 namespace ElroRia.RiftWorlds.MetaLoop.Quest
 {
     using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
-    using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsResourcesDatab;
-    using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.List;
     using ElroRia.RiftWorlds.Helpers.Pooling;
     using ElroRia.RiftWorlds.MetaLoop.Common;
     using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;

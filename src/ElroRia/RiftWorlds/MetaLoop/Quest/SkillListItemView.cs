@@ -1,9 +1,6 @@
 namespace ElroRia.RiftWorlds.MetaLoop.Quest
 {
-    using ElroRia.RiftWorlds.Art.Loading.Date;
     using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
-    using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsResourcesDatab;
-    using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.List;
     using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips;
     using ElroRia.RiftWorlds.MetaLoop.Common;
     using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;

@@ -7,10 +7,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.Shop
     using ElroRia.RiftWorlds.Communication.Manage;
     using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
     using ElroRia.RiftWorlds.GeneralUtilities.Logging;
-    using ElroRia.RiftWorlds.MetaLoop.Analytics;
     using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes;
     using ElroRia.RiftWorlds.MetaLoop.WM;
-    using ElroRia.RiftWorlds.MetaLoop.WM.Dialogs;
     using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
     using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
     using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;

@@ -6,7 +6,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.Shop
     using ElroRia.RiftWorlds.Communication;
     using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes;
     using ElroRia.RiftWorlds.MetaLoop.WM;
-    using ElroRia.RiftWorlds.MetaLoop.WM.Dialogs;
     using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
     using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
     using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;

@@ -4,9 +4,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
 	using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 	using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
 	using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.VOs;
-	using ElroRia.RiftWorlds.Assets.Scripts.Helpers.UI;
-	using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.RuneSystem.RuneConfig.RuneVariableSource;
-	using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.RuneSystem.RuneConfig.RuneVariableSource.RuneValueSelector;
 	using ElroRia.RiftWorlds.MetaLoop.Runes.Events;
 	using ElroRia.RiftWorlds.Assets.Scripts.UI.InputSystem.Dragging.api;
 	using ElroRia.RiftWorlds.Assets.Scripts.UI.InputSystem.Dragging.impl;

@@ -9,6 +9,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using UnityEngine;
 using ElroRia.RiftWorlds.UI;
+using ElroRia.RiftWorlds.MetaLoop.HeroDetails.impl;
 
 namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
 {

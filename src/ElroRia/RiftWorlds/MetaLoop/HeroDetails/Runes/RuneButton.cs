@@ -1,10 +1,7 @@
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using DG.Tweening;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.UI;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips;
-using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.RuneSystem.RuneConfig.RuneVariableSource;
-using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.RuneSystem.RuneConfig.RuneVariableSource.RuneValueSelector;
 using ElroRia.RiftWorlds.Audio;
 using ElroRia.RiftWorlds.Audio.Managers;
 using ElroRia.RiftWorlds.MetaLoop.Common;

@@ -1,6 +1,5 @@
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.UI;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;

@@ -117,7 +117,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
         /// Sell and unequip are never visible together. Sell also requires the merge content to be
         /// unlocked.
         /// </summary>
-        public void Show(RuneVO runeVo, long heroId, bool enableUnEquipBt = false)
+        public void Show(RuneVO runeVo, long heroId = -1, bool enableUnEquipBt = false)
         {
             this.heroId = heroId;
             this.runeVo = runeVo;

@@ -15,7 +15,6 @@ using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
-using ElroRia.RiftWorlds.RiftWorldsClient.PopupManager.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
@@ -26,7 +25,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Shop;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.UI;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
@@ -357,7 +355,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
 
             ShowAnticipateAnimation(false);
             StartResultAnimation(isSuccessResult);
-            UIAudioManager.Instance.PlaySound(isSuccessResult ? UISounds.RuneUpgradeSuccess : UISounds.RuneUpgradeFail);
+            UIAudioManager.Instance.PlaySound(isSuccessResult ? UISounds.RuneUpgradeSuccess : UISounds.RuneUpgradeFailed);
             yield return new WaitForSeconds(wait2);
             CleanupResultAnimation(isSuccessResult);
             

@@ -17,6 +17,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Signals;
+using ElroRia.RiftWorlds.MetaLoop.HeroDetails.impl;
 
 namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
 {

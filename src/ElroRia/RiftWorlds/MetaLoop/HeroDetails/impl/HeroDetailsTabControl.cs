@@ -54,7 +54,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.impl
 			SignalRegistry<Tags, int>.Get<TagValueUpdatedSignal> ().RemoveListener (UpdateNotificationTagsListener);
 		}
 
-		public override void SelectTab (HeroDetailsState selectedId, bool onClick)
+		public override void SelectTab (HeroDetailsState selectedId, bool onClick = false)
 		{
 			// While runes are locked, selecting the rune tab is ignored entirely and the current
 			// tab stays selected.

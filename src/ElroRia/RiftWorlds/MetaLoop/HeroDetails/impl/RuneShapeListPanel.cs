@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ElroRia.RiftWorlds.MetaLoop.HeroDetails.api;
 using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes.Helpers;
 using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes.VOs;
 using ElroRia.RiftWorlds.MetaLoop.Runes;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using ElroRia.RiftWorlds.Assets.Scripts.UI;
-using ElroRia.RiftWorlds.MetaLoop.HeroDetails.api;
 using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes.api;
 using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes.Helpers;
 using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes.VOs;

@@ -1,14 +1,28 @@
 using System.Collections.Generic;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Helpers;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
 {
     /// <summary>
-    /// The player's heroes as the server last sent them, by hero id.
+    /// The player's heroes as the server last sent them, by hero id. From its creation on it sends the
+    /// favourite marks HeroSetFavoriteRequestSignal asks for and raises HeroSetFavoriteReceivedSignal
+    /// once the server has saved one.
     /// </summary>
     public class HeroService
     {
         private readonly Dictionary<long, HeroVO> heroes = new Dictionary<long, HeroVO>();
+
+        public HeroService()
+        {
+            SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().AddListener(SetFavorite);
+        }
 
         public void SetHeroes(IList<HeroVO> newHeroes)
         {
@@ -20,6 +34,22 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
         }
 
         /// <summary>
+        /// Keeps a hero as the server sent it anew.
+        /// </summary>
+        public void UpdateHero(HeroVO hero)
+        {
+            heroes[hero.Id] = hero;
+        }
+
+        public void RemoveHeroes(IEnumerable<long> heroIds)
+        {
+            foreach (long heroId in heroIds)
+            {
+                heroes.Remove(heroId);
+            }
+        }
+
+        /// <summary>
         /// The player's hero of an id; null for an id the player has no hero of.
         /// </summary>
         public HeroVO GetCurrentPlayerHero(long heroId)
@@ -27,6 +57,78 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
             HeroVO hero;
             heroes.TryGetValue(heroId, out hero);
             return hero;
+        }
+
+        /// <summary>
+        /// The player's heroes of the ids, those the player has, in the ids' order.
+        /// </summary>
+        public InternalList<HeroVO> GetCurrentPlayerHeroes(IEnumerable<long> heroIds)
+        {
+            InternalList<HeroVO> result = new InternalList<HeroVO>();
+            foreach (long heroId in heroIds)
+            {
+                HeroVO hero = GetCurrentPlayerHero(heroId);
+                if (hero != null)
+                {
+                    result.Add(hero);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// All the player's heroes, by id.
+        /// </summary>
+        public InternalList<HeroVO> GetCurrentPlayerHeroes()
+        {
+            List<long> ids = new List<long>(heroes.Keys);
+            ids.Sort();
+            return GetCurrentPlayerHeroes(ids);
+        }
+
+        public int GetCurrentPlayerHeroCollectionCount()
+        {
+            return heroes.Count;
+        }
+
+        /// <summary>
+        /// The player's hero with the lowest id; null without heroes.
+        /// </summary>
+        public HeroVO GetFirstAvailableHero()
+        {
+            InternalList<HeroVO> all = GetCurrentPlayerHeroes();
+            return all.Count > 0 ? all[0] : null;
+        }
+
+        public InternalList<HeroVO> GetPlayerTeamHeroes(int teamId)
+        {
+            TeamVO team = ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeam(teamId);
+            return team != null ? GetCurrentPlayerHeroes(team.HeroIds) : new InternalList<HeroVO>();
+        }
+
+        /// <summary>
+        /// The id of the first of the player's teams the hero is in; -1 when it is in none.
+        /// </summary>
+        public int GetHeroTeamId(long heroId)
+        {
+            foreach (TeamVO team in ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeams())
+            {
+                if (team.HeroIds.Contains(heroId))
+                {
+                    return team.Id;
+                }
+            }
+            return -1;
+        }
+
+        private void SetFavorite(long heroId, bool favorite)
+        {
+            Dictionary<string, object> request = new Dictionary<string, object> { { "heroId", heroId }, { "favorite", favorite } };
+            ServiceRegistry.Get<RiftWorldsClientService>().Request("heroFavorite", request, answer =>
+            {
+                UpdateHero(RiftWorldsClientService.Read<HeroVO>(answer.GetProperty("hero")));
+                SignalRegistry.Get<HeroSetFavoriteReceivedSignal>().Dispatch();
+            });
         }
     }
 }

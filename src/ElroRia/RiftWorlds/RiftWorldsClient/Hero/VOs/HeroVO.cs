@@ -1,8 +1,12 @@
+using ElroRia.RiftWorlds.Communication.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
+
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs
 {
     /// <summary>
     /// One of the player's heroes as the server keeps it: its id, the hero configuration it is of,
-    /// level, XP, stars and the favourite mark.
+    /// level, XP within the level, stars and the favourite mark. RuneService keeps EquippedRunes, its
+    /// runes by shape.
     /// </summary>
     public class HeroVO
     {
@@ -12,5 +16,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs
         public int Xp;
         public int StarValue;
         public bool Favorite;
+        public InternalList<RuneVO> EquippedRunes = new InternalList<RuneVO>();
     }
 }

@@ -173,19 +173,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
                 player.TutorialFinished = profile.GetProperty("tutorialFinished").GetBoolean();
                 ServiceRegistry.Get<PlayerService>().SetCurrentPlayer(player);
 
-                ResourceService resourceService = ServiceRegistry.Get<ResourceService>();
-                foreach (JsonProperty currency in answer.GetProperty("currencies").EnumerateObject())
-                {
-                    ResourceTypes type;
-                    if (Enum.TryParse(currency.Name, out type))
-                    {
-                        resourceService.SetResource(type, currency.Value.GetInt32(), 0f);
-                    }
-                    else
-                    {
-                        Log.Warning(LogCategory.Client, "Unknown currency " + currency.Name + " in the player data");
-                    }
-                }
+                ReadCurrencies(answer.GetProperty("currencies"));
 
                 JsonElement tags;
                 if (answer.TryGetProperty("notificationTags", out tags))
@@ -231,6 +219,26 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<InGameStoreService>().SetNewItemsAvailable(answer.GetProperty("inGameStore").GetProperty("newItemsAvailable").GetBoolean());
             ServiceRegistry.Get<PrimeDayService>().SetPrimeDayInfo(Read<PrimeDayInfoVO>(answer.GetProperty("primeDay")));
             ServiceRegistry.Get<PrimeTimeService>().SetPrimeTimeInfo(Read<PrimeTimeInfoVO>(answer.GetProperty("primeTime")));
+        }
+
+        /// <summary>
+        /// Hands the player's currencies, by ResourceTypes name, to ResourceService.
+        /// </summary>
+        public void ReadCurrencies(JsonElement currencies)
+        {
+            ResourceService resourceService = ServiceRegistry.Get<ResourceService>();
+            foreach (JsonProperty currency in currencies.EnumerateObject())
+            {
+                ResourceTypes type;
+                if (Enum.TryParse(currency.Name, out type))
+                {
+                    resourceService.SetResource(type, currency.Value.GetInt32(), 0f);
+                }
+                else
+                {
+                    Log.Warning(LogCategory.Client, "Unknown currency " + currency.Name + " from the server");
+                }
+            }
         }
 
         /// <summary>

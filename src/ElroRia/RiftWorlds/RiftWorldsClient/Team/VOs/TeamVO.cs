@@ -1,5 +1,5 @@
-using System.Collections.Generic;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using ElroRia.RiftWorlds.Communication.Helpers;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs
 {
@@ -9,8 +9,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs
     public class TeamVO
     {
         public int Id;
-        public TeamTypes TeamType;
-        public List<long> HeroIds = new List<long>();
+        public TeamTypes? TeamType;
+        public InternalList<long> HeroIds = new InternalList<long>();
         public long LeaderId;
     }
 }

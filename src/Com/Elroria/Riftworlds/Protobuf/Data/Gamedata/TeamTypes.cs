@@ -1,12 +1,13 @@
 namespace Com.Elroria.Riftworlds.Protobuf.Data.Gamedata
 {
     /// <summary>
-    /// What a team of the player's is for, as the server's protocol names it.
+    /// What a team of the player's is for, as the server's protocol names it. The PvE team is named
+    /// both Battle and Player.
     /// </summary>
     public enum TeamTypes
     {
-        Player = 0,
         Battle = 1,
+        Player = Battle,
         PvP = 2
     }
 }

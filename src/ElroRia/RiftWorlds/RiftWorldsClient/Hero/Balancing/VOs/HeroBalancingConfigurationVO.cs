@@ -1,10 +1,14 @@
 using System;
+using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs
 {
     /// <summary>
-    /// A hero's balancing, from the balancing spreadsheet: its configuration id, name and role.
+    /// A hero's balancing, from the balancing spreadsheet: its configuration id, name, role, rarity and
+    /// world, its base stats at star value 1 and level 1, its walking speed and its mana cost
+    /// in battle.
     /// </summary>
     [Serializable]
     public class HeroBalancingConfigurationVO
@@ -12,5 +16,17 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs
         public int Id;
         public string HeroName;
         public HeroTypes Type;
+        public Rarities Rarity;
+        public Worlds World;
+        public float HitPoints;
+        public float AttackDamage;
+        public float AbilityPower;
+        public float Defense;
+        public float Resistance;
+        public float AttackSpeed;
+        public float CriticalChance;
+        public float CriticalDamage;
+        public MoveSpeeds MoveSpeedTier;
+        public int BaseManaValue;
     }
 }

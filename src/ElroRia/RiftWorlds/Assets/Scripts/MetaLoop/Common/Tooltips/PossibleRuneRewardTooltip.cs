@@ -4,7 +4,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Localization.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.impl;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Util;
 using ElroRia.RiftWorlds.UI;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips

@@ -1,7 +1,5 @@
 namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.HeroDetails.Components
 {
-    using ElroRia.RiftWorlds.Art.Loading.Date;
-    using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsResourcesDatab;
     using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips;
     using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips.Groups;
     using ElroRia.RiftWorlds.Communication;

@@ -1,6 +1,5 @@
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.UI;
 using ElroRia.RiftWorlds.Audio;
 using ElroRia.RiftWorlds.Audio.Managers;
 using ElroRia.RiftWorlds.Communication.Helpers;
@@ -67,7 +66,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Runes.RunesControllers
         /// <summary>
         /// Applies to every gathered slot; dragging still stays off on slots with no rune.
         /// </summary>
-        public void SetInteractionEnabled(bool isClickingEnabled, bool isDraggingEnabled)
+        public void SetInteractionEnabled(bool isClickingEnabled, bool isDraggingEnabled = true)
         {
             foreach (var runeSlot in runeSlots.GetCachedEnumerator())
             {
