@@ -7,7 +7,7 @@ namespace React
 	/// </summary>
 	[System.Serializable]
 	[ReactNode(true, null, path="Sound/Function/EnableSoundBank")]
-	public class Function_Sound_EnableSoundBank : Function<global::Sound>
+	public class Function_Sound_EnableSoundBank : Function<React.Sound>
 	{
 		[ReactVar(false)]
 		public string name;

@@ -7,7 +7,7 @@ namespace React
 	/// </summary>
 	[System.Serializable]
 	[ReactNode(true, null, path="Sound/Function/Play")]
-	public class Function_Sound_Play : Function<global::Sound>
+	public class Function_Sound_Play : Function<React.Sound>
 	{
 		[ReactVar(false)]
 		public string name;

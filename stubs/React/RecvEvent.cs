@@ -1,0 +1,87 @@
+// Stand-in for the React behaviour-tree package: RecvEvent<TComponent, TEvent>, the leaf that waits for an event.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace React
+{
+    /// <summary>
+    /// A leaf that, from its first tick, listens for ReactEvents of type TEvent and waits. At each tick it hands
+    /// the events received since the last one to DispatchEvent (which calls the component of type TComponent),
+    /// in order, and ends with the first Success or Failure it returns; it stops listening when it ends, is
+    /// reset or disabled.
+    /// </summary>
+    public abstract class RecvEvent<TComponent, TEvent> : BaseNode
+        where TComponent : Component
+        where TEvent : ReactEvent
+    {
+        private readonly Queue<ReactEvent> received = new Queue<ReactEvent>();
+        private bool listening;
+        private TComponent reflectedObject;
+
+        /// <summary>
+        /// The name of the method DispatchEvent calls, empty unless the node names it.
+        /// </summary>
+        public virtual string ReflectedMethodName
+        {
+            get { return string.Empty; }
+        }
+
+        /// <summary>
+        /// The component the node hands its events to, found on its first use.
+        /// </summary>
+        public TComponent ReflectedObject
+        {
+            get { return FindReflected(ref reflectedObject); }
+        }
+
+        internal override Component ReflectedComponent
+        {
+            get { return Reactor.GetComponent<TComponent>(); }
+        }
+
+        public override void Reset()
+        {
+            StopListening();
+        }
+
+        public override void OnDisable()
+        {
+            StopListening();
+        }
+
+        protected abstract NodeResult DispatchEvent(ReactEvent ev);
+
+        protected override NodeResult ExecuteRunning()
+        {
+            if (!listening)
+            {
+                ReactEvent.Connect<TEvent>(Receive);
+                listening = true;
+            }
+            while (received.Count > 0)
+            {
+                NodeResult result = DispatchEvent(received.Dequeue());
+                if (result == NodeResult.Success || result == NodeResult.Failure)
+                {
+                    return result;
+                }
+            }
+            return NodeResult.Waiting;
+        }
+
+        private void Receive(ReactEvent ev)
+        {
+            received.Enqueue(ev);
+        }
+
+        private void StopListening()
+        {
+            if (listening)
+            {
+                ReactEvent.Disconnect<TEvent>(Receive);
+                listening = false;
+            }
+            received.Clear();
+        }
+    }
+}
