@@ -29,6 +29,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
+using RiftWorldsServer;
 using UnityEngine;
 using Xunit;
 
@@ -45,10 +46,15 @@ internal sealed class StartedGame : IDisposable
 
     /// <summary>
     /// Starts as the device's player (a new device makes a new player) and waits for the first screen.
+    /// The server starts over from its data file unless it keeps the state an earlier start saved.
     /// </summary>
-    public StartedGame(string deviceId)
+    public StartedGame(string deviceId, bool keepServerState = false)
     {
         FreshGame.Reset();
+        if (!keepServerState && File.Exists(GameServer.DefaultStateFile))
+        {
+            File.Delete(GameServer.DefaultStateFile);
+        }
         Directory.CreateDirectory(Application.persistentDataPath);
         File.WriteAllText(Path.Combine(Application.persistentDataPath, RiftWorldsClientService.DeviceIdFileName), deviceId);
         record = (condition, stackTrace, type) => Log.Add(type + " " + condition);

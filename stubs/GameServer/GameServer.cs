@@ -22,7 +22,7 @@ namespace RiftWorldsServer
 
         private GameServer(IPAddress address, int port, PlayerStore store)
         {
-            handler = new RequestHandler(store);
+            handler = new RequestHandler(store, GameBalancing.Load(GameBalancing.DefaultResourcesDirectory));
             listener = new TcpListener(address, port);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -46,24 +46,34 @@ namespace RiftWorldsServer
         /// </summary>
         public int Port { get; private set; }
 
+        /// <summary>
+        /// Where the server keeps the players' state between runs: game-server/Players.json in the
+        /// temporary folder. Deleting it starts the players over from the data file.
+        /// </summary>
+        public static string DefaultStateFile
+        {
+            get { return Path.Combine(Path.GetTempPath(), "game-server", "Players.json"); }
+        }
+
         public static GameServer Start(string host, int port)
         {
-            return Start(host, port, DefaultDataFile);
+            return Start(host, port, DefaultDataFile, DefaultStateFile);
         }
 
         /// <summary>
-        /// Starts a server on host:port (port 0 picks a free one), seeded from the given data file.
+        /// Starts a server on host:port (port 0 picks a free one), with the players of the state file,
+        /// or seeded from the data file when there is none.
         /// </summary>
-        public static GameServer Start(string host, int port, string dataFile)
+        public static GameServer Start(string host, int port, string dataFile, string stateFile)
         {
-            PlayerStore store = new PlayerStore(SeedData.Load(dataFile));
+            PlayerStore store = new PlayerStore(SeedData.Load(dataFile), stateFile);
             GameServer server = new GameServer(ResolveAddress(host), port, store);
             Console.WriteLine("[GameServer] listening on " + host + ":" + server.Port);
             return server;
         }
 
         /// <summary>
-        /// Stops listening and closes every client's connection; the players' state is dropped.
+        /// Stops listening and closes every client's connection.
         /// </summary>
         public void Stop()
         {

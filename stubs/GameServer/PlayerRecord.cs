@@ -7,8 +7,9 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
-    /// the client's ResourceTypes). Sections the server does not read yet (heroes, teams, runes, chests,
-    /// inbox, quests, events, PvP record) are kept as they stand in Sections until a request needs them.
+    /// the client's ResourceTypes), heroes and teams. Sections the server does not change yet (runes,
+    /// chests, inbox, quests, events, PvP record) are kept as they stand in Sections until a request
+    /// needs them.
     /// </summary>
     public class PlayerRecord
     {
@@ -24,6 +25,10 @@ namespace RiftWorldsServer
         /// Badge counts by the client's Tags names; absent when there are none.
         /// </summary>
         public Dictionary<string, int> NotificationTags { get; set; }
+
+        public List<HeroRecord> Heroes { get; set; }
+
+        public List<TeamRecord> Teams { get; set; }
 
         [JsonExtensionData]
         public Dictionary<string, JsonElement> Sections { get; set; }

@@ -7,16 +7,19 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
-    /// of the player's screens ("events"). Each returns
+    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade"). A request that
+    /// changes the player's state saves it. Each returns
     /// the answer's data, or throws RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
     {
         private readonly PlayerStore store;
+        private readonly HeroRequests heroRequests;
 
-        public RequestHandler(PlayerStore store)
+        public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
             this.store = store;
+            heroRequests = new HeroRequests(balancing);
         }
 
         public object Handle(ClientSession session, string type, JsonElement data)
@@ -31,6 +34,12 @@ namespace RiftWorldsServer
                     return GetPlayerData(session);
                 case "events":
                     return GetEvents(session, data);
+                case "commitTeams":
+                    return Change(session, type, player => heroRequests.CommitTeams(player, data));
+                case "heroFavorite":
+                    return Change(session, type, player => heroRequests.SetFavorite(player, data));
+                case "heroUpgrade":
+                    return Change(session, type, player => heroRequests.Upgrade(player, data));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -136,8 +145,8 @@ namespace RiftWorldsServer
                 {
                     answer["notificationTags"] = new Dictionary<string, int>(player.NotificationTags);
                 }
-                answer["heroes"] = Section(player, "heroes", "[]");
-                answer["teams"] = Section(player, "teams", "[]");
+                answer["heroes"] = player.Heroes ?? new List<HeroRecord>();
+                answer["teams"] = player.Teams ?? new List<TeamRecord>();
                 answer["quests"] = Section(player, "quests", "[]");
                 answer["inbox"] = Section(player, "inbox", "[]");
                 answer["inGameStore"] = Section(player, "inGameStore", "{\"newItemsAvailable\": false}");
@@ -161,6 +170,24 @@ namespace RiftWorldsServer
             long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             List<EventRecord> running = store.Events.FindAll(e => e.Type == type && e.StartTime <= now && now < e.EndTime);
             return new Dictionary<string, object> { { "events", running } };
+        }
+
+        /// <summary>
+        /// Applies a change to the signed-in player's state and saves it; a refused change leaves the
+        /// state as it was.
+        /// </summary>
+        private object Change(ClientSession session, string type, Func<PlayerRecord, object> change)
+        {
+            if (session.Player == null)
+            {
+                throw new RequestRefusedException(type + " before login");
+            }
+            lock (store.SyncRoot)
+            {
+                object answer = change(session.Player);
+                store.Save();
+                return answer;
+            }
         }
 
         /// <summary>

@@ -2,12 +2,16 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
 {
     /// <summary>
     /// The game's popups. Names that the code spells several ways for one popup share its value.
+    /// HeroUpgraded and HeroEvolved, the results of a hero upgrade, are opened by the client that
+    /// receives it.
     /// </summary>
     public enum PopupNames
     {
         BattleMenuDialog,
         OptionsPopup = BattleMenuDialog,
         ChestOpeningAnimation,
+        HeroEvolved,
+        HeroUpgraded,
         OpenChestAnimationPopup = ChestOpeningAnimation,
         IngameStoreConfirmationPopup,
         LanguagePopup,

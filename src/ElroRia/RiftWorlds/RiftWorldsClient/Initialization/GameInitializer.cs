@@ -16,6 +16,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
@@ -32,6 +34,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
@@ -97,6 +101,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IAssetPathProvider<SceneNames>>(new UnityScenePathProvider());
             ExternalDependenciesRegistry.Bind<INewsConfigurationProvider>(new UnityNewsConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IHeroConfigurationProvider>(new UnityHeroConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IHeroProgressionConfigurationProvider>(new UnityHeroProgressionConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ISkillConfigurationProvider>(new UnitySkillConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPlayerProgressionConfigurationProvider>(new UnityPlayerProgressionConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IContentGateConfigurationProvider>(new UnityContentGateConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IQuestConfigurationProvider>(new UnityQuestConfigurationProvider());
@@ -114,6 +120,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
         private static void CreateRequestHandlers()
         {
             ServiceRegistry.Get<EventService>();
+            ServiceRegistry.Get<HeroService>();
+            ServiceRegistry.Get<TeamPendingChangesService>();
+            ServiceRegistry.Get<HeroProgressionService>();
         }
 
         private void OnConnected()

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
@@ -12,6 +13,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Context;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services
 {
@@ -22,7 +26,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services
     /// currency. A hero at that maximum evolves to the next star value, at level 1, with as many food
     /// heroes as it has stars, each of at least its star value, for the evolution cost. Favourites and
     /// heroes in a team are not food. It keeps HeroProgressionModel from its signals from its creation on
-    /// and sends the upgrade to the server.
+    /// and sends the upgrade to the server, then opens the popup of its result.
     /// </summary>
     public class HeroProgressionService
     {
@@ -224,12 +228,18 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services
             ServiceRegistry.Get<RiftWorldsClientService>().Request("heroUpgrade", request, answer =>
             {
                 HeroService heroes = ServiceRegistry.Get<HeroService>();
-                heroes.UpdateHero(RiftWorldsClientService.Read<HeroVO>(answer.GetProperty("hero")));
+                HeroStatsService stats = ServiceRegistry.Get<HeroStatsService>();
+                HeroVO before = heroes.GetCurrentPlayerHero(heroId);
+                HeroStatsVO previousStats = stats.GetBaseHeroStats(before);
+                HeroVO after = RiftWorldsClientService.Read<HeroVO>(answer.GetProperty("hero"));
+                heroes.UpdateHero(after);
                 heroes.RemoveHeroes(RiftWorldsClientService.Read<List<long>>(answer.GetProperty("removedHeroIds")));
                 ServiceRegistry.Get<RiftWorldsClientService>().ReadCurrencies(answer.GetProperty("currencies"));
                 Model.ClearFood();
                 SignalRegistry.Get<HeroUpgradedSignal>().Dispatch();
                 StateChanged();
+                PopupNames result = after.StarValue > before.StarValue ? PopupNames.HeroEvolved : PopupNames.HeroUpgraded;
+                SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().Dispatch(result, new HeroStatsContext(after.ConfigId, previousStats, stats.GetBaseHeroStats(after)));
             });
         }
 

@@ -1,0 +1,154 @@
+// Stand-in for the game server: the requests of the team setup, hero details and hero upgrade screens.
+using System.Collections.Generic;
+using System.Text.Json;
+
+namespace RiftWorldsServer
+{
+    /// <summary>
+    /// Saves teams, favourite marks and hero upgrades on the signed-in player's state, by the rules of the
+    /// game's hero progression balancing. The caller holds the store's SyncRoot.
+    /// </summary>
+    public class HeroRequests
+    {
+        /// <summary>
+        /// A food hero of the upgraded hero's world gives half as much XP again.
+        /// </summary>
+        public const float SameWorldXpFactor = 1.5f;
+
+        private readonly GameBalancing balancing;
+
+        public HeroRequests(GameBalancing balancing)
+        {
+            this.balancing = balancing;
+        }
+
+        /// <summary>
+        /// Replaces the heroes and leader of each team sent: every hero must be the player's, and a battle
+        /// team keeps at least one hero. Answers with all the player's teams.
+        /// </summary>
+        public object CommitTeams(PlayerRecord player, JsonElement data)
+        {
+            List<TeamRecord> changes = JsonSerializer.Deserialize<List<TeamRecord>>(data.GetProperty("teams").GetRawText(), SeedData.JsonOptions);
+            foreach (TeamRecord change in changes)
+            {
+                TeamRecord team = player.Teams.Find(t => t.Id == change.Id);
+                if (team == null)
+                {
+                    throw new RequestRefusedException("no team " + change.Id);
+                }
+                if (change.HeroIds.Count == 0 && team.TeamType == "Battle")
+                {
+                    throw new RequestRefusedException("team " + change.Id + " needs at least one hero");
+                }
+                foreach (long heroId in change.HeroIds)
+                {
+                    FindHero(player, heroId);
+                }
+            }
+            foreach (TeamRecord change in changes)
+            {
+                TeamRecord team = player.Teams.Find(t => t.Id == change.Id);
+                team.HeroIds = change.HeroIds;
+                team.LeaderId = change.HeroIds.Contains(change.LeaderId) ? change.LeaderId : -1;
+            }
+            return new Dictionary<string, object> { { "teams", player.Teams } };
+        }
+
+        public object SetFavorite(PlayerRecord player, JsonElement data)
+        {
+            HeroRecord hero = FindHero(player, data.GetProperty("heroId").GetInt64());
+            hero.Favorite = data.GetProperty("favorite").GetBoolean();
+            return new Dictionary<string, object> { { "hero", hero } };
+        }
+
+        /// <summary>
+        /// Below its star value's maximum level the hero takes the food heroes' XP, level by level, for
+        /// each food hero's power-up cost; at that level it evolves to the next star value at level 1,
+        /// with as many food heroes as it has stars, each of at least its star value, for the evolution
+        /// cost. Food heroes are not the hero, favourites or in a team, and are removed.
+        /// </summary>
+        public object Upgrade(PlayerRecord player, JsonElement data)
+        {
+            HeroRecord hero = FindHero(player, data.GetProperty("heroId").GetInt64());
+            List<HeroRecord> food = new List<HeroRecord>();
+            foreach (JsonElement foodId in data.GetProperty("foodHeroIds").EnumerateArray())
+            {
+                HeroRecord foodHero = FindHero(player, foodId.GetInt64());
+                if (foodHero == hero || food.Contains(foodHero) || foodHero.Favorite || player.Teams.Exists(t => t.HeroIds.Contains(foodHero.Id)))
+                {
+                    throw new RequestRefusedException("hero " + foodHero.Id + " can't be food");
+                }
+                food.Add(foodHero);
+            }
+            if (food.Count == 0)
+            {
+                throw new RequestRefusedException("an upgrade needs a food hero");
+            }
+
+            int maxLevel = balancing.GetMaximumLevel(hero.StarValue);
+            if (hero.Level < maxLevel)
+            {
+                Charge(player, food.Count * balancing.GetPowerUpXpCost(hero.StarValue, hero.Level));
+                foreach (HeroRecord foodHero in food)
+                {
+                    int xp = balancing.GetPowerUpXpGain(foodHero.StarValue, foodHero.Level);
+                    hero.Xp += balancing.AreOfSameWorld(hero.ConfigId, foodHero.ConfigId) ? (int)(xp * SameWorldXpFactor) : xp;
+                }
+                while (hero.Level < maxLevel && hero.Xp >= balancing.GetRequiredXp(hero.StarValue, hero.Level))
+                {
+                    hero.Xp -= balancing.GetRequiredXp(hero.StarValue, hero.Level);
+                    hero.Level++;
+                }
+                if (hero.Level >= maxLevel)
+                {
+                    hero.Xp = 0;
+                }
+            }
+            else if (hero.StarValue < balancing.MaxStarLevel)
+            {
+                if (food.Count != hero.StarValue || food.Exists(f => f.StarValue < hero.StarValue))
+                {
+                    throw new RequestRefusedException("evolving to " + (hero.StarValue + 1) + " stars needs " + hero.StarValue + " food heroes of " + hero.StarValue + " stars or more");
+                }
+                Charge(player, balancing.GetEvolutionCost(hero.StarValue + 1));
+                hero.StarValue++;
+                hero.Level = 1;
+                hero.Xp = 0;
+            }
+            else
+            {
+                throw new RequestRefusedException("hero " + hero.Id + " is at its maximum");
+            }
+
+            List<long> removed = food.ConvertAll(f => f.Id);
+            player.Heroes.RemoveAll(h => removed.Contains(h.Id));
+            return new Dictionary<string, object>
+            {
+                { "hero", hero },
+                { "removedHeroIds", removed },
+                { "currencies", player.Currencies }
+            };
+        }
+
+        private static void Charge(PlayerRecord player, int softCurrency)
+        {
+            int owned;
+            player.Currencies.TryGetValue("SoftCurrency", out owned);
+            if (owned < softCurrency)
+            {
+                throw new RequestRefusedException("not enough soft currency: " + softCurrency + " needed, " + owned + " owned");
+            }
+            player.Currencies["SoftCurrency"] = owned - softCurrency;
+        }
+
+        private static HeroRecord FindHero(PlayerRecord player, long heroId)
+        {
+            HeroRecord hero = player.Heroes.Find(h => h.Id == heroId);
+            if (hero == null)
+            {
+                throw new RequestRefusedException("no hero " + heroId);
+            }
+            return hero;
+        }
+    }
+}
