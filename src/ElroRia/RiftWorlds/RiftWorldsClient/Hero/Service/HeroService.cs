@@ -34,10 +34,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
         }
 
         /// <summary>
-        /// Keeps a hero as the server sent it anew.
+        /// Keeps a hero as the server sent it anew, with the runes it wears.
         /// </summary>
         public void UpdateHero(HeroVO hero)
         {
+            HeroVO old;
+            if (heroes.TryGetValue(hero.Id, out old))
+            {
+                hero.EquippedRunes = old.EquippedRunes;
+            }
             heroes[hero.Id] = hero;
         }
 
