@@ -126,7 +126,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
             Dictionary<string, object> request = new Dictionary<string, object> { { "heroId", heroId }, { "favorite", favorite } };
             ServiceRegistry.Get<RiftWorldsClientService>().Request("heroFavorite", request, answer =>
             {
-                UpdateHero(RiftWorldsClientService.Read<HeroVO>(answer.GetProperty("hero")));
+                // The saved mark goes into the hero the screens hold, as they read it again on the signal.
+                GetCurrentPlayerHero(heroId).Favorite = RiftWorldsClientService.Read<HeroVO>(answer.GetProperty("hero")).Favorite;
                 SignalRegistry.Get<HeroSetFavoriteReceivedSignal>().Dispatch();
             });
         }
