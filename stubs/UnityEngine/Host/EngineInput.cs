@@ -6,7 +6,7 @@
 // n-th (n >= 2) as "Name#n", e.g. "Canvas/List/Cell(Clone)#2".
 //
 // Screen() gives one line for every active object under an enabled Canvas (on the object or above it) that
-// shows something, in hierarchy order:
+// shows something (nothing below an enabled CanvasGroup of alpha 0 does), in hierarchy order:
 //     PATH [image SPRITE] [button] [drag] [slider VALUE] [input "TEXT"] [dropdown "TEXT"] "TEXT"
 // Each part is there only when it applies, always in this order, separated by one space:
 //     [image SPRITE]     an enabled Image with a sprite, and the sprite's name;
@@ -320,6 +320,11 @@ namespace UnityEngine
 
         private static void Describe(Transform t, string path, bool underCanvas, List<string> lines)
         {
+            CanvasGroup group = t.GetComponent<CanvasGroup>();
+            if (group != null && group.enabled && group.alpha <= 0f)
+            {
+                return;
+            }
             underCanvas = underCanvas || HasCanvas(t);
             if (underCanvas)
             {

@@ -18,11 +18,16 @@ namespace ElroRia.RiftWorlds.UI
         private List<BaseTabPanel> tabPanels;
         private event GenericAction<int> tabSelectedEvent;
         private int pendingTabId = NoTab;
+        private int shownTabId = NoTab;
 
         /// <summary>
-        /// The shown tab; -1 until a tab is selected.
+        /// The shown tab; the first one until a tab is selected, as the screens read it before
+        /// they select their opening tab.
         /// </summary>
-        public int SelectedId { get; private set; } = NoTab;
+        public int SelectedId
+        {
+            get { return shownTabId != NoTab ? shownTabId : 0; }
+        }
 
         /// <summary>
         /// On, a tab change is held until UpdateState tells whether it may happen, for listeners
@@ -133,7 +138,7 @@ namespace ElroRia.RiftWorlds.UI
         /// </summary>
         private void OnTabButtonPressed(int tabId)
         {
-            if (tabId == SelectedId && pendingTabId == NoTab)
+            if (tabId == shownTabId && pendingTabId == NoTab)
             {
                 return;
             }
@@ -143,7 +148,7 @@ namespace ElroRia.RiftWorlds.UI
 
         private void ShowTab(int tabId)
         {
-            SelectedId = tabId;
+            shownTabId = tabId;
             pendingTabId = NoTab;
             for (int i = 0; i < tabButtons.Count; i++)
             {

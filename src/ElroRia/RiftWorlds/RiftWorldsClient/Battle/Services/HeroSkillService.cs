@@ -39,9 +39,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
             return ServiceRegistry.Get<SkillConfigurationService>().GetSkillConfiguration(hero.Behaviour.LeaderSkillId);
         }
 
+        /// <summary>
+        /// Null also for no hero, such as the leader of an empty team.
+        /// </summary>
         public SkillConfigurationVO GetLeaderSkillConfiguration(HeroVO hero)
         {
-            return GetLeaderSkillConfiguration(hero.ConfigId);
+            return hero != null ? GetLeaderSkillConfiguration(hero.ConfigId) : null;
         }
     }
 }
