@@ -126,7 +126,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services
                 Level = level,
                 CurrentXp = xp,
                 RequiredXpToNextLevel = required,
-                LevelDelta = level - hero.Level + (required > 0 ? (float)xp / required : 0f)
+                LevelDelta = level - hero.Level
             };
         }
 
