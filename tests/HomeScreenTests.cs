@@ -109,6 +109,8 @@ public class HomeScreenTests
             foreach (string button in new[] { "PvPButton", "QuestButton", "ShopButton", "RewardInboxButton", "HeroesButton", "GachaButton", "AdventureButton", "SideButtonBar/PointEventButton", "CurrencyBars(Clone)/CurrencyBarPvPLong/HardCurrency", "CurrencyBars(Clone)/CurrencyBarPvPLong/SettingsButton" })
             {
                 game.Run("click " + Canvas + button);
+                // Back to the home screen from a dialog that opened (the shop and the gacha).
+                SignalRegistry.Get<CloseDialogSignal>().Dispatch();
             }
 
             Assert.Equal(new[] { "PVP_LOBBY", "QUESTS", "GEMSHOP", "REWARD_INBOX", "TeamSetup", "Gacha", "ADVENTURE", "POINT_EVENT", "GEMSHOP", "popup Settings" }, opened.Select(open => open.Key));

@@ -8,9 +8,10 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Hero progression (maximum levels by star value, the XP a level needs, the XP a food hero gives, the
-    /// soft currency each food hero costs and the evolution costs) and each hero configuration's world.
+    /// soft currency each food hero costs and the evolution costs), each hero configuration's world and
+    /// rarity, and the shop's balancing (ShopBalancing.cs).
     /// </summary>
-    public class GameBalancing
+    public partial class GameBalancing
     {
         private readonly Dictionary<int, int> maxLevels = new Dictionary<int, int>();
         private readonly Dictionary<int, int> evolutionCosts = new Dictionary<int, int>();
@@ -18,6 +19,7 @@ namespace RiftWorldsServer
         private readonly Dictionary<(int, int), int> powerUpXpGain = new Dictionary<(int, int), int>();
         private readonly Dictionary<(int, int), int> powerUpXpCost = new Dictionary<(int, int), int>();
         private readonly Dictionary<int, string> heroWorlds = new Dictionary<int, string>();
+        private readonly Dictionary<int, string> heroRarities = new Dictionary<int, string>();
 
         public int MaxStarLevel { get; private set; }
 
@@ -47,8 +49,11 @@ namespace RiftWorldsServer
             {
                 JsonElement heroBalancing = ReadAsset(resourcesDirectory, hero.GetProperty("$asset").GetString()).GetProperty("Balancing");
                 JsonElement world;
-                balancing.heroWorlds[heroBalancing.GetProperty("Id").GetInt32()] = heroBalancing.TryGetProperty("World", out world) ? world.GetString() : "";
+                int heroId = heroBalancing.GetProperty("Id").GetInt32();
+                balancing.heroWorlds[heroId] = heroBalancing.TryGetProperty("World", out world) ? world.GetString() : "";
+                balancing.heroRarities[heroId] = heroBalancing.GetProperty("Rarity").GetString();
             }
+            balancing.LoadShop(resourcesDirectory);
             return balancing;
         }
 
@@ -86,6 +91,23 @@ namespace RiftWorldsServer
             string world;
             string otherWorld;
             return heroWorlds.TryGetValue(configId, out world) && heroWorlds.TryGetValue(otherConfigId, out otherWorld) && world == otherWorld;
+        }
+
+        /// <summary>
+        /// The hero configurations of a rarity (the client's Rarities name), by id.
+        /// </summary>
+        public List<int> GetHeroesOfRarity(string rarity)
+        {
+            List<int> heroes = new List<int>();
+            foreach (KeyValuePair<int, string> hero in heroRarities)
+            {
+                if (hero.Value == rarity)
+                {
+                    heroes.Add(hero.Key);
+                }
+            }
+            heroes.Sort();
+            return heroes;
         }
 
         private static int Lookup<TKey>(Dictionary<TKey, int> table, TKey key)

@@ -88,7 +88,7 @@ namespace RiftWorldsServer
             int maxLevel = balancing.GetMaximumLevel(hero.StarValue);
             if (hero.Level < maxLevel)
             {
-                Charge(player, food.Count * balancing.GetPowerUpXpCost(hero.StarValue, hero.Level));
+                player.Charge(0, food.Count * balancing.GetPowerUpXpCost(hero.StarValue, hero.Level));
                 foreach (HeroRecord foodHero in food)
                 {
                     int xp = balancing.GetPowerUpXpGain(foodHero.StarValue, foodHero.Level);
@@ -110,7 +110,7 @@ namespace RiftWorldsServer
                 {
                     throw new RequestRefusedException("evolving to " + (hero.StarValue + 1) + " stars needs " + hero.StarValue + " food heroes of " + hero.StarValue + " stars or more");
                 }
-                Charge(player, balancing.GetEvolutionCost(hero.StarValue + 1));
+                player.Charge(0, balancing.GetEvolutionCost(hero.StarValue + 1));
                 hero.StarValue++;
                 hero.Level = 1;
                 hero.Xp = 0;
@@ -128,17 +128,6 @@ namespace RiftWorldsServer
                 { "removedHeroIds", removed },
                 { "currencies", player.Currencies }
             };
-        }
-
-        private static void Charge(PlayerRecord player, int softCurrency)
-        {
-            int owned;
-            player.Currencies.TryGetValue("SoftCurrency", out owned);
-            if (owned < softCurrency)
-            {
-                throw new RequestRefusedException("not enough soft currency: " + softCurrency + " needed, " + owned + " owned");
-            }
-            player.Currencies["SoftCurrency"] = owned - softCurrency;
         }
 
         private static HeroRecord FindHero(PlayerRecord player, long heroId)

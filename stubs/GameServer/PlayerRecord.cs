@@ -7,9 +7,9 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
-    /// the client's ResourceTypes), heroes and teams. Sections the server does not change yet (runes,
-    /// chests, inbox, quests, events, PvP record) are kept as they stand in Sections until a request
-    /// needs them.
+    /// the client's ResourceTypes), heroes, teams, gacha tickets, the in-game store and the receipts of
+    /// the real-money purchases granted. Sections the server does not change yet (runes, chests, inbox,
+    /// quests, events, PvP record) are kept as they stand in Sections until a request needs them.
     /// </summary>
     public class PlayerRecord
     {
@@ -29,6 +29,34 @@ namespace RiftWorldsServer
         public List<HeroRecord> Heroes { get; set; }
 
         public List<TeamRecord> Teams { get; set; }
+
+        public List<TicketRecord> Tickets { get; set; }
+
+        public InGameStoreRecord InGameStore { get; set; }
+
+        public List<string> Receipts { get; set; }
+
+        /// <summary>
+        /// Takes a price from the player's currencies; refused, with nothing taken, when the player has
+        /// less of either.
+        /// </summary>
+        public void Charge(int hardCurrency, int softCurrency)
+        {
+            int ownedHard;
+            int ownedSoft;
+            Currencies.TryGetValue("HardCurrency", out ownedHard);
+            Currencies.TryGetValue("SoftCurrency", out ownedSoft);
+            if (ownedHard < hardCurrency)
+            {
+                throw new RequestRefusedException("not enough hard currency: " + hardCurrency + " needed, " + ownedHard + " owned");
+            }
+            if (ownedSoft < softCurrency)
+            {
+                throw new RequestRefusedException("not enough soft currency: " + softCurrency + " needed, " + ownedSoft + " owned");
+            }
+            Currencies["HardCurrency"] = ownedHard - hardCurrency;
+            Currencies["SoftCurrency"] = ownedSoft - softCurrency;
+        }
 
         [JsonExtensionData]
         public Dictionary<string, JsonElement> Sections { get; set; }

@@ -7,19 +7,27 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
-    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade"). A request that
-    /// changes the player's state saves it. Each returns
-    /// the answer's data, or throws RequestRefusedException with the error to send back.
+    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "currencies", the
+    /// shop's, the in-game store's, the payment module's and "redeemHeroTicket"). A request that changes
+    /// the player's state saves it. Each returns the answer's data, or throws RequestRefusedException with
+    /// the error to send back.
     /// </summary>
     public class RequestHandler
     {
         private readonly PlayerStore store;
         private readonly HeroRequests heroRequests;
+        private readonly ShopRequests shopRequests;
+        private readonly PaymentRequests paymentRequests;
+        private readonly GachaRequests gachaRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
             this.store = store;
+            Random random = new Random();
             heroRequests = new HeroRequests(balancing);
+            shopRequests = new ShopRequests(balancing, random);
+            paymentRequests = new PaymentRequests(balancing);
+            gachaRequests = new GachaRequests(balancing, random);
         }
 
         public object Handle(ClientSession session, string type, JsonElement data)
@@ -40,6 +48,24 @@ namespace RiftWorldsServer
                     return Change(session, type, player => heroRequests.SetFavorite(player, data));
                 case "heroUpgrade":
                     return Change(session, type, player => heroRequests.Upgrade(player, data));
+                case "currencies":
+                    return Read(session, type, player => player.Currencies);
+                case "buyShopPackage":
+                    return Change(session, type, player => shopRequests.BuyPackage(player, data));
+                case "inGameStore":
+                    return Change(session, type, player => shopRequests.GetStore(player));
+                case "buyInGameStoreItem":
+                    return Change(session, type, player => shopRequests.BuyStoreItem(player, data));
+                case "unlockInGameStoreSlot":
+                    return Change(session, type, player => shopRequests.UnlockStoreSlot(player, data));
+                case "refreshInGameStore":
+                    return Change(session, type, player => shopRequests.RefreshStore(player));
+                case PaymentRequests.PackageList:
+                    return Read(session, type, player => paymentRequests.GetPackages());
+                case PaymentRequests.ValidatePurchase:
+                    return Change(session, type, player => paymentRequests.Validate(player, data));
+                case "redeemHeroTicket":
+                    return Change(session, type, player => gachaRequests.RedeemTicket(player, data));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -147,9 +173,10 @@ namespace RiftWorldsServer
                 }
                 answer["heroes"] = player.Heroes ?? new List<HeroRecord>();
                 answer["teams"] = player.Teams ?? new List<TeamRecord>();
+                answer["tickets"] = ShopRequests.Tickets(player);
                 answer["quests"] = Section(player, "quests", "[]");
                 answer["inbox"] = Section(player, "inbox", "[]");
-                answer["inGameStore"] = Section(player, "inGameStore", "{\"newItemsAvailable\": false}");
+                answer["inGameStore"] = new Dictionary<string, object> { { "newItemsAvailable", ShopRequests.HasNewItems(player) } };
                 answer["primeDay"] = Section(player, "primeDay", "null");
                 answer["primeTime"] = Section(player, "primeTime", "null");
                 return answer;
@@ -187,6 +214,21 @@ namespace RiftWorldsServer
                 object answer = change(session.Player);
                 store.Save();
                 return answer;
+            }
+        }
+
+        /// <summary>
+        /// Answers from the signed-in player's state without changing it.
+        /// </summary>
+        private object Read(ClientSession session, string type, Func<PlayerRecord, object> read)
+        {
+            if (session.Player == null)
+            {
+                throw new RequestRefusedException(type + " before login");
+            }
+            lock (store.SyncRoot)
+            {
+                return read(session.Player);
             }
         }
 

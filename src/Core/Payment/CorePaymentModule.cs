@@ -12,7 +12,7 @@ namespace Core.Payment
 
         public override void Install(string name)
         {
-            Modularity.MapService<IPaymentService>(new PaymentService(), name);
+            Modularity.MapService<IPaymentService>(new PaymentService(this), name);
         }
 
         public void SetNetworkSettings(NetworkSettings networkSettings)

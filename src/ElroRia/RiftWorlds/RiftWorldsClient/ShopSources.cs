@@ -5,6 +5,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
     /// </summary>
     public enum ShopSources
     {
+        Shop,
         InGameStore,
         PRIME_DAY,
         PRIME_TIME,

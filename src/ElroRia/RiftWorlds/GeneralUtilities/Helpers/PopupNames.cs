@@ -2,8 +2,8 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
 {
     /// <summary>
     /// The game's popups. Names that the code spells several ways for one popup share its value.
-    /// HeroUpgraded and HeroEvolved, the results of a hero upgrade, are opened by the client that
-    /// receives it.
+    /// HeroUpgraded and HeroEvolved, the results of a hero upgrade, and ShopRedeemConfirmationPopupDialog,
+    /// the confirmation of a shop purchase, are opened by the client that receives them.
     /// </summary>
     public enum PopupNames
     {
@@ -33,6 +33,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
         Settings,
         ShopBuyConfirmationPopupDialog,
         ShopChoicePopupDialog,
+        ShopRedeemConfirmationPopupDialog,
         UNIT_UNLOCKED
     }
 }

@@ -57,7 +57,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Gacha
 			heroSkillsController.InitializeViewData(heroConfiguration);
 			// Open tooltips are hidden first so none keeps pointing at a skill element of the
 			// previous hero.
-			skillTooltipGroup.HideTooltips(immediate: true);
+			skillTooltipGroup.HideTooltips(instant: true);
 			skillTooltipGroup.ClearElements();
 			// Must run after InitializeViewData so the group picks up the new hero's skill
 			// elements instead of the old ones.

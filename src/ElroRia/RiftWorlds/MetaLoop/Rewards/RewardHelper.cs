@@ -56,6 +56,10 @@ namespace ElroRia.RiftWorlds.MetaLoop.Rewards
                 {
                     items.Add(new PvPEnergyRewardListItem((PvPEnergyRewardEntity)entity, context));
                 }
+                else if (entity is TicketRewardEntity)
+                {
+                    items.Add(new TicketRewardListItem((TicketRewardEntity)entity, context));
+                }
             }
             return items;
         }

@@ -2,6 +2,7 @@ using ElroRia.RiftWorlds.Assets.Scripts.Balancing;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils;
 using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Core.Payments;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Services;
 using ElroRia.RiftWorlds.Communication.Signals;
@@ -15,16 +16,22 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Service.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
@@ -111,6 +118,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IShopConfigurationProvider>(new UnityShopConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IInGameStoreConfigurationProvider>(new UnityInGameStoreConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPaymentConfigurationProvider>(new UnityPaymentConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IPaymentsProvider>(new UnityPaymentsProvider());
+            ExternalDependenciesRegistry.Bind<IGachaConfigurationProvider>(new UnityGachaConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ILayerProvider>(new UnityLayerProvider());
         }
 
@@ -123,6 +132,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<HeroService>();
             ServiceRegistry.Get<TeamPendingChangesService>();
             ServiceRegistry.Get<HeroProgressionService>();
+            ServiceRegistry.Get<ShopService>();
+            ServiceRegistry.Get<InGameStoreService>();
+            ServiceRegistry.Get<PaymentsService>();
+            ServiceRegistry.Get<GachaService>();
         }
 
         private void OnConnected()

@@ -25,6 +25,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tracking
         Track("shop_click", tab);
     }
 
+    public static void TrackShopLoaded(ShopType shopType, StoreType storeType)
+    {
+        Track("shop_loaded", shopType + ", " + storeType);
+    }
+
     public static void TrackPaymentCheckOut()
     {
         Track("payment_checkout", "");

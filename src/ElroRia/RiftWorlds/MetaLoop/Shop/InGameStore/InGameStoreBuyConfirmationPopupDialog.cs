@@ -2,7 +2,6 @@ using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips.Groups;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rewards.Items;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.MetaLoop.InGame.UI;
 using ElroRia.RiftWorlds.MetaLoop.Rewards;
 using ElroRia.RiftWorlds.MetaLoop.TeamSelection;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;

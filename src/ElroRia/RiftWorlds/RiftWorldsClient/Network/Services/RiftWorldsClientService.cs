@@ -13,6 +13,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.VOs;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Services;
@@ -200,13 +202,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
-        /// Hands the rest of the player's data to the services that keep it: heroes, teams, quests,
-        /// the inbox, the in-game store's news and the running prime offers.
+        /// Hands the rest of the player's data to the services that keep it: heroes, teams, gacha tickets,
+        /// quests, the inbox, the in-game store's news and the running prime offers.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
             ServiceRegistry.Get<HeroService>().SetHeroes(Read<List<HeroVO>>(answer.GetProperty("heroes")));
             ServiceRegistry.Get<TeamService>().SetTeams(Read<List<TeamVO>>(answer.GetProperty("teams")));
+            ServiceRegistry.Get<GachaService>().SetTickets(Read<List<TicketVO>>(answer.GetProperty("tickets")));
             ModelRegistry.Get<QuestModel>().SetQuests((QuestTypes[])Enum.GetValues(typeof(QuestTypes)), Read<List<QuestVO>>(answer.GetProperty("quests")));
 
             List<RewardInboxEntryVO> inbox = new List<RewardInboxEntryVO>();

@@ -34,6 +34,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api
                     return new PvEEnergyRewardEntity(part, amount);
                 case RewardTypes.PVP_ENERGY:
                     return new PvPEnergyRewardEntity(part, amount);
+                case RewardTypes.PremiumTickets:
+                    return new TicketRewardEntity(part, amount);
                 default:
                     return null;
             }

@@ -26,5 +26,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.Services.Config
             }
             return packages;
         }
+
+        /// <summary>
+        /// The package of an id; null for an id the configuration lacks.
+        /// </summary>
+        public ShopPackageConfigurationVO GetPackageById(int id)
+        {
+            foreach (ShopPackageConfigurationVO package in ExternalDependenciesRegistry.Get<IShopConfigurationProvider>().LoadShopPackages())
+            {
+                if (package.Id == id)
+                {
+                    return package;
+                }
+            }
+            return null;
+        }
     }
 }
