@@ -57,7 +57,7 @@ internal sealed class StartedGame : IDisposable
         }
         Directory.CreateDirectory(Application.persistentDataPath);
         File.WriteAllText(Path.Combine(Application.persistentDataPath, RiftWorldsClientService.DeviceIdFileName), deviceId);
-        record = (condition, stackTrace, type) => Log.Add(type + " " + condition);
+        record = (condition, stackTrace, type) => Log.Add(type + " " + condition + " " + stackTrace);
         Application.logMessageReceived += record;
         Host = GameHost.Start();
         Run("wait 5");

@@ -188,7 +188,7 @@ public class ShopTests
             HeroVO hero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(10);
             Assert.NotNull(hero);
             string[] screen = game.Run("screen");
-            Assert.Contains(Gacha + "PresentationContainer/HeroTitle/HeroName \"hero_name_" + hero.ConfigId + "\"", screen);
+            Assert.Contains(Gacha + "PresentationContainer/HeroTitle/HeroName \"" + global::Core.Localization.Localize.Text("hero_name_" + hero.ConfigId) + "\"", screen);
             Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)/CountPanel/CountLabel \"1\"", screen);
             Assert.Equal(24000, Amount(ResourceTypes.SoftCurrency));
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
