@@ -1,32 +1,25 @@
 using System;
 using DG.Tweening;
-using ElroRia.RiftWorlds.Assets.Scripts.Common;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Events;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Helpers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React;
 using ElroRia.RiftWorlds.Assets.Tools.Scripts;
-using ElroRia.RiftWorlds.Balancing.ItemSystem;
-using ElroRia.RiftWorlds.Balancing.Helpers;
-using ElroRia.RiftWorlds.Balancing.Services.External;
-using ElroRia.RiftWorlds.Battle;
-using ElroRia.RiftWorlds.Battle.Model;
-using ElroRia.RiftWorlds.Battle.Services;
-using ElroRia.RiftWorlds.Battle.Services.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
-using ElroRia.RiftWorlds.ModelSpectator;
-using ElroRia.RiftWorlds.ModelSpectator.Event;
 using ElroRia.RiftWorlds.RiftWorldsClient;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.Boss.Balancing.Conmpanions;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
+using React;
 using UnityEngine;
 
 [ReactExpose]

@@ -51,6 +51,7 @@ namespace UnityEngine
             RunInvokes();
             Coroutines.Resume(false);
             Animator.UpdateAll(Time.deltaTime);
+            NavMeshAgent.UpdateAll(Time.deltaTime);
             foreach (MonoBehaviour behaviour in s_Live.ToArray())
             {
                 if (behaviour.m_Started && !Object.IsNull(behaviour) && behaviour.isActiveAndEnabled)

@@ -5,6 +5,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 
@@ -62,6 +63,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
         /// <summary>
         /// The player's heroes of the ids, those the player has, in the ids' order.
         /// </summary>
+        /// <summary>
+        /// A hero of a player; the client knows the current player's heroes only, so for another
+        /// player it is null.
+        /// </summary>
+        public HeroVO GetPlayerHero(long playerId, long heroId)
+        {
+            return playerId == ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Id ? GetCurrentPlayerHero(heroId) : null;
+        }
+
         public InternalList<HeroVO> GetCurrentPlayerHeroes(IEnumerable<long> heroIds)
         {
             InternalList<HeroVO> result = new InternalList<HeroVO>();

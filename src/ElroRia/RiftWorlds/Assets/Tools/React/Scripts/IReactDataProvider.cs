@@ -1,4 +1,3 @@
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper.StateObject;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using UnityEngine;
 

@@ -13,11 +13,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs
 
         public ReactVO(string path, Dictionary<Type, ISkillBalancing> balancings)
         {
-            Path = path;
+            AssetPath = path;
             this.balancings = balancings;
         }
 
-        public string Path { get; private set; }
+        public string AssetPath { get; private set; }
 
         /// <summary>
         /// Sets every balancing part to the skill's level.

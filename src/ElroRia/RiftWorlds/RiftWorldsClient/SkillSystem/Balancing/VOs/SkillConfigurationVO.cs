@@ -1,5 +1,6 @@
 using System;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Entities.api;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs
 {
@@ -8,18 +9,28 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs
     /// hero stands still while using it; ReactData is filled from the skill's asset when it loads.
     /// </summary>
     [Serializable]
-    public class SkillConfigurationVO
+    public class SkillConfigurationVO : ISkillEntity
     {
         public int Id;
         public string Name;
         public SkillCategory Category;
         public SkillTypes Type;
         public float Range;
-        public float Cooldown;
+        public LevelRangeVO Cooldown = new LevelRangeVO();
         public bool BlocksWalking;
 
         [NonSerialized]
         public ReactVO ReactData;
+
+        int ISkillEntity.SkillId
+        {
+            get { return Id; }
+        }
+
+        string ISkillEntity.SkillName
+        {
+            get { return Name; }
+        }
 
         public string NameLocaTag
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Camera;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Data;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Events;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Listeners;

@@ -1,10 +1,7 @@
-using ElroRia.RiftWorlds.Assets.Scripts.ChallengeSystem;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Data;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Export.Common.Attributes;
-using ElroRia.RiftWorlds.Assets.Scripts.Utilities.Attributes;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Config;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Helpers;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Helpers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Skill.ExecutionRules;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;

@@ -2,7 +2,6 @@ using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Components;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Extensions;
 using ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.Builders.api;
 using ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.Builders.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Entities.api;
 using UnityEngine;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.Builders.impl.ComponentBuilders

@@ -1,10 +1,8 @@
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.AnimationSystem.Helpers;
-using ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.AnimationSystem.Entities;
 using ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.Builders.api;
 using ElroRia.RiftWorlds.Assets.Scripts.HeroSystem.Builders.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
-using ElroRia.RiftWorlds.RiftWorldsClient.Clone.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Entities.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.Communication;

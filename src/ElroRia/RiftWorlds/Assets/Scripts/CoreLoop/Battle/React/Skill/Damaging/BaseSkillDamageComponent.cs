@@ -7,7 +7,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Utils;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.VOs;
 using React;
 using System.Collections.Generic;

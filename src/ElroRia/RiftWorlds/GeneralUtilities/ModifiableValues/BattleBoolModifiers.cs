@@ -1,0 +1,12 @@
+namespace ElroRia.RiftWorlds.GeneralUtilities.ModifiableValues
+{
+    /// <summary>
+    /// The sources that can switch a hero's battle flag on.
+    /// </summary>
+    public enum BattleBoolModifiers
+    {
+        Buff,
+        Effect,
+        FinisherIsProcessing
+    }
+}

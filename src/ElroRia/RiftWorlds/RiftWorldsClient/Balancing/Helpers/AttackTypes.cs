@@ -1,0 +1,14 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers
+{
+    /// <summary>
+    /// How a hit is delivered: in close combat, from afar, by an ability or by an effect over time.
+    /// </summary>
+    public enum AttackTypes
+    {
+        Melee,
+        Ranged,
+        Ability,
+        Dot,
+        Poison
+    }
+}

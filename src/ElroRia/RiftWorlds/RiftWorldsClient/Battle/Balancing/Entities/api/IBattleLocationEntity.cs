@@ -1,0 +1,17 @@
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api
+{
+    /// <summary>
+    /// Where a battle takes place: the battle scene and the location in it, by its index under the
+    /// scene's locations.
+    /// </summary>
+    public interface IBattleLocationEntity
+    {
+        string Name { get; }
+
+        SceneNames Scene { get; }
+
+        int LocationIndex { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers
+{
+    /// <summary>
+    /// The phases of a battle: outside one, placing heroes before a wave, fighting a wave.
+    /// </summary>
+    public enum BattlePhases
+    {
+        NON_BATTLE,
+        DEPLOY,
+        FIGHT
+    }
+}

@@ -1,0 +1,27 @@
+using ElroRia.RiftWorlds.Communication.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
+{
+    /// <summary>
+    /// The battle being fought: which one, against whom, with which of the player's teams, and its
+    /// phase.
+    /// </summary>
+    public class BattleModel : BaseModel
+    {
+        public IBattleEntity Battle { get; set; }
+
+        public BattleNatures BattleNature { get; set; }
+
+        public int PlayerTeamId { get; set; }
+
+        public BattlePhases Phase { get; set; }
+
+        public bool IsInBattle
+        {
+            get { return Phase != BattlePhases.NON_BATTLE; }
+        }
+    }
+}

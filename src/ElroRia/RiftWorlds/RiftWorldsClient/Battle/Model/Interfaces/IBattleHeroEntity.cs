@@ -1,0 +1,23 @@
+using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
+using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
+{
+    /// <summary>
+    /// A hero in battle as the battle's lists and bars see it.
+    /// </summary>
+    public interface IBattleHeroEntity
+    {
+        int InGameId { get; }
+
+        RVector3 Position { get; }
+
+        float Health { get; }
+
+        float BaseHealth { get; }
+
+        bool IsAlive { get; }
+
+        AttackTypes AttackType { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals
+{
+    /// <summary>
+    /// Raised when a hero starts a skill.
+    /// </summary>
+    public class SkillActivatedSignal : Signal<IReactSkillEntity>
+    {
+    }
+}

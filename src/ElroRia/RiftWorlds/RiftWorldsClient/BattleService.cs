@@ -1,0 +1,160 @@
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Helpers;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Time.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient
+{
+    /// <summary>
+    /// Runs a battle. It is set up for a battle and the player's team; when the placing before a wave
+    /// begins it puts the wave's enemies on their half of the grid; from the start of the fight it
+    /// advances the battle's clock every frame. When a hero dies and one side has none left standing,
+    /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
+    /// or, after the last wave, the player won.
+    /// </summary>
+    public class BattleService
+    {
+        private RecurrentGameTimedAction battleClock;
+
+        public BattleService()
+        {
+            SignalRegistry.Get<PrepareForWaveSignal>().AddListener(OnPrepareForWave);
+            SignalRegistry.Get<BattleStartSuccessSignal>().AddListener(OnBattleStarted);
+            SignalRegistry.Get<StartNextWaveSignal>().AddListener(OnStartNextWave);
+            SignalRegistry<HeroHealthChangedVO>.Get<HeroDiedSignal>().AddListener(OnHeroDied);
+        }
+
+        /// <summary>
+        /// Whether the player has placed a hero to fight with.
+        /// </summary>
+        public bool CanStartBattle
+        {
+            get { return ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroesCount(Teams.Player) > 0; }
+        }
+
+        public bool WonLastBattle { get; private set; }
+
+        /// <summary>
+        /// Sets up a battle against the game's waves, fought with the player's team of the id, at the
+        /// battle's location; the placing of the first wave comes next.
+        /// </summary>
+        public void SetUpPvEBattle(IBattleEntity battle, int teamId)
+        {
+            BattleModel battleModel = ModelRegistry.Get<BattleModel>();
+            battleModel.Battle = battle;
+            battleModel.BattleNature = BattleNatures.AgainstAI;
+            battleModel.PlayerTeamId = teamId;
+            battleModel.Phase = BattlePhases.DEPLOY;
+
+            WaveModel waveModel = ModelRegistry.Get<WaveModel>();
+            waveModel.Waves = battle.Waves;
+            waveModel.CurrentWaveNumber = 1;
+
+            ServiceRegistry.Get<BattlefieldConfigurationService>().CurrentLocation = battle.Location;
+            ServiceRegistry.Get<BattleFieldGridService>();
+        }
+
+        /// <summary>
+        /// Whether none of the team's heroes is standing.
+        /// </summary>
+        public bool AreAllHeroesDead(Teams team)
+        {
+            InternalList<IBattleHeroEntity> heroes = ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>(team);
+            return heroes.TrueForAll(hero => !hero.IsAlive);
+        }
+
+        /// <summary>
+        /// Takes the heroes of the last wave off the enemy half and places the current wave's
+        /// enemies there, each on the free cell nearest to the middle of the half's front.
+        /// </summary>
+        private void OnPrepareForWave()
+        {
+            HeroSpawnService heroSpawnService = ServiceRegistry.Get<HeroSpawnService>();
+            BattleFieldGridService gridService = ServiceRegistry.Get<BattleFieldGridService>();
+            foreach (IBattleHeroEntity enemy in heroSpawnService.GetSpawnedHeroes<IBattleHeroEntity>(Teams.Enemy))
+            {
+                heroSpawnService.RemoveHero(enemy.InGameId);
+            }
+
+            Cell front = new Cell(gridService.Width - gridService.Width / 2, gridService.Height / 2);
+            IWaveEntity wave = ModelRegistry.Get<WaveModel>().CurrentWave;
+            for (int i = 0; i < wave.Enemies.Count; i++)
+            {
+                IBattleUnitEntity enemy = wave.Enemies[i];
+                SpawnZoneVO zone = gridService.GetClosestFreeZone(front, 1, 1);
+                zone.InGameId = heroSpawnService.AddWithBalancingId(enemy.ConfigurationId, enemy.StarLevel, enemy.Level, Teams.Enemy);
+                // The zone is taken as soon as its hero is placed, before the next one looks for room.
+                SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().Dispatch(new InternalList<SpawnZoneVO> { zone });
+            }
+        }
+
+        private void OnBattleStarted()
+        {
+            ModelRegistry.Get<BattleModel>().Phase = BattlePhases.FIGHT;
+            if (battleClock == null)
+            {
+                battleClock = new RecurrentGameTimedAction(() => SignalRegistry<float>.Get<BattleTimeUpdatedSignal>().Dispatch(UnityEngine.Time.deltaTime), 0f, 0f);
+                ServiceRegistry.Get<TimedActionService>().Add(battleClock);
+            }
+        }
+
+        private void OnHeroDied(HeroHealthChangedVO death)
+        {
+            BattleModel battleModel = ModelRegistry.Get<BattleModel>();
+            if (battleModel.Phase != BattlePhases.FIGHT)
+            {
+                return;
+            }
+
+            WaveModel waveModel = ModelRegistry.Get<WaveModel>();
+            if (AreAllHeroesDead(Teams.Player))
+            {
+                EndBattle(Teams.Enemy);
+            }
+            else if (AreAllHeroesDead(Teams.Enemy))
+            {
+                if (waveModel.CurrentWaveNumber < waveModel.WaveCount)
+                {
+                    battleModel.Phase = BattlePhases.DEPLOY;
+                    SignalRegistry.Get<TransitToNextWaveSignal>().Dispatch();
+                    float delay = ExternalDependenciesRegistry.Get<IBattleSystemConfigurationProvider>().GetNextWaveDelay();
+                    ServiceRegistry.Get<TimedActionService>().Add(new GameTimedAction(() => SignalRegistry.Get<StartNextWaveSignal>().Dispatch(), delay));
+                }
+                else
+                {
+                    EndBattle(Teams.Player);
+                }
+            }
+        }
+
+        private void OnStartNextWave()
+        {
+            ModelRegistry.Get<WaveModel>().CurrentWaveNumber++;
+        }
+
+        private void EndBattle(Teams winningTeam)
+        {
+            ModelRegistry.Get<BattleModel>().Phase = BattlePhases.NON_BATTLE;
+            ServiceRegistry.Get<TimedActionService>().Remove(battleClock);
+            battleClock = null;
+            WonLastBattle = winningTeam == Teams.Player;
+            SignalRegistry<Teams>.Get<BattleEndSignal>().Dispatch(winningTeam);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using ElroRia.RiftWorlds.Communication.Model;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model
+{
+    /// <summary>
+    /// The battle playground, the tool where battles are set up by hand: whether the game is in it.
+    /// </summary>
+    public class PlaygroundModel : BaseModel
+    {
+        public bool IsInPlayground { get; set; }
+    }
+}

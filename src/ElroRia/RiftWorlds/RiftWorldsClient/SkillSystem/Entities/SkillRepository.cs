@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Entities.api;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Entities
+{
+    /// <summary>
+    /// The skills a hero takes into battle: those of its configuration that have a behaviour tree to run.
+    /// </summary>
+    public class SkillRepository
+    {
+        private readonly List<ISkillEntity> skills = new List<ISkillEntity>();
+
+        public SkillRepository(HeroBehaviourConfigurationVO behaviour)
+        {
+            Add(behaviour.BasicSkillId);
+            Add(behaviour.ExtraSkillId);
+            Add(behaviour.AwakenedSkillId);
+            Add(behaviour.UltimateSkillId);
+        }
+
+        public IReadOnlyList<ISkillEntity> GetSkills()
+        {
+            return skills;
+        }
+
+        private void Add(int skillId)
+        {
+            SkillConfigurationVO configuration = skillId > 0 ? ServiceRegistry.Get<SkillConfigurationService>().GetSkillConfiguration(skillId) : null;
+            if (configuration != null && !string.IsNullOrEmpty(configuration.ReactData.AssetPath))
+            {
+                skills.Add(configuration);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums
+{
+    /// <summary>
+    /// The parts of the tutorial.
+    /// </summary>
+    public enum TutorialGroups
+    {
+        None,
+        StartingGear
+    }
+}
