@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
 using System.IO;
+using ElroRia.RiftWorlds.CoreLoop.Battle.Controller;
 using ElroRia.RiftWorlds.MetaLoop.HomeScreen;
 using ElroRia.RiftWorlds.Helpers.Network;
 using RiftWorldsServer;
@@ -28,6 +29,7 @@ public sealed class GameHost : IDisposable
     {
         SceneManager.RegisterBuilder("LoadingScene", BuildLoadingScene);
         SceneManager.RegisterBuilder("Home", BuildHome);
+        SceneManager.RegisterBuilder("DEV_battle_scene", BuildBattleScene);
         System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
         GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));
         SceneManager.LoadScene("LoadingScene");
@@ -120,5 +122,12 @@ public sealed class GameHost : IDisposable
     {
         BuildSceneBasics();
         new GameObject("DragArea", typeof(DragArea));
+    }
+
+    // The battle scene: the battlefield's object, which plays out the end of a battle.
+    private static void BuildBattleScene()
+    {
+        BuildSceneBasics();
+        new GameObject("BattleFieldMediator", typeof(EndOfBattleController));
     }
 }

@@ -27,11 +27,19 @@ namespace React
         }
 
         /// <summary>
-        /// The component the node hands its events to, found on its first use.
+        /// The component the node hands its events to, found when the tree is loaded.
         /// </summary>
         public TComponent ReflectedObject
         {
             get { return FindReflected(ref reflectedObject); }
+        }
+
+        /// <summary>
+        /// Finds the component as the tree is loaded, so it is in place (and awake) before the first tick.
+        /// </summary>
+        public override void OnEnable()
+        {
+            FindReflected(ref reflectedObject);
         }
 
         internal override Component ReflectedComponent

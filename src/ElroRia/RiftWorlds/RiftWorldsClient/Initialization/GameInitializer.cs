@@ -13,7 +13,10 @@ using ElroRia.RiftWorlds.Helpers.Platform;
 using ElroRia.RiftWorlds.Helpers.Version;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
@@ -36,6 +39,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services.Externals.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
@@ -112,6 +116,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IInGameStoreConfigurationProvider>(new UnityInGameStoreConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPaymentConfigurationProvider>(new UnityPaymentConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ILayerProvider>(new UnityLayerProvider());
+            ExternalDependenciesRegistry.Bind<ITimeScaleProvider>(new UnityTimeScaleProvider());
+            ExternalDependenciesRegistry.Bind<IBattleSystemConfigurationProvider>(new UnitySkillSystemConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IBattleConfigurationProvider>(new UnityBattleConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IBattleLocationConfigurationProvider>(new UnityBattleLocationConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ITutorialConfigurationProvider>(new UnityTutorialConfigurationProvider());
         }
 
         /// <summary>
@@ -123,6 +134,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<HeroService>();
             ServiceRegistry.Get<TeamPendingChangesService>();
             ServiceRegistry.Get<HeroProgressionService>();
+            ServiceRegistry.Get<BattleService>();
+            ServiceRegistry.Get<HeroSpawnService>();
+            ServiceRegistry.Get<GridPersistenceService>();
+            ServiceRegistry.Get<DamageCalculationService>();
+            ServiceRegistry.Get<BattleTimeService>();
+            ServiceRegistry.Get<UltimateSkillService>();
         }
 
         private void OnConnected()

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
+using ElroRia.RiftWorlds.Assets.Scripts.Loading;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Signals;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
@@ -26,7 +27,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
 {
     /// <summary>
     /// The window manager. It opens dialogs and popups by name from their prefabs, keeps the stack of open
-    /// dialogs (back closes the top one and opens the one below again), and changes scenes. Input is blocked
+    /// dialogs (back closes the top one and opens the one below again), and changes scenes, preloading what
+    /// a scene needs (ScenePreloader) before it loads. Input is blocked
     /// while a view opens; the view lifts the block once it shows the player's data.
     /// </summary>
     public class UIManager : MonoBehaviour
@@ -185,10 +187,18 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
             }
             CloseDialogsAbove(-1);
 
+            ScenePreloader preloader = new ScenePreloader();
+            preloader.PreloadScene(scene);
+            while (!preloader.IsComplete)
+            {
+                SignalRegistry<float>.Get<UpdateSceneLoadingProgressSignal>().Dispatch(preloader.LoadProgress * 0.5f);
+                yield return null;
+            }
+
             AsyncOperation loading = SceneManager.LoadSceneAsync(ExternalDependenciesRegistry.Get<IAssetPathProvider<SceneNames>>().GetAssetPath(scene));
             while (!loading.isDone)
             {
-                SignalRegistry<float>.Get<UpdateSceneLoadingProgressSignal>().Dispatch(loading.progress);
+                SignalRegistry<float>.Get<UpdateSceneLoadingProgressSignal>().Dispatch(0.5f + loading.progress * 0.5f);
                 yield return null;
             }
             SignalRegistry<float>.Get<UpdateSceneLoadingProgressSignal>().Dispatch(1f);
