@@ -1,7 +1,6 @@
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils;
 using ElroRia.RiftWorlds.Helpers.Helpers;
 using UnityEngine;
-using View;
 
 /// <summary>
 /// root is kept both as a reference and as a saved relative path so it can be rebuilt when the
