@@ -10,6 +10,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Grid;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs;
@@ -23,8 +24,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
 {
     /// <summary>
     /// Runs a battle. It is set up for a battle and the player's team; when the placing before a wave
-    /// begins it puts the wave's enemies on their half of the grid; from the start of the fight it
-    /// advances the battle's clock every frame. When a hero dies and one side has none left standing,
+    /// begins it puts the wave's enemies on their half of the grid; when a fight starts it has the player's
+    /// placement kept, and from then on it advances the battle's clock every frame. When a hero dies and one side has none left standing,
     /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
     /// or, after the last wave, the player won.
     /// </summary>
@@ -67,7 +68,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             waveModel.CurrentWaveNumber = 1;
 
             ServiceRegistry.Get<BattlefieldConfigurationService>().CurrentLocation = battle.Location;
-            ServiceRegistry.Get<BattleFieldGridService>();
         }
 
         /// <summary>
@@ -107,6 +107,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         private void OnBattleStarted()
         {
             ModelRegistry.Get<BattleModel>().Phase = BattlePhases.FIGHT;
+            SignalRegistry.Get<SaveGridSetupSignal>().Dispatch();
             if (battleClock == null)
             {
                 battleClock = new RecurrentGameTimedAction(() => SignalRegistry<float>.Get<BattleTimeUpdatedSignal>().Dispatch(UnityEngine.Time.deltaTime), 0f, 0f);

@@ -3,8 +3,8 @@ using System;
 namespace ElroRia.RiftWorlds.GeneralUtilities.ModifiableValues
 {
     /// <summary>
-    /// A hero's battle stat (attack speed, attack damage): its value from the hero's stats, told to
-    /// those that follow it when it changes.
+    /// A hero's battle stat (attack speed, attack damage, move speed): its value from the hero's stats.
+    /// Those that follow it hear of a change through OnValueChanged; the skills' modifiers change it.
     /// </summary>
     public class BattleFloatAttribute
     {

@@ -136,6 +136,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<HeroProgressionService>();
             ServiceRegistry.Get<BattleService>();
             ServiceRegistry.Get<HeroSpawnService>();
+            ServiceRegistry.Get<BattleFieldGridService>();
             ServiceRegistry.Get<GridPersistenceService>();
             ServiceRegistry.Get<DamageCalculationService>();
             ServiceRegistry.Get<BattleTimeService>();
