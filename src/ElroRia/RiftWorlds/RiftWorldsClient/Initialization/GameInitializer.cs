@@ -14,7 +14,10 @@ using ElroRia.RiftWorlds.Helpers.Platform;
 using ElroRia.RiftWorlds.Helpers.Version;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
@@ -43,6 +46,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services.Externals.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
@@ -121,6 +125,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IPaymentsProvider>(new UnityPaymentsProvider());
             ExternalDependenciesRegistry.Bind<IGachaConfigurationProvider>(new UnityGachaConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ILayerProvider>(new UnityLayerProvider());
+            ExternalDependenciesRegistry.Bind<ITimeScaleProvider>(new UnityTimeScaleProvider());
+            ExternalDependenciesRegistry.Bind<IBattleSystemConfigurationProvider>(new UnitySkillSystemConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IBattleConfigurationProvider>(new UnityBattleConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IBattleLocationConfigurationProvider>(new UnityBattleLocationConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ITutorialConfigurationProvider>(new UnityTutorialConfigurationProvider());
         }
 
         /// <summary>
@@ -136,6 +147,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<InGameStoreService>();
             ServiceRegistry.Get<PaymentsService>();
             ServiceRegistry.Get<GachaService>();
+            ServiceRegistry.Get<BattleService>();
+            ServiceRegistry.Get<HeroSpawnService>();
+            ServiceRegistry.Get<BattleFieldGridService>();
+            ServiceRegistry.Get<GridPersistenceService>();
+            ServiceRegistry.Get<DamageCalculationService>();
+            ServiceRegistry.Get<BattleTimeService>();
+            ServiceRegistry.Get<UltimateSkillService>();
         }
 
         private void OnConnected()
