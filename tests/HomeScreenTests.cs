@@ -106,14 +106,14 @@ public class HomeScreenTests
             List<KeyValuePair<string, TransitionContext>> opened = new List<KeyValuePair<string, TransitionContext>>();
             SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().AddListener((name, context) => opened.Add(new KeyValuePair<string, TransitionContext>(name.ToString(), context)));
             SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().AddListener((name, context) => opened.Add(new KeyValuePair<string, TransitionContext>("popup " + name, context)));
-            foreach (string button in new[] { "PvPButton", "QuestButton", "ShopButton", "RewardInboxButton", "HeroesButton", "GachaButton", "AdventureButton", "SideButtonBar/PointEventButton", "CurrencyBars(Clone)/CurrencyBarPvPLong/HardCurrency", "CurrencyBars(Clone)/CurrencyBarPvPLong/SettingsButton" })
+            foreach (string button in new[] { "PvPButton", "QuestButton", "ShopButton", "RewardInboxButton", "HeroesButton", "GachaButton", "AdventureButton", "CurrencyBars(Clone)/CurrencyBarPvPLong/HardCurrency", "CurrencyBars(Clone)/CurrencyBarPvPLong/SettingsButton", "SideButtonBar/PointEventButton" })
             {
                 game.Run("click " + Canvas + button);
             }
 
-            Assert.Equal(new[] { "PVP_LOBBY", "QUESTS", "GEMSHOP", "REWARD_INBOX", "TeamSetup", "Gacha", "ADVENTURE", "POINT_EVENT", "GEMSHOP", "popup Settings" }, opened.Select(open => open.Key));
+            Assert.Equal(new[] { "PVP_LOBBY", "QUESTS", "GEMSHOP", "REWARD_INBOX", "TeamSetup", "Gacha", "ADVENTURE", "GEMSHOP", "popup Settings", "POINT_EVENT" }, opened.Select(open => open.Key));
             Assert.Equal(TeamSetupTypes.TEAM_CAMPAIGN, ((TeamSetupContext)opened[4].Value).TeamSetupType);
-            Assert.Equal(ResourceTypes.HardCurrency, ((CurrencyTypeContext)opened[8].Value).Type);
+            Assert.Equal(ResourceTypes.HardCurrency, ((CurrencyTypeContext)opened[7].Value).Type);
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
     }

@@ -2,8 +2,8 @@
 namespace RiftWorldsServer
 {
     /// <summary>
-    /// An event of a kind (the client's GameEventTypes name), its title's string id, and when it starts
-    /// and ends (Unix seconds).
+    /// An event of a kind (the client's GameEventTypes name), its title's string id, its point event
+    /// configuration (the game's PointEventConfigurations), and when it starts and ends (Unix seconds).
     /// </summary>
     public class EventRecord
     {
@@ -12,6 +12,8 @@ namespace RiftWorldsServer
         public string Type { get; set; }
 
         public string TitleLocaKey { get; set; }
+
+        public int ConfigId { get; set; }
 
         public long StartTime { get; set; }
 

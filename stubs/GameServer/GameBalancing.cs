@@ -8,7 +8,8 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Hero progression (maximum levels by star value, the XP a level needs, the XP a food hero gives, the
-    /// soft currency each food hero costs and the evolution costs) and each hero configuration's world.
+    /// soft currency each food hero costs and the evolution costs), each hero configuration's world, the
+    /// configured rewards and the point events' conditions and tiers.
     /// </summary>
     public class GameBalancing
     {
@@ -18,6 +19,8 @@ namespace RiftWorldsServer
         private readonly Dictionary<(int, int), int> powerUpXpGain = new Dictionary<(int, int), int>();
         private readonly Dictionary<(int, int), int> powerUpXpCost = new Dictionary<(int, int), int>();
         private readonly Dictionary<int, string> heroWorlds = new Dictionary<int, string>();
+        private readonly Dictionary<int, List<RewardPartRecord>> rewards = new Dictionary<int, List<RewardPartRecord>>();
+        private readonly Dictionary<int, PointEventBalancing> pointEvents = new Dictionary<int, PointEventBalancing>();
 
         public int MaxStarLevel { get; private set; }
 
@@ -48,6 +51,21 @@ namespace RiftWorldsServer
                 JsonElement heroBalancing = ReadAsset(resourcesDirectory, hero.GetProperty("$asset").GetString()).GetProperty("Balancing");
                 JsonElement world;
                 balancing.heroWorlds[heroBalancing.GetProperty("Id").GetInt32()] = heroBalancing.TryGetProperty("World", out world) ? world.GetString() : "";
+            }
+
+            foreach (JsonElement reward in ReadAsset(resourcesDirectory, "Configuration/RewardConfiguration").GetProperty("RewardConfigurations").EnumerateArray())
+            {
+                List<RewardPartRecord> parts = new List<RewardPartRecord>();
+                foreach (JsonElement part in reward.GetProperty("Rewards").EnumerateArray())
+                {
+                    parts.Add(new RewardPartRecord { Type = part.GetProperty("Type").GetString(), ItemId = part.GetProperty("ItemId").GetInt32(), Amount = part.GetProperty("Max").GetInt32() });
+                }
+                balancing.rewards[reward.GetProperty("Id").GetInt32()] = parts;
+            }
+
+            foreach (JsonProperty pointEvent in ReadAsset(resourcesDirectory, "Configuration/Events/PointEventConfigurations").GetProperty("PointEventConfigurations").EnumerateObject())
+            {
+                balancing.pointEvents[int.Parse(pointEvent.Name)] = PointEventBalancing.Read(pointEvent.Value);
             }
             return balancing;
         }
@@ -81,6 +99,19 @@ namespace RiftWorldsServer
             return Lookup(evolutionCosts, newStarValue);
         }
 
+        /// <summary>
+        /// The parts a configured reward gives, each at the most of its range.
+        /// </summary>
+        public List<RewardPartRecord> GetRewardParts(int rewardId)
+        {
+            return Lookup(rewards, rewardId).ConvertAll(part => new RewardPartRecord { Type = part.Type, ItemId = part.ItemId, Amount = part.Amount });
+        }
+
+        public PointEventBalancing GetPointEvent(int configId)
+        {
+            return Lookup(pointEvents, configId);
+        }
+
         public bool AreOfSameWorld(int configId, int otherConfigId)
         {
             string world;
@@ -88,9 +119,9 @@ namespace RiftWorldsServer
             return heroWorlds.TryGetValue(configId, out world) && heroWorlds.TryGetValue(otherConfigId, out otherWorld) && world == otherWorld;
         }
 
-        private static int Lookup<TKey>(Dictionary<TKey, int> table, TKey key)
+        private static TValue Lookup<TKey, TValue>(Dictionary<TKey, TValue> table, TKey key)
         {
-            int value;
+            TValue value;
             if (!table.TryGetValue(key, out value))
             {
                 throw new RequestRefusedException("no balancing value for " + key);

@@ -7,9 +7,9 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
-    /// the client's ResourceTypes), heroes and teams. Sections the server does not change yet (runes,
-    /// chests, inbox, quests, events, PvP record) are kept as they stand in Sections until a request
-    /// needs them.
+    /// the client's ResourceTypes), heroes, teams, the reward inbox, the points gathered in each event,
+    /// the running prime offers and the rating. Sections the server does not change yet (runes, chests,
+    /// quests, PvP record) are kept as they stand in Sections until a request needs them.
     /// </summary>
     public class PlayerRecord
     {
@@ -29,6 +29,28 @@ namespace RiftWorldsServer
         public List<HeroRecord> Heroes { get; set; }
 
         public List<TeamRecord> Teams { get; set; }
+
+        public List<InboxEntryRecord> Inbox { get; set; }
+
+        /// <summary>
+        /// Points by event id; absent for events the player has no points in.
+        /// </summary>
+        public Dictionary<int, int> EventPoints { get; set; }
+
+        /// <summary>
+        /// The Prime Day offer given to the player; null when none.
+        /// </summary>
+        public PrimeDayRecord PrimeDay { get; set; }
+
+        /// <summary>
+        /// The Prime Time offer given to the player; null when none.
+        /// </summary>
+        public PrimeTimeRecord PrimeTime { get; set; }
+
+        /// <summary>
+        /// Whether the player rated the game and when they last put it off; null before either.
+        /// </summary>
+        public RatingRecord Rating { get; set; }
 
         [JsonExtensionData]
         public Dictionary<string, JsonElement> Sections { get; set; }

@@ -35,6 +35,14 @@ namespace RiftWorldsServer
         public List<EventRecord> Events { get; private set; }
 
         /// <summary>
+        /// Every player; whoever reads it holds SyncRoot.
+        /// </summary>
+        public IList<PlayerRecord> Players
+        {
+            get { return players; }
+        }
+
+        /// <summary>
         /// The player that signs in with this device, made from the new-player state (with the next
         /// free id) when there is none yet.
         /// </summary>

@@ -7,8 +7,9 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
-    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade"). A request that
-    /// changes the player's state saves it. Each returns
+    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade",
+    /// "primePopupDisplayed", "gameRated", "ratingPostponed"). A request that changes the player's state
+    /// saves it. Each returns
     /// the answer's data, or throws RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
@@ -20,7 +21,13 @@ namespace RiftWorldsServer
         {
             this.store = store;
             heroRequests = new HeroRequests(balancing);
+            EventRequests = new EventRequests(store, balancing);
         }
+
+        /// <summary>
+        /// The point events' rules, which a battle's result also goes through (AddPoints).
+        /// </summary>
+        public EventRequests EventRequests { get; private set; }
 
         public object Handle(ClientSession session, string type, JsonElement data)
         {
@@ -40,6 +47,12 @@ namespace RiftWorldsServer
                     return Change(session, type, player => heroRequests.SetFavorite(player, data));
                 case "heroUpgrade":
                     return Change(session, type, player => heroRequests.Upgrade(player, data));
+                case "primePopupDisplayed":
+                    return Change(session, type, player => EventRequests.SetPrimePopupDisplayed(player, data));
+                case "gameRated":
+                    return Change(session, type, player => EventRequests.SetGameRated(player));
+                case "ratingPostponed":
+                    return Change(session, type, player => EventRequests.PostponeRating(player, DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -148,16 +161,16 @@ namespace RiftWorldsServer
                 answer["heroes"] = player.Heroes ?? new List<HeroRecord>();
                 answer["teams"] = player.Teams ?? new List<TeamRecord>();
                 answer["quests"] = Section(player, "quests", "[]");
-                answer["inbox"] = Section(player, "inbox", "[]");
+                answer["inbox"] = player.Inbox ?? new List<InboxEntryRecord>();
                 answer["inGameStore"] = Section(player, "inGameStore", "{\"newItemsAvailable\": false}");
-                answer["primeDay"] = Section(player, "primeDay", "null");
-                answer["primeTime"] = Section(player, "primeTime", "null");
+                answer["primeDay"] = player.PrimeDay;
+                answer["primeTime"] = player.PrimeTime;
                 return answer;
             }
         }
 
         /// <summary>
-        /// The events of a kind that run now: started and not yet ended.
+        /// The events of a kind that run now, with the player's tiers and the leaderboards.
         /// </summary>
         private object GetEvents(ClientSession session, JsonElement data)
         {
@@ -167,9 +180,10 @@ namespace RiftWorldsServer
             }
 
             string type = GetString(data, "type");
-            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            List<EventRecord> running = store.Events.FindAll(e => e.Type == type && e.StartTime <= now && now < e.EndTime);
-            return new Dictionary<string, object> { { "events", running } };
+            lock (store.SyncRoot)
+            {
+                return EventRequests.GetEvents(session.Player, type, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            }
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using ElroRia.RiftWorlds.Audio.Data;
 using ElroRia.RiftWorlds.Audio.Slots;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.UI;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Signals;
 using UnityEngine;

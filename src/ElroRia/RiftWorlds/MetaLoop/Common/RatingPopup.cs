@@ -2,14 +2,12 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common {
 	
 	using Assets.Scripts.MetaLoop.Rating;
 	using Communication.Manage;
-	using RiftWorldsClient.Communication;
 	using RiftWorldsClient.Helpers;
 	using RiftWorldsClient.Platform.External;
 	using RiftWorldsClient.Rating.Signals.Server;
 	using RiftWorldsClient.Tracking;
 	using RiftWorldsClient.UICommunication.Enums;
 	using RiftWorldsClient.UICommunication.Popup;
-	using RiftWorldsClient.VersionCheck.Services;
 	using RiftWorldsClient.WindowManager.Signals;
 	using UI;
 	using UnityEngine;

@@ -1,23 +1,19 @@
 namespace ElroRia.RiftWorlds.MetaLoop.GlobalPrime
 {
-    using Assets.Scripts.Controls.UI.Images;
     using Assets.Scripts.Helpers;
     using Assets.Scripts.MetaLoop.Rewards;
     using BattleSetup;
     using Common;
     using Common.Heroes;
-    using Common.Navigation;
     using Communication;
     using Communication.Manage;
     using DG.Tweening;
-    using Data;
     using Rewards;
     using RiftWorldsClient;
     using RiftWorldsClient.Helpers;
     using RiftWorldsClient.PrimeEvent.Balancing.Services;
     using RiftWorldsClient.PrimeEvent.Balancing.VOs;
     using RiftWorldsClient.PrimeEvent.Enums;
-    using RiftWorldsClient.PrimeEvent.Helpers;
     using RiftWorldsClient.PrimeEvent.Model;
     using RiftWorldsClient.PrimeEvent.Signals.Flow;
     using RiftWorldsClient.PrimeEvent.VOs;

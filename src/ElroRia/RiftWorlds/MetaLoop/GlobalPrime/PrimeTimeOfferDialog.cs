@@ -3,22 +3,15 @@ namespace ElroRia.RiftWorlds.MetaLoop.GlobalPrime
     using Assets.Scripts.Helpers;
     using Communication.Manage;
     using RiftWorldsClient.PrimeEvent.Enums;
-    using RiftWorldsClient.PrimeEvent.Helpers;
     using RiftWorldsClient.PrimeEvent.Model;
     using RiftWorldsClient.PrimeEvent.Signals.Flow;
     using RiftWorldsClient.PrimeEvent.VOs;
-    using RiftWorldsClient.Shop.Purchase;
     using RiftWorldsClient.Shop.VOs;
     using UI;
     using UnityEngine;
     using DG.Tweening;
     using RiftWorldsClient.Helpers;
-    using Data;
-    using Common.Fx;
-    using Common.Sound;
     using RiftWorldsClient;
-    using Common.Utils;
-    using Input;
 
     /// <summary>
     /// Prime time offer screen. It shows the bonus percentage granted on hard currency bought

@@ -1,10 +1,8 @@
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase;
 using ElroRia.RiftWorlds.Communication;
-using ElroRia.RiftWorlds.Core.PvP.Entity;
 using ElroRia.RiftWorlds.Localization;
 using ElroRia.RiftWorlds.RiftWorldsClient.Localization.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
-using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.VOs;
 using ElroRia.RiftWorlds.UI;
 
@@ -32,7 +30,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.PointEvent
             nextRewardLabel = GetUIComponent<BaseLabel>("NextRewardLabel");
         }
 
-        public void UpdateView(int eventId, ILeaderboardItem rank, bool currentPlayer)
+        public void UpdateView(int eventId, ILeaderboardItem rank, bool currentPlayer = true)
         {
             EventService eventService = ServiceRegistry.Get<EventService>();
             bool eventFinished =

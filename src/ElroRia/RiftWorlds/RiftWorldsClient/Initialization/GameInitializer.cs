@@ -1,16 +1,21 @@
 using ElroRia.RiftWorlds.Assets.Scripts.Balancing;
+using ElroRia.RiftWorlds.Assets.Scripts.Core.Tracking;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils;
+using ElroRia.RiftWorlds.Audio;
+using ElroRia.RiftWorlds.Audio.Managers;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Services;
 using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.Core.Tracking;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.Helpers;
 using ElroRia.RiftWorlds.Helpers.Network;
 using ElroRia.RiftWorlds.Helpers.Platform;
 using ElroRia.RiftWorlds.Helpers.Version;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
@@ -20,9 +25,12 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
@@ -36,6 +44,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tracking.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.ToastPopup;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
@@ -63,6 +73,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             BindExternalDependencies();
             CreateRequestHandlers();
             GameLocalization.Instance.SetLanguage(ServiceRegistry.Get<SettingsService>().GetLanguageSetting());
+            StartTracking();
+            MusicManager.Instance.Initialize();
             client = ServiceRegistry.Get<RiftWorldsClientService>();
         }
 
@@ -112,6 +124,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IInGameStoreConfigurationProvider>(new UnityInGameStoreConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPaymentConfigurationProvider>(new UnityPaymentConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ILayerProvider>(new UnityLayerProvider());
+            ExternalDependenciesRegistry.Bind<IPointEventConfigurationProvider>(new UnityPointEventConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IPrimeDayConfigurationProvider>(new UnityPrimeDayConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ITrackingProvider>(new UnityTrackingProvider());
+            ExternalDependenciesRegistry.Bind<ITuneTrackingProvider>(new TuneTrackingProvider());
+            ExternalDependenciesRegistry.Bind<INanigansProvider>(new NanigansProvider());
         }
 
         /// <summary>
@@ -123,6 +140,19 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<HeroService>();
             ServiceRegistry.Get<TeamPendingChangesService>();
             ServiceRegistry.Get<HeroProgressionService>();
+            ServiceRegistry.Get<RatingService>();
+            ServiceRegistry.Get<ToastPopupService>();
+        }
+
+        /// <summary>
+        /// Starts the trackers and reports the app's launch; the tracking stand-ins log what they get.
+        /// </summary>
+        private static void StartTracking()
+        {
+            ExternalDependenciesRegistry.Get<ITrackingProvider>().Initialize();
+            INanigansProvider nanigans = ExternalDependenciesRegistry.Get<INanigansProvider>();
+            nanigans.Initialize();
+            nanigans.TrackAppLaunch();
         }
 
         private void OnConnected()
@@ -150,6 +180,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
         private void OnLoginSuccessful()
         {
             Log.Info(LogCategory.CORE, "Logged in; loading the player's data.");
+            string accountId = ModelRegistry.Get<AccountModel>().AccountVO.Id.ToString();
+            INanigansProvider nanigans = ExternalDependenciesRegistry.Get<INanigansProvider>();
+            nanigans.SetUserId(accountId);
+            nanigans.TrackUserLogin(accountId);
+            ExternalDependenciesRegistry.Get<ITuneTrackingProvider>().Initialize(accountId);
             client.LoadPlayerData();
         }
 
@@ -166,6 +201,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
         {
             SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().RemoveListener(OnHomeSceneLoaded);
             SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.HomeScreen, new TransitionContext(true));
+            MusicManager.Instance.PlayMusic(MusicTracks.Meta);
         }
     }
 }

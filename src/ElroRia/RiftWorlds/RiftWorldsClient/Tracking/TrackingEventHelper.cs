@@ -20,6 +20,27 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tracking
             Track("game_payment_shop_click", clickPosition + ", " + storeType);
         }
 
+        /// <summary>
+        /// A click from a shop source (ShopSources value), such as a prime offer's buy button.
+        /// </summary>
+        public static void TrackGamePaymentShopClick(int shopSource, StoreType storeType)
+        {
+            Track("game_payment_shop_click", "source " + shopSource + ", " + storeType);
+        }
+
+        /// <summary>
+        /// What the player did in a dialog (action) in a state of it, and where the dialog was opened.
+        /// </summary>
+        public static void TrackDialogEvent(string state, string dialog, string source, string action)
+        {
+            Track("dialog", dialog + ", " + state + ", " + source + ", " + action);
+        }
+
+        public static void TrackFeedBackEvent(string feedback)
+        {
+            Track("feedback", feedback);
+        }
+
         public static void TrackShopClick(string tab)
     {
         Track("shop_click", tab);

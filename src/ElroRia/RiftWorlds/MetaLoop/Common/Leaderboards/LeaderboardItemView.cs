@@ -1,12 +1,9 @@
 using DG.Tweening;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
-using ElroRia.RiftWorlds.Assets.Scripts.ScheduledCampaign.Models;
-using ElroRia.RiftWorlds.Assets.Scripts.ScheduledCampaign.Models.Requirements;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Helpers.Pooling;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
-using ElroRia.RiftWorlds.RiftWorldsClient.Player.Events;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.VOs;

@@ -8,7 +8,6 @@ using ElroRia.RiftWorlds.Audio.Managers;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Helpers.Pooling;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
-using ElroRia.RiftWorlds.RiftWorldsClient.Leaderboard.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.VOs;

@@ -1,6 +1,5 @@
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
-using ElroRia.RiftWorlds.RiftWorldsClient.ActiveBattles.VOs;
 using ElroRia.RiftWorlds.UI;
 
 namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Settings

@@ -1,12 +1,8 @@
-using ElroRia.RiftWorlds.Analytics;
 using ElroRia.RiftWorlds.Assets.Scripts.UI;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.Communication;
 using System.Collections.Generic;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
-using ElroRia.RiftWorlds.AssetData;
-using ElroRia.RiftWorlds.Assets.Scripts.UI.ContextualHelp.Helper;
-using ElroRia.RiftWorlds.RiftWorldsClient.Analytics;
 
 namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Settings
 {

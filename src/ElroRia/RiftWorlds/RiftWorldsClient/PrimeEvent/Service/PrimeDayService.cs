@@ -24,15 +24,21 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service
             }
         }
 
+        protected override void SetPopupDisplayStatus(PrimePopupDisplayStates status)
+        {
+            ModelRegistry.Get<PrimeDayModel>().PopupDisplayStatus = status;
+        }
+
         /// <summary>
-        /// Keeps the offer the server sent (null for none); a new offer's popup has not opened yet.
+        /// Keeps the offer the server sent (null for none); a new offer's popup has opened if the server
+        /// says so.
         /// </summary>
         public void SetPrimeDayInfo(PrimeDayInfoVO info)
         {
             PrimeDayModel model = ModelRegistry.Get<PrimeDayModel>();
             if (info == null || model.PrimeDayInfo == null || model.PrimeDayInfo.EndTime != info.EndTime)
             {
-                model.PopupDisplayStatus = PrimePopupDisplayStates.PRIME_POPUP_NOT_DISPLAYED;
+                model.PopupDisplayStatus = info != null && info.PopupDisplayed ? PrimePopupDisplayStates.PRIME_POPUP_DISPLAYED : PrimePopupDisplayStates.PRIME_POPUP_NOT_DISPLAYED;
             }
             model.PrimeDayInfo = info;
             OnOfferUpdated();

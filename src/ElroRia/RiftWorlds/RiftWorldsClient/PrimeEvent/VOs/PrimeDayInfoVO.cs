@@ -2,7 +2,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs
 {
     /// <summary>
     /// The running Prime Day offer as the server sends it: its configuration, when it ends (Unix seconds),
-    /// the hard currency bought during it and the rewards received.
+    /// the hard currency bought during it, the rewards received and whether its popup has been shown.
     /// </summary>
     public class PrimeDayInfoVO
     {
@@ -10,5 +10,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs
         public long EndTime;
         public int BoughtHardCurrency;
         public int ReceivedCount;
+        public bool PopupDisplayed;
     }
 }

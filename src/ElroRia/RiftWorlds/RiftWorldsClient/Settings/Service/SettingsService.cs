@@ -1,3 +1,5 @@
+using System.IO;
+using System.Text.Json;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Enums;
@@ -8,12 +10,18 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service
 {
     /// <summary>
     /// The player's settings: music, sound effects, notifications, graphics quality and language. They
-    /// are kept on the client and start with music, sound and notifications on, high quality and the
-    /// first language of the string table. Each change raises SettingsUpdatedSignal; a language
-    /// change also switches the game's Localization.
+    /// are kept on the device, in a file under Application.persistentDataPath, and start with music,
+    /// sound and notifications on, high quality and the first language of the string table. Each
+    /// change is saved and raises SettingsUpdatedSignal; a language change also switches the game's
+    /// Localization.
     /// </summary>
     public class SettingsService
     {
+        /// <summary>
+        /// The file under Application.persistentDataPath that keeps the settings.
+        /// </summary>
+        public const string SettingsFileName = "settings.json";
+
         private bool musicEnabled = true;
         private bool soundEffectsEnabled = true;
         private bool notificationsEnabled = true;
@@ -23,6 +31,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service
         public SettingsService()
         {
             language = GameLocalization.Instance.GetLanguageCodeForIndex(0);
+            Load();
         }
 
         public bool GetMusicSetting()
@@ -113,7 +122,64 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service
 
         private void OnSettingChanged()
         {
+            Save();
             SignalRegistry.Get<SettingsUpdatedSignal>().Dispatch();
+        }
+
+        private static string SettingsFile
+        {
+            get { return Path.Combine(UnityEngine.Application.persistentDataPath, SettingsFileName); }
+        }
+
+        /// <summary>
+        /// Reads the settings saved on the device, if any; a language the strings no longer have
+        /// leaves the first one.
+        /// </summary>
+        private void Load()
+        {
+            if (!File.Exists(SettingsFile))
+            {
+                return;
+            }
+            StoredSettings stored = JsonSerializer.Deserialize<StoredSettings>(File.ReadAllText(SettingsFile));
+            musicEnabled = stored.Music;
+            soundEffectsEnabled = stored.SoundEffects;
+            notificationsEnabled = stored.Notifications;
+            graphicsQuality = stored.GraphicsQuality;
+            if (stored.Language != null && GameLocalization.Languages.ContainsKey(stored.Language))
+            {
+                language = stored.Language;
+            }
+        }
+
+        private void Save()
+        {
+            StoredSettings stored = new StoredSettings
+            {
+                Music = musicEnabled,
+                SoundEffects = soundEffectsEnabled,
+                Notifications = notificationsEnabled,
+                GraphicsQuality = graphicsQuality,
+                Language = language
+            };
+            Directory.CreateDirectory(UnityEngine.Application.persistentDataPath);
+            File.WriteAllText(SettingsFile, JsonSerializer.Serialize(stored));
+        }
+
+        /// <summary>
+        /// The settings as the file keeps them.
+        /// </summary>
+        private class StoredSettings
+        {
+            public bool Music { get; set; }
+
+            public bool SoundEffects { get; set; }
+
+            public bool Notifications { get; set; }
+
+            public GraphicsQualitySettings GraphicsQuality { get; set; }
+
+            public string Language { get; set; }
         }
     }
 }

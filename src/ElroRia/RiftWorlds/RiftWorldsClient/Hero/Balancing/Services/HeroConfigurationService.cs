@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services.External.api;
@@ -19,6 +20,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services
             HeroConfigurationVO configuration;
             ExternalDependenciesRegistry.Get<IHeroConfigurationProvider>().GetHeroConfigurations().TryGetValue(configId, out configuration);
             return configuration;
+        }
+
+        /// <summary>
+        /// Every hero configuration, in a new list the caller may reorder.
+        /// </summary>
+        public List<HeroConfigurationVO> GetAllConfigurations()
+        {
+            return new List<HeroConfigurationVO>(ExternalDependenciesRegistry.Get<IHeroConfigurationProvider>().GetHeroConfigurations().Values);
         }
 
         /// <summary>
