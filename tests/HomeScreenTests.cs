@@ -22,6 +22,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Helpers;
@@ -46,14 +47,20 @@ internal sealed class StartedGame : IDisposable
 
     /// <summary>
     /// Starts as the device's player (a new device makes a new player) and waits for the first screen.
-    /// The server starts over from its data file unless it keeps the state an earlier start saved.
+    /// The server starts over from its data file, and the device from no saved settings,
+    /// unless both keep the state an earlier start saved.
     /// </summary>
     public StartedGame(string deviceId, bool keepServerState = false)
     {
         FreshGame.Reset();
+        string settingsFile = Path.Combine(Application.persistentDataPath, SettingsService.SettingsFileName);
         if (!keepServerState && File.Exists(GameServer.DefaultStateFile))
         {
             File.Delete(GameServer.DefaultStateFile);
+        }
+        if (!keepServerState && File.Exists(settingsFile))
+        {
+            File.Delete(settingsFile);
         }
         Directory.CreateDirectory(Application.persistentDataPath);
         File.WriteAllText(Path.Combine(Application.persistentDataPath, RiftWorldsClientService.DeviceIdFileName), deviceId);

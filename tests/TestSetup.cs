@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// A fresh engine and empty registries, as a new run of the program has them.
+/// A fresh engine, empty registries and the first language, as a new run of the program has them.
 /// </summary>
 internal static class FreshGame
 {
@@ -20,5 +20,6 @@ internal static class FreshGame
         SignalRegistry.Reset();
         ExternalDependenciesRegistry.Reset();
         Modularity.Reset();
+        ElroRia.RiftWorlds.MetaLoop.Localization.Instance.SetLanguage(ElroRia.RiftWorlds.MetaLoop.Localization.Instance.GetLanguageCodeForIndex(0));
     }
 }

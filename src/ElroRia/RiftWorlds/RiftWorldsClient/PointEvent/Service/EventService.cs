@@ -147,7 +147,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service
 
         private static float SecondsRemaining(EventEntity eventEntity)
         {
-            return Math.Max(0f, eventEntity.EndTime - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000f);
+            return (float)Math.Max(0.0, eventEntity.EndTime - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service
 
         public float SecondsRemaining()
         {
-            return Math.Max(0f, EndTime - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000f);
+            return (float)Math.Max(0.0, EndTime - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0);
         }
 
         /// <summary>
