@@ -6,7 +6,6 @@ using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rating;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
-using ElroRia.RiftWorlds.MetaLoop.HomeScreen;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service;
@@ -220,11 +219,14 @@ public class EventsTests
     }
 
     [Fact]
-    public void TheCreditsTapPointOpensTheCreditsAndExitLeavesThem()
+    public void ADragEndingOnTheCreditsPointOpensTheCreditsAndExitLeavesThem()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            new GameObject("CreditsTapPoint", typeof(CreditsTapPoint)).GetComponent<CreditsTapPoint>().OnPointerClick();
+            game.Run("drag " + Home + "PanningArea " + Home + "HeroesButton");
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("CreditsDialog"));
+
+            game.Run("drag " + Home + "PanningArea HomeScreenDialog(Clone)/HeroController/CreditsTapPoint");
             game.Run("wait 2");
             Assert.Contains("CreditsDialog(Clone)/UICanvas/CreditsContainer/CreditsScrollable/CreditsText \"Rift Worlds\\nA game by its team\\nThank you for playing!\"", game.Run("screen"));
 
@@ -251,7 +253,7 @@ public class EventsTests
     }
 
     [Fact]
-    public void TheMusicChangesFromHomeToBattleAndTrackingLogsWithoutSending()
+    public void TheMusicChangesFromHomeToBattle()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
@@ -261,6 +263,15 @@ public class EventsTests
             game.Run("wait 2");
 
             Assert.Equal(new[] { "audio/music/battle" }, PlayingMusic());
+        }
+    }
+
+    [Fact]
+    public void TheTrackersLogTheLaunchAndLoginWithoutSending()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            Assert.Contains(game.Log, line => line.Contains("GRAC Endpoint: https://tracking.example/grac"));
             Assert.Contains(game.Log, line => line.Contains("Nanigans (not sent): login 1001"));
             Assert.Contains(game.Log, line => line.Contains("TUNE (not sent): session"));
         }

@@ -1,7 +1,10 @@
 // Stand-in for the Unity engine: UnityEvent and UnityEvent<T0>, the listener lists of the UI's events
 // (Button.onClick, Slider.onValueChanged, ...). Listeners run in the order they were added; Invoke works on a
 // snapshot, so adding or removing listeners while it runs changes only the next Invoke. Runtime listeners
-// are not serialized, so an instantiated copy starts with none, as in the engine.
+// are not serialized, so an instantiated copy starts with none, as in the engine. UnityEvent<T0> also keeps the
+// persistent calls an asset sets (m_PersistentCalls: {"m_Target": object reference, "m_MethodName": name}),
+// which Invoke runs first: the named public method of the target, or of the first component of a target
+// GameObject that has one, given the argument.
 using System;
 using System.Collections.Generic;
 
@@ -37,9 +40,34 @@ namespace UnityEngine.Events
     }
 
     [Serializable]
+    public class PersistentCall
+    {
+        [SerializeField] private Object m_Target;
+        [SerializeField] private string m_MethodName;
+
+        internal void Invoke(object argument)
+        {
+            GameObject gameObject = m_Target as GameObject;
+            object[] targets = gameObject != null ? (object[])gameObject.GetComponents<Component>() : new object[] { m_Target };
+            foreach (object target in targets)
+            {
+                System.Reflection.MethodInfo method = target.GetType().GetMethod(m_MethodName, new[] { argument.GetType() })
+                    ?? target.GetType().GetMethod(m_MethodName);
+                if (method != null)
+                {
+                    method.Invoke(target, new[] { argument });
+                    return;
+                }
+            }
+            Debug.LogWarning("No method " + m_MethodName + " on " + m_Target);
+        }
+    }
+
+    [Serializable]
     public class UnityEvent<T0>
     {
         private readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
+        [SerializeField] private List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
 
         public void AddListener(UnityAction<T0> call)
         {
@@ -58,6 +86,10 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            foreach (PersistentCall call in m_PersistentCalls)
+            {
+                call.Invoke(arg0);
+            }
             foreach (UnityAction<T0> call in m_Calls.ToArray())
             {
                 call(arg0);
