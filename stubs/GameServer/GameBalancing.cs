@@ -9,7 +9,8 @@ namespace RiftWorldsServer
     /// <summary>
     /// Hero progression (maximum levels by star value, the XP a level needs, the XP a food hero gives, the
     /// soft currency each food hero costs and the evolution costs), each hero configuration's world and
-    /// rarity, and the shop's balancing (ShopBalancing.cs).
+    /// rarity, the shop's balancing (ShopBalancing.cs), the configured rewards and the point events'
+    /// conditions and tiers.
     /// </summary>
     public partial class GameBalancing
     {
@@ -20,6 +21,7 @@ namespace RiftWorldsServer
         private readonly Dictionary<(int, int), int> powerUpXpCost = new Dictionary<(int, int), int>();
         private readonly Dictionary<int, string> heroWorlds = new Dictionary<int, string>();
         private readonly Dictionary<int, string> heroRarities = new Dictionary<int, string>();
+        private readonly Dictionary<int, PointEventBalancing> pointEvents = new Dictionary<int, PointEventBalancing>();
 
         public int MaxStarLevel { get; private set; }
 
@@ -54,6 +56,11 @@ namespace RiftWorldsServer
                 balancing.heroRarities[heroId] = heroBalancing.GetProperty("Rarity").GetString();
             }
             balancing.LoadShop(resourcesDirectory);
+
+            foreach (JsonProperty pointEvent in ReadAsset(resourcesDirectory, "Configuration/Events/PointEventConfigurations").GetProperty("PointEventConfigurations").EnumerateObject())
+            {
+                balancing.pointEvents[int.Parse(pointEvent.Name)] = PointEventBalancing.Read(pointEvent.Value);
+            }
             return balancing;
         }
 
@@ -86,6 +93,19 @@ namespace RiftWorldsServer
             return Lookup(evolutionCosts, newStarValue);
         }
 
+        /// <summary>
+        /// The parts a configured reward gives, each at the most of its range.
+        /// </summary>
+        public List<RewardPartRecord> GetRewardParts(int rewardId)
+        {
+            return GetReward(rewardId).ConvertAll(part => new RewardPartRecord { Type = part.Type, ItemId = part.ItemId, Amount = part.Max });
+        }
+
+        public PointEventBalancing GetPointEvent(int configId)
+        {
+            return Lookup(pointEvents, configId);
+        }
+
         public bool AreOfSameWorld(int configId, int otherConfigId)
         {
             string world;
@@ -110,9 +130,9 @@ namespace RiftWorldsServer
             return heroes;
         }
 
-        private static int Lookup<TKey>(Dictionary<TKey, int> table, TKey key)
+        private static TValue Lookup<TKey, TValue>(Dictionary<TKey, TValue> table, TKey key)
         {
-            int value;
+            TValue value;
             if (!table.TryGetValue(key, out value))
             {
                 throw new RequestRefusedException("no balancing value for " + key);
