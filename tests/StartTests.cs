@@ -35,8 +35,8 @@ public class StartTests
                 Assert.True(host.Quit);
             }
 
-            // The rune and ticket tooltips come with the runes and the gacha; until then their prefabs are missing.
-            Assert.DoesNotContain(log, line => (line.StartsWith("Error") && !line.Contains("Unable to load tooltip prefab")) || line.StartsWith("Exception"));
+            // The ticket tooltip comes with the gacha; until then its prefab is missing.
+            Assert.DoesNotContain(log, line => (line.StartsWith("Error") && !line.Contains("Unable to load tooltip prefab: Prefabs/Tooltips/TicketTooltip")) || line.StartsWith("Exception"));
             string[] steps = { "Connected to the game server", "Version check passed", "Logged in", "Initialization sequence complete", "LOADING SCENE PROGRESS UPDATE: 1" };
             int at = 0;
             foreach (string step in steps)

@@ -202,7 +202,8 @@ namespace EnhancedUI.EnhancedScroller
 
         /// <summary>
         /// A recycled view of the prefab's cell identifier (the prefab's name when it has none), else a new
-        /// copy of the prefab under the container.
+        /// copy of the prefab, made at the scene's root (so it wakes even while the list is hidden) and then
+        /// put under the container.
         /// </summary>
         public EnhancedScrollerCellView GetCellView(EnhancedScrollerCellView cellPrefab)
         {
@@ -219,7 +220,8 @@ namespace EnhancedUI.EnhancedScroller
                     return recycled;
                 }
             }
-            EnhancedScrollerCellView cellView = Instantiate(cellPrefab, GetContainer(), false);
+            EnhancedScrollerCellView cellView = Instantiate(cellPrefab);
+            cellView.transform.SetParent(GetContainer(), false);
             cellView.cellIdentifier = identifier;
             return cellView;
         }

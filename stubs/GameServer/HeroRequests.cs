@@ -88,7 +88,7 @@ namespace RiftWorldsServer
             int maxLevel = balancing.GetMaximumLevel(hero.StarValue);
             if (hero.Level < maxLevel)
             {
-                Charge(player, food.Count * balancing.GetPowerUpXpCost(hero.StarValue, hero.Level));
+                Charge(player, "SoftCurrency", food.Count * balancing.GetPowerUpXpCost(hero.StarValue, hero.Level));
                 foreach (HeroRecord foodHero in food)
                 {
                     int xp = balancing.GetPowerUpXpGain(foodHero.StarValue, foodHero.Level);
@@ -110,7 +110,7 @@ namespace RiftWorldsServer
                 {
                     throw new RequestRefusedException("evolving to " + (hero.StarValue + 1) + " stars needs " + hero.StarValue + " food heroes of " + hero.StarValue + " stars or more");
                 }
-                Charge(player, balancing.GetEvolutionCost(hero.StarValue + 1));
+                Charge(player, "SoftCurrency", balancing.GetEvolutionCost(hero.StarValue + 1));
                 hero.StarValue++;
                 hero.Level = 1;
                 hero.Xp = 0;
@@ -130,18 +130,22 @@ namespace RiftWorldsServer
             };
         }
 
-        private static void Charge(PlayerRecord player, int softCurrency)
+        /// <summary>
+        /// Takes an amount of a currency (its ResourceTypes name) from the player, refusing when the player
+        /// holds less.
+        /// </summary>
+        internal static void Charge(PlayerRecord player, string currency, int amount)
         {
             int owned;
-            player.Currencies.TryGetValue("SoftCurrency", out owned);
-            if (owned < softCurrency)
+            player.Currencies.TryGetValue(currency, out owned);
+            if (owned < amount)
             {
-                throw new RequestRefusedException("not enough soft currency: " + softCurrency + " needed, " + owned + " owned");
+                throw new RequestRefusedException("not enough " + currency + ": " + amount + " needed, " + owned + " owned");
             }
-            player.Currencies["SoftCurrency"] = owned - softCurrency;
+            player.Currencies[currency] = owned - amount;
         }
 
-        private static HeroRecord FindHero(PlayerRecord player, long heroId)
+        internal static HeroRecord FindHero(PlayerRecord player, long heroId)
         {
             HeroRecord hero = player.Heroes.Find(h => h.Id == heroId);
             if (hero == null)

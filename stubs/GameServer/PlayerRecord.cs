@@ -7,8 +7,8 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
-    /// the client's ResourceTypes), heroes and teams. Sections the server does not change yet (runes,
-    /// chests, inbox, quests, events, PvP record) are kept as they stand in Sections until a request
+    /// the client's ResourceTypes), heroes, teams and runes. Sections the server does not change yet
+    /// (chests, inbox, quests, events, PvP record) are kept as they stand in Sections until a request
     /// needs them.
     /// </summary>
     public class PlayerRecord
@@ -29,6 +29,8 @@ namespace RiftWorldsServer
         public List<HeroRecord> Heroes { get; set; }
 
         public List<TeamRecord> Teams { get; set; }
+
+        public List<RuneRecord> Runes { get; set; }
 
         [JsonExtensionData]
         public Dictionary<string, JsonElement> Sections { get; set; }

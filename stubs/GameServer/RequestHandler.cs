@@ -7,7 +7,8 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
-    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade"). A request that
+    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
+    /// "runeUnequip", "runeSell", "runePowerup"). A request that
     /// changes the player's state saves it. Each returns
     /// the answer's data, or throws RequestRefusedException with the error to send back.
     /// </summary>
@@ -15,11 +16,13 @@ namespace RiftWorldsServer
     {
         private readonly PlayerStore store;
         private readonly HeroRequests heroRequests;
+        private readonly RuneRequests runeRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
             this.store = store;
             heroRequests = new HeroRequests(balancing);
+            runeRequests = new RuneRequests(balancing);
         }
 
         public object Handle(ClientSession session, string type, JsonElement data)
@@ -40,6 +43,14 @@ namespace RiftWorldsServer
                     return Change(session, type, player => heroRequests.SetFavorite(player, data));
                 case "heroUpgrade":
                     return Change(session, type, player => heroRequests.Upgrade(player, data));
+                case "runeEquip":
+                    return Change(session, type, player => runeRequests.Equip(player, data));
+                case "runeUnequip":
+                    return Change(session, type, player => runeRequests.Unequip(player, data));
+                case "runeSell":
+                    return Change(session, type, player => runeRequests.Sell(player, data));
+                case "runePowerup":
+                    return Change(session, type, player => runeRequests.PowerUp(player, data));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -114,7 +125,8 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// The signed-in player's profile, currencies and notification badge counts.
+        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes and the
+        /// sections kept as they stand.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -147,6 +159,7 @@ namespace RiftWorldsServer
                 }
                 answer["heroes"] = player.Heroes ?? new List<HeroRecord>();
                 answer["teams"] = player.Teams ?? new List<TeamRecord>();
+                answer["runes"] = player.Runes ?? new List<RuneRecord>();
                 answer["quests"] = Section(player, "quests", "[]");
                 answer["inbox"] = Section(player, "inbox", "[]");
                 answer["inGameStore"] = Section(player, "inGameStore", "{\"newItemsAvailable\": false}");

@@ -1,6 +1,7 @@
 using ElroRia.RiftWorlds.Assets.Scripts.Balancing;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils;
+using ElroRia.RiftWorlds.Balancing;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Services;
@@ -24,7 +25,10 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
@@ -112,6 +116,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IInGameStoreConfigurationProvider>(new UnityInGameStoreConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPaymentConfigurationProvider>(new UnityPaymentConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ILayerProvider>(new UnityLayerProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSetConfigurationProvider>(new UnityRuneSetConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneUpgradeConfigurationProvider>(new UnityRuneUpgradeConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneUnequipCostsConfigurationProvider>(new UnityRuneUnequipCostsConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneDropConfigConfigurationProvider>(new UnityRuneDropConfigConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsSetConfigurationProvider>(new UnityRuneSellCostsSetConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsPositionFactorConfigurationProvider>(new UnityRuneSellCostsPositionFactorConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsStarGradeFactorConfigurationProvider>(new UnityRuneSellCostsStarGradeFactorConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsStatusFactorConfigurationProvider>(new UnityRuneSellCostsStatusFactorConfigurationProvider());
         }
 
         /// <summary>
@@ -123,6 +135,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<HeroService>();
             ServiceRegistry.Get<TeamPendingChangesService>();
             ServiceRegistry.Get<HeroProgressionService>();
+            ServiceRegistry.Get<RuneService>();
+            ServiceRegistry.Get<ShopService>();
         }
 
         private void OnConnected()

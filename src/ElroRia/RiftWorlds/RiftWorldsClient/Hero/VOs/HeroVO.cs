@@ -5,8 +5,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs
 {
     /// <summary>
     /// One of the player's heroes as the server keeps it: its id, the hero configuration it is of,
-    /// level, XP within the level, stars and the favourite mark. RuneService keeps EquippedRunes, its
-    /// runes by shape.
+    /// level, XP within the level, stars and the favourite mark. RuneService keeps EquippedRunes, its six
+    /// rune slots: the rune of shape n at n - 1, null where it wears none.
     /// </summary>
     public class HeroVO
     {
@@ -16,6 +16,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs
         public int Xp;
         public int StarValue;
         public bool Favorite;
-        public InternalList<RuneVO> EquippedRunes = new InternalList<RuneVO>();
+        public InternalList<RuneVO> EquippedRunes = new InternalList<RuneVO> { null, null, null, null, null, null };
     }
 }

@@ -25,6 +25,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
@@ -200,12 +202,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
-        /// Hands the rest of the player's data to the services that keep it: heroes, teams, quests,
-        /// the inbox, the in-game store's news and the running prime offers.
+        /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams,
+        /// quests, the inbox, the in-game store's news and the running prime offers.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
             ServiceRegistry.Get<HeroService>().SetHeroes(Read<List<HeroVO>>(answer.GetProperty("heroes")));
+            ServiceRegistry.Get<RuneService>().SetRunes(Read<List<RuneVO>>(answer.GetProperty("runes")));
             ServiceRegistry.Get<TeamService>().SetTeams(Read<List<TeamVO>>(answer.GetProperty("teams")));
             ModelRegistry.Get<QuestModel>().SetQuests((QuestTypes[])Enum.GetValues(typeof(QuestTypes)), Read<List<QuestVO>>(answer.GetProperty("quests")));
 

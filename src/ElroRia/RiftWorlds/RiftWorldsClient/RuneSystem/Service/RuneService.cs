@@ -6,19 +6,25 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
 {
     /// <summary>
-    /// The player's runes as the server last sent them; each hero's EquippedRunes follows them. From its
-    /// creation on it sends the equips, unequips, sales and power-ups the rune signals ask for and raises
-    /// their response signals with what the server answered.
+    /// The player's runes as the server last sent them: those no hero wears are the player's inventory,
+    /// and each hero's EquippedRunes holds its six slots by shape. From its creation on it sends the
+    /// equips, unequips, sales and power-ups the rune signals ask for and raises their response signals
+    /// with what the server answered; an unequip the player can't pay raises ShowNotEnoughCurrencySignal
+    /// instead.
     /// </summary>
     public class RuneService
     {
@@ -28,8 +34,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
         {
             SignalRegistry<long, int>.Get<RuneEquipSignal>().AddListener((heroId, runeId) => Send("runeEquip", heroId, runeId, false, answer =>
                 SignalRegistry<RuneVO>.Get<RuneEquipResponseSignal>().Dispatch(answer)));
-            SignalRegistry<long, int>.Get<RuneUnequipSignal>().AddListener((heroId, runeId) => Send("runeUnequip", heroId, runeId, false, answer =>
-                SignalRegistry<RuneVO>.Get<RuneUnequipResponseSignal>().Dispatch(answer)));
+            SignalRegistry<long, int>.Get<RuneUnequipSignal>().AddListener(Unequip);
             SignalRegistry<int, int>.Get<RuneSellSignal>().AddListener((runeId, battleId) => Send("runeSell", -1, runeId, false, answer =>
                 SignalRegistry<int>.Get<RuneSellResponseSignal>().Dispatch(runeId)));
             SignalRegistry<int, long, bool>.Get<RunePowerupRequestSignal>().AddListener(PowerUp);
@@ -49,15 +54,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
         }
 
         /// <summary>
-        /// Adds the player's runes to the list, which keeps those its filter lets through.
+        /// Fills the list anew with the runes no hero wears; a filtered list keeps those its filter lets
+        /// through.
         /// </summary>
         public void GetRunes(IList<RuneVO> result)
         {
+            result.Clear();
             List<int> ids = new List<int>(runes.Keys);
             ids.Sort();
             foreach (int id in ids)
             {
-                result.Add(runes[id]);
+                if (runes[id].HeroId == -1)
+                {
+                    result.Add(runes[id]);
+                }
             }
         }
 
@@ -79,7 +89,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
             InternalList<int> active = new InternalList<int>();
             foreach (RuneSetVO set in ServiceRegistry.Get<RuneSetConfigurationService>().GetRuneSetVOs())
             {
-                int worn = hero.EquippedRunes.FindAll(rune => rune.SetId == set.Id).Count;
+                int worn = hero.EquippedRunes.FindAll(rune => rune != null && rune.SetId == set.Id).Count;
                 if (worn >= set.RequiredRunes)
                 {
                     active.Add(set.Id);
@@ -90,7 +100,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
 
         /// <summary>
         /// The rune after a successful power-up: one level more and its primary effect raised by the
-        /// upgrade table; every third level adds a secondary effect it lacks, or raises its first.
+        /// upgrade table; every third level adds a secondary effect it lacks, or raises its first. The other
+        /// levels leave the secondary effects as they are (_NULL).
         /// </summary>
         public RuneUpgradeForecastVO GetRunePowerUpForecast(RuneVO rune)
         {
@@ -118,7 +129,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
                 next.SecondaryEffects.Add(new RuneEffectVO { EffectType = effect.EffectType, EffectValue = effect.EffectValue });
             }
 
-            RuneUpgradeForecastVO forecast = new RuneUpgradeForecastVO { Rune = next, SecondaryEffect = RuneUpgradeForecastSecondaryEffect.UPDATE_EXISTING };
+            RuneUpgradeForecastVO forecast = new RuneUpgradeForecastVO { Rune = next, SecondaryEffect = RuneUpgradeForecastSecondaryEffect._NULL };
             if (next.Level % 3 != 0)
             {
                 return forecast;
@@ -141,8 +152,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
             {
                 RuneUpgradeSecondaryEffectVO raise = System.Array.Find(upgrade.RuneUpgradeSecondaryEffect, s => s.Effect == next.SecondaryEffects[0].EffectType && s.Stars == rune.Stars);
                 next.SecondaryEffects[0].EffectValue += raise != null ? raise.Value : 0f;
+                forecast.SecondaryEffect = RuneUpgradeForecastSecondaryEffect.UPDATE_EXISTING;
             }
             return forecast;
+        }
+
+        private void Unequip(long heroId, int runeId)
+        {
+            CostVO cost = ServiceRegistry.Get<RunesConfigurationService>().GetRuneUnequipCost(GetRuneFromId(runeId));
+            if (!ServiceRegistry.Get<ShopService>().CanCurrentPlayerAffordPurchase(cost))
+            {
+                SignalRegistry<ResourceTypes, ShopSources>.Get<ShowNotEnoughCurrencySignal>().Dispatch(ResourceTypes.HardCurrency, ShopSources.PaySpin42);
+                return;
+            }
+            Send("runeUnequip", heroId, runeId, false, answer => SignalRegistry<RuneVO>.Get<RuneUnequipResponseSignal>().Dispatch(answer));
         }
 
         private void PowerUp(int runeId, long heroId, bool guaranteed)
@@ -175,15 +198,17 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
         {
             foreach (HeroVO hero in ServiceRegistry.Get<HeroService>().GetCurrentPlayerHeroes())
             {
-                hero.EquippedRunes.Clear();
+                for (int slot = 0; slot < hero.EquippedRunes.Count; slot++)
+                {
+                    hero.EquippedRunes[slot] = null;
+                }
                 foreach (RuneVO rune in runes.Values)
                 {
                     if (rune.HeroId == hero.Id)
                     {
-                        hero.EquippedRunes.Add(rune);
+                        hero.EquippedRunes[rune.Type - 1] = rune;
                     }
                 }
-                hero.EquippedRunes.Sort((a, b) => a.Type.CompareTo(b.Type));
             }
         }
     }

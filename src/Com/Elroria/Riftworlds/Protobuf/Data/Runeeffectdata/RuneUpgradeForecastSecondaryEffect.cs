@@ -1,11 +1,12 @@
 namespace Com.Elroria.Riftworlds.Protobuf.Data.Runeeffectdata
 {
     /// <summary>
-    /// What a rune's power-up does to its secondary effects: adds a new one or raises one it has.
+    /// What a rune's power-up does to its secondary effects: nothing, adds a new one or raises one it has.
     /// </summary>
     public enum RuneUpgradeForecastSecondaryEffect
     {
-        NEW_SECONDARY = 0,
-        UPDATE_EXISTING = 1
+        _NULL = 0,
+        NEW_SECONDARY = 1,
+        UPDATE_EXISTING = 2
     }
 }

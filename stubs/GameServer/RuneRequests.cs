@@ -1,0 +1,150 @@
+// Stand-in for the game server: the requests of the rune screens.
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+
+namespace RiftWorldsServer
+{
+    /// <summary>
+    /// Equips, unequips, sells and powers up the signed-in player's runes by the game's rune balancing.
+    /// Each answers with the player's runes and currencies after the change. The caller holds the store's
+    /// SyncRoot.
+    /// </summary>
+    public class RuneRequests
+    {
+        private readonly GameBalancing balancing;
+        private readonly Random random = new Random();
+
+        public RuneRequests(GameBalancing balancing)
+        {
+            this.balancing = balancing;
+        }
+
+        /// <summary>
+        /// Puts a rune no hero wears into the hero's slot of its shape, which must be empty.
+        /// </summary>
+        public object Equip(PlayerRecord player, JsonElement data)
+        {
+            HeroRecord hero = HeroRequests.FindHero(player, data.GetProperty("heroId").GetInt64());
+            RuneRecord rune = FindRune(player, data);
+            if (rune.HeroId != -1)
+            {
+                throw new RequestRefusedException("rune " + rune.RuneId + " is worn by hero " + rune.HeroId);
+            }
+            if (player.Runes.Exists(r => r.HeroId == hero.Id && r.Type == rune.Type))
+            {
+                throw new RequestRefusedException("hero " + hero.Id + " wears a rune of shape " + rune.Type + " already");
+            }
+            rune.HeroId = hero.Id;
+            return Answer(player);
+        }
+
+        /// <summary>
+        /// Takes a rune off the hero that wears it, for the hard currency its star value's unequip cost
+        /// says.
+        /// </summary>
+        public object Unequip(PlayerRecord player, JsonElement data)
+        {
+            long heroId = data.GetProperty("heroId").GetInt64();
+            RuneRecord rune = FindRune(player, data);
+            if (rune.HeroId != heroId)
+            {
+                throw new RequestRefusedException("rune " + rune.RuneId + " is not worn by hero " + heroId);
+            }
+            HeroRequests.Charge(player, "HardCurrency", balancing.GetRuneUnequipCost(rune.Stars));
+            rune.HeroId = -1;
+            return Answer(player);
+        }
+
+        /// <summary>
+        /// Removes a rune no hero wears and gives its sell price in soft currency.
+        /// </summary>
+        public object Sell(PlayerRecord player, JsonElement data)
+        {
+            RuneRecord rune = FindRune(player, data);
+            if (rune.HeroId != -1)
+            {
+                throw new RequestRefusedException("rune " + rune.RuneId + " is worn by hero " + rune.HeroId);
+            }
+            int owned;
+            player.Currencies.TryGetValue("SoftCurrency", out owned);
+            player.Currencies["SoftCurrency"] = owned + balancing.GetRuneSellPrice(rune);
+            player.Runes.Remove(rune);
+            return Answer(player);
+        }
+
+        /// <summary>
+        /// Below its maximum level a rune powers up for the upgrade table's soft currency cost and succeeds
+        /// by its chance, or for its hard currency cost and always succeeds. A success raises the level and
+        /// the primary effect; every third level adds a secondary effect the rune lacks, or raises its
+        /// first one.
+        /// </summary>
+        public object PowerUp(PlayerRecord player, JsonElement data)
+        {
+            RuneRecord rune = FindRune(player, data);
+            int softCurrency;
+            if (!balancing.TryGetRunePowerUpCost(rune.Stars, rune.Level, out softCurrency))
+            {
+                throw new RequestRefusedException("rune " + rune.RuneId + " is at its maximum level");
+            }
+            bool succeeded;
+            if (data.GetProperty("guaranteed").GetBoolean())
+            {
+                HeroRequests.Charge(player, "HardCurrency", balancing.GetRuneGuaranteedPowerUpCost(rune.Stars, rune.Level));
+                succeeded = true;
+            }
+            else
+            {
+                HeroRequests.Charge(player, "SoftCurrency", softCurrency);
+                succeeded = random.NextDouble() < balancing.GetRunePowerUpChance(rune.Stars, rune.Level);
+            }
+            if (succeeded)
+            {
+                RaiseLevel(rune);
+            }
+            Dictionary<string, object> answer = Answer(player);
+            answer["succeeded"] = succeeded;
+            return answer;
+        }
+
+        private void RaiseLevel(RuneRecord rune)
+        {
+            rune.Level++;
+            rune.PrimaryEffect.EffectValue += balancing.GetRunePrimaryGrowth(rune.PrimaryEffect.EffectType, rune.Stars);
+            if (rune.Level % 3 != 0)
+            {
+                return;
+            }
+            List<RuneEffectRecord> secondaries = balancing.GetRuneSecondaryEffects(rune.Stars);
+            foreach (RuneEffectRecord secondary in secondaries)
+            {
+                if (secondary.EffectType != rune.PrimaryEffect.EffectType && !rune.SecondaryEffects.Exists(e => e.EffectType == secondary.EffectType))
+                {
+                    rune.SecondaryEffects.Add(new RuneEffectRecord { EffectType = secondary.EffectType, EffectValue = secondary.EffectValue });
+                    return;
+                }
+            }
+            if (rune.SecondaryEffects.Count > 0)
+            {
+                RuneEffectRecord raise = secondaries.Find(s => s.EffectType == rune.SecondaryEffects[0].EffectType);
+                rune.SecondaryEffects[0].EffectValue += raise != null ? raise.EffectValue : 0f;
+            }
+        }
+
+        private static Dictionary<string, object> Answer(PlayerRecord player)
+        {
+            return new Dictionary<string, object> { { "runes", player.Runes }, { "currencies", player.Currencies } };
+        }
+
+        private static RuneRecord FindRune(PlayerRecord player, JsonElement data)
+        {
+            int runeId = data.GetProperty("runeId").GetInt32();
+            RuneRecord rune = player.Runes != null ? player.Runes.Find(r => r.RuneId == runeId) : null;
+            if (rune == null)
+            {
+                throw new RequestRefusedException("no rune " + runeId);
+            }
+            return rune;
+        }
+    }
+}
