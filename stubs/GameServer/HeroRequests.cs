@@ -65,7 +65,8 @@ namespace RiftWorldsServer
         /// Below its star value's maximum level the hero takes the food heroes' XP, level by level, for
         /// each food hero's power-up cost; at that level it evolves to the next star value at level 1,
         /// with as many food heroes as it has stars, each of at least its star value, for the evolution
-        /// cost. Food heroes are not the hero, favourites or in a team, and are removed.
+        /// cost. Food heroes are not the hero, favourites or in a team, and are removed; the runes they wore go
+        /// back to the player's runes.
         /// </summary>
         public object Upgrade(PlayerRecord player, JsonElement data)
         {
@@ -122,6 +123,7 @@ namespace RiftWorldsServer
 
             List<long> removed = food.ConvertAll(f => f.Id);
             player.Heroes.RemoveAll(h => removed.Contains(h.Id));
+            player.Runes?.FindAll(r => removed.Contains(r.HeroId)).ForEach(r => r.HeroId = -1);
             return new Dictionary<string, object>
             {
                 { "hero", hero },
