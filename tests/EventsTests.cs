@@ -120,7 +120,7 @@ public class EventsTests
             SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().AddListener((name, context) => opened.Add(new KeyValuePair<DialogNames, TransitionContext>(name, context)));
             game.Run("click PrimeTimeOfferDialog(Clone)/UICanvas/Background/GlobalPrimeShared/CloseButton");
             game.Run("click PrimeDayOfferDialog(Clone)/UICanvas/Background/GlobalPrimeShared/BottomBar/BuyButton");
-            Assert.Contains(game.Log, line => line.Contains("Tracking game_payment_shop_click: source 1"));
+            Assert.Contains(game.Log, line => line.Contains("Tracking game_payment_shop_click: source " + (int)ElroRia.RiftWorlds.RiftWorldsClient.ShopSources.PRIME_DAY));
         }
         Assert.Equal(DialogNames.Shop, opened.Single().Key);
         Assert.Equal(ResourceTypes.Premium, ((CurrencyTypeContext)opened.Single().Value).Type);

@@ -64,7 +64,7 @@ internal sealed class StartedGame : IDisposable
         }
         Directory.CreateDirectory(Application.persistentDataPath);
         File.WriteAllText(Path.Combine(Application.persistentDataPath, RiftWorldsClientService.DeviceIdFileName), deviceId);
-        record = (condition, stackTrace, type) => Log.Add(type + " " + condition + (type == LogType.Exception ? stackTrace : ""));
+        record = (condition, stackTrace, type) => Log.Add(type + " " + condition + (type == LogType.Exception ? " " + stackTrace : ""));
         Application.logMessageReceived += record;
         Host = GameHost.Start();
         Run("wait 5");

@@ -7,10 +7,10 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
-    /// the client's ResourceTypes), heroes, teams, gacha tickets, the in-game store, the receipts of the
-    /// real-money purchases granted, the reward inbox, the points gathered in each event, the running
-    /// prime offers and the rating. Sections the server does not change yet (runes, chests, quests, PvP
-    /// record) are kept as they stand in Sections until a request needs them.
+    /// the client's ResourceTypes), heroes, teams, runes, gacha tickets, the in-game store, the receipts of
+    /// the real-money purchases granted, the reward inbox, the points gathered in each event, the running
+    /// prime offers and the rating. Sections the server does not change yet (chests, quests, PvP record)
+    /// are kept as they stand in Sections until a request needs them.
     /// </summary>
     public class PlayerRecord
     {
@@ -30,6 +30,8 @@ namespace RiftWorldsServer
         public List<HeroRecord> Heroes { get; set; }
 
         public List<TeamRecord> Teams { get; set; }
+
+        public List<RuneRecord> Runes { get; set; }
 
         public List<TicketRecord> Tickets { get; set; }
 

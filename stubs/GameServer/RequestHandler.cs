@@ -7,15 +7,17 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
-    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "currencies", the
-    /// shop's, the in-game store's, the payment module's, "redeemHeroTicket", "primePopupDisplayed",
-    /// "gameRated", "ratingPostponed"). A request that changes the player's state saves it. Each returns the
-    /// answer's data, or throws RequestRefusedException with the error to send back.
+    /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
+    /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
+    /// module's, "redeemHeroTicket", "primePopupDisplayed", "gameRated", "ratingPostponed"). A request that
+    /// changes the player's state saves it. Each returns the answer's data, or throws
+    /// RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
     {
         private readonly PlayerStore store;
         private readonly HeroRequests heroRequests;
+        private readonly RuneRequests runeRequests;
         private readonly ShopRequests shopRequests;
         private readonly PaymentRequests paymentRequests;
         private readonly GachaRequests gachaRequests;
@@ -25,6 +27,7 @@ namespace RiftWorldsServer
             this.store = store;
             Random random = new Random();
             heroRequests = new HeroRequests(balancing);
+            runeRequests = new RuneRequests(balancing);
             shopRequests = new ShopRequests(balancing, random);
             paymentRequests = new PaymentRequests(balancing);
             gachaRequests = new GachaRequests(balancing, random);
@@ -54,6 +57,14 @@ namespace RiftWorldsServer
                     return Change(session, type, player => heroRequests.SetFavorite(player, data));
                 case "heroUpgrade":
                     return Change(session, type, player => heroRequests.Upgrade(player, data));
+                case "runeEquip":
+                    return Change(session, type, player => runeRequests.Equip(player, data));
+                case "runeUnequip":
+                    return Change(session, type, player => runeRequests.Unequip(player, data));
+                case "runeSell":
+                    return Change(session, type, player => runeRequests.Sell(player, data));
+                case "runePowerup":
+                    return Change(session, type, player => runeRequests.PowerUp(player, data));
                 case "currencies":
                     return Read(session, type, player => player.Currencies);
                 case "buyShopPackage":
@@ -152,7 +163,8 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// The signed-in player's profile, currencies and notification badge counts.
+        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes and the
+        /// sections kept as they stand.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -185,6 +197,7 @@ namespace RiftWorldsServer
                 }
                 answer["heroes"] = player.Heroes ?? new List<HeroRecord>();
                 answer["teams"] = player.Teams ?? new List<TeamRecord>();
+                answer["runes"] = player.Runes ?? new List<RuneRecord>();
                 answer["tickets"] = ShopRequests.Tickets(player);
                 answer["quests"] = Section(player, "quests", "[]");
                 answer["inbox"] = player.Inbox ?? new List<InboxEntryRecord>();

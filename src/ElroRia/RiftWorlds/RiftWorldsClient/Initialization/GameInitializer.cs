@@ -4,6 +4,7 @@ using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils;
 using ElroRia.RiftWorlds.Audio;
 using ElroRia.RiftWorlds.Audio.Managers;
+using ElroRia.RiftWorlds.Balancing;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Core.Payments;
 using ElroRia.RiftWorlds.Communication.Manage;
@@ -41,6 +42,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
@@ -149,6 +152,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<ITrackingProvider>(new UnityTrackingProvider());
             ExternalDependenciesRegistry.Bind<ITuneTrackingProvider>(new TuneTrackingProvider());
             ExternalDependenciesRegistry.Bind<INanigansProvider>(new NanigansProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSetConfigurationProvider>(new UnityRuneSetConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneUpgradeConfigurationProvider>(new UnityRuneUpgradeConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneUnequipCostsConfigurationProvider>(new UnityRuneUnequipCostsConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneDropConfigConfigurationProvider>(new UnityRuneDropConfigConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsSetConfigurationProvider>(new UnityRuneSellCostsSetConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsPositionFactorConfigurationProvider>(new UnityRuneSellCostsPositionFactorConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsStarGradeFactorConfigurationProvider>(new UnityRuneSellCostsStarGradeFactorConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IRuneSellCostsStatusFactorConfigurationProvider>(new UnityRuneSellCostsStatusFactorConfigurationProvider());
         }
 
         /// <summary>
@@ -160,6 +171,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<HeroService>();
             ServiceRegistry.Get<TeamPendingChangesService>();
             ServiceRegistry.Get<HeroProgressionService>();
+            ServiceRegistry.Get<RuneService>();
             ServiceRegistry.Get<ShopService>();
             ServiceRegistry.Get<InGameStoreService>();
             ServiceRegistry.Get<PaymentsService>();

@@ -42,21 +42,21 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tracking
         }
 
         public static void TrackShopClick(string tab)
-    {
-        Track("shop_click", tab);
-    }
+        {
+            Track("shop_click", tab);
+        }
 
-    public static void TrackShopLoaded(ShopType shopType, StoreType storeType)
-    {
-        Track("shop_loaded", shopType + ", " + storeType);
-    }
+        public static void TrackShopLoaded(ShopType shopType, StoreType storeType)
+        {
+            Track("shop_loaded", shopType + ", " + storeType);
+        }
 
-    public static void TrackPaymentCheckOut()
-    {
-        Track("payment_checkout", "");
-    }
+        public static void TrackPaymentCheckOut()
+        {
+            Track("payment_checkout", "");
+        }
 
-    private static void Track(string eventName, string values)
+        private static void Track(string eventName, string values)
         {
             Log.Info(LogCategory.TRACKING, "Tracking " + eventName + ": " + values);
         }
