@@ -3,7 +3,6 @@ namespace React
 	using System;
 	using UnityEngine;
 	using React;
-	using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Logic.Helpers;
 	using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Skill.Damaging;
 
 

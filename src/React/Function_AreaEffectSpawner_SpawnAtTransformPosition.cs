@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using React;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Helpers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Helpers;
 using UnityEngine;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Effect;

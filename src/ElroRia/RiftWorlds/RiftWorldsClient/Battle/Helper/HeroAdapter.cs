@@ -1,3 +1,4 @@
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Interfaces;
 using ElroRia.RiftWorlds.GeneralUtilities;
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.GeneralUtilities.ModifiableValues;
@@ -18,7 +19,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper
     /// by the kind of value they are. Rangers and mages fight from afar, the others in
     /// close combat.
     /// </summary>
-    public class HeroAdapter : ITarget, IAttacker
+    public class HeroAdapter : ITarget, IAttacker, IDamagable
     {
         public HeroAdapter(int inGameId, long heroId, Teams team, HeroConfigurationVO configuration, HeroStatsVO stats, float moveSpeed)
         {
@@ -31,6 +32,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper
             Health = stats.HitPoints;
             AttackSpeed = new BattleFloatAttribute(stats.AttackSpeed);
             AttackDamage = new BattleFloatAttribute(stats.AttackDamage);
+            AbilityPower = new BattleFloatAttribute(stats.AbilityPower);
+            Defense = new BattleFloatAttribute(stats.Defense);
+            Resistance = new BattleFloatAttribute(stats.Resistance);
+            CriticalChance = new BattleFloatAttribute(stats.CriticalChance);
             MoveSpeed = new BattleFloatAttribute(moveSpeed);
             IsInvincible = new BattleBoolAttribute();
             IsStunned = new BattleBoolAttribute();
@@ -83,6 +88,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper
 
         public BattleFloatAttribute MoveSpeed { get; private set; }
 
+        public BattleFloatAttribute AbilityPower { get; private set; }
+
+        public BattleFloatAttribute Defense { get; private set; }
+
+        public BattleFloatAttribute Resistance { get; private set; }
+
+        public BattleFloatAttribute CriticalChance { get; private set; }
+
         public BattleBoolAttribute IsInvincible { get; private set; }
 
         public BattleBoolAttribute IsStunned { get; private set; }
@@ -102,14 +115,26 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper
         public HeroHealthChangedVO LastAttack { get; set; }
 
         /// <summary>
-        /// The attribute of a kind of value; null for a kind the hero has none of.
+        /// The attribute of a kind of value, as the skills' balancing names it (Damage the attack damage,
+        /// Attack the magic attack's ability power, FLOAT the attack speed); null for a kind the hero has
+        /// none of.
         /// </summary>
         public BattleFloatAttribute GetBattleAttribute(ModifiableValueTypes type)
         {
             switch (type)
             {
-                case ModifiableValueTypes.Attack:
+                case ModifiableValueTypes.Damage:
                     return AttackDamage;
+                case ModifiableValueTypes.Attack:
+                    return AbilityPower;
+                case ModifiableValueTypes.FLOAT:
+                    return AttackSpeed;
+                case ModifiableValueTypes.DamageResistance:
+                    return Defense;
+                case ModifiableValueTypes.MagicResistance:
+                    return Resistance;
+                case ModifiableValueTypes.CriticalHitRate:
+                    return CriticalChance;
                 case ModifiableValueTypes.MovementSpeed:
                     return MoveSpeed;
                 default:

@@ -1,5 +1,6 @@
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using UnityEngine;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
@@ -11,6 +12,19 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
     /// </summary>
     public class AttackSpeedService
     {
+        /// <summary>
+        /// How much faster than the default attack speed the hero attacks now, up to the maximal attack
+        /// speed; the speed of its attack animations.
+        /// </summary>
+        public float GetAttackSpeedMultiplier(HeroAdapter hero)
+        {
+            float defaultAttackSpeed;
+            float maximalAttackSpeed;
+            float minimalCooldownMultiplier;
+            ExternalDependenciesRegistry.Get<IBattleSystemConfigurationProvider>().GetAttackSpeedData(out defaultAttackSpeed, out maximalAttackSpeed, out minimalCooldownMultiplier);
+            return Mathf.Min(hero.AttackSpeed.GetFinalValue(), maximalAttackSpeed) / defaultAttackSpeed;
+        }
+
         public float GetCooldownMultiplier(float attackSpeed)
         {
             float defaultAttackSpeed;

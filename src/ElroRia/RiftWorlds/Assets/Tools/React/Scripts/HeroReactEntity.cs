@@ -1,14 +1,17 @@
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using UnityEngine;
 
 namespace ElroRia.RiftWorlds.Assets.Tools.React.Scripts
 {
     /// <summary>
     /// Gives the behaviour trees on a hero's object the hero they drive. The hero's target is the one
-    /// the hero aims at in the battle.
+    /// the hero aims at in the battle. Triggers start from it and aim at it.
     /// </summary>
-    public class HeroReactEntity : MonoBehaviour, IReactDataProvider
+    public class HeroReactEntity : MonoBehaviour, IReactDataProvider, ITriggerTarget
     {
         public int Level { get; private set; }
 
@@ -18,6 +21,21 @@ namespace ElroRia.RiftWorlds.Assets.Tools.React.Scripts
         {
             get { return Hero.CurrentTarget; }
             set { Hero.UpdateTarget(value); }
+        }
+
+        public int IngameId
+        {
+            get { return Hero.InGameId; }
+        }
+
+        public bool IsAlive
+        {
+            get { return Hero.IsAlive; }
+        }
+
+        public float TimeScale
+        {
+            get { return ServiceRegistry.Get<BattleTimeService>().GetTimeScaleForHero(Hero.InGameId); }
         }
 
         public GameObject ModelGameObject

@@ -1,6 +1,7 @@
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Balancing;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Interfaces;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React;
 using ElroRia.RiftWorlds.CoreLoop.Battle.React.Hero.HeroAttributeModifiers;
 using ElroRia.RiftWorlds.GeneralUtilities;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;

@@ -7,8 +7,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs
 {
     /// <summary>
     /// A hero's balancing, from the balancing spreadsheet: its configuration id, name, role, rarity and
-    /// world, its base stats at star value 1 and level 1, its walking speed and its mana cost
-    /// in battle.
+    /// world, its base stats at star value 1 and level 1, its walking speed, the radius of its
+    /// navigation agent and its mana cost in battle.
     /// </summary>
     [Serializable]
     public class HeroBalancingConfigurationVO
@@ -27,6 +27,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs
         public float CriticalChance;
         public float CriticalDamage;
         public MoveSpeeds MoveSpeedTier;
+        public float NavMeshAgentRadius;
         public int BaseManaValue;
     }
 }

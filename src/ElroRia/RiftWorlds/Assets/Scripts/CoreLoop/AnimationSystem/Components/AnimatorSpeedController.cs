@@ -29,7 +29,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.AnimationSystem.Components
         /// <summary>
         /// Scales every layer of the whole animator, unlike the two parameter floats.
         /// </summary>
-        public void SetAnimatorSpeed(float speed)
+        public void SetAnimatorSpeed(float speed = 1f)
         {
             animator.speed = speed;
         }

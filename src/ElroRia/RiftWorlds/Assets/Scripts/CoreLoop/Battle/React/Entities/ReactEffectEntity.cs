@@ -1,7 +1,7 @@
 using ElroRia.RiftWorlds.Assets.Scripts.Config;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Components;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Effect;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Items;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;
 

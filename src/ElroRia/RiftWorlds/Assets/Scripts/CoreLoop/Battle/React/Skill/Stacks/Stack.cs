@@ -7,7 +7,6 @@ using React;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Balancing;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Events;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Interfaces;
-using ElroRia.RiftWorlds.Communication.React.Behaviours;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Skill.Stacks
 {
