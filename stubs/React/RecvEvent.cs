@@ -7,8 +7,9 @@ namespace React
     /// <summary>
     /// A leaf that, from its first tick, listens for ReactEvents of type TEvent and waits. At each tick it hands
     /// the events received since the last one to DispatchEvent (which calls the component of type TComponent),
-    /// in order, and ends with the first Success or Failure it returns; it stops listening when it ends, is
-    /// reset or disabled.
+    /// in order, and ends with the first Success or Failure it returns. The events after that one stay for its
+    /// next run, so a loop over it takes a burst of events one by one; it stops listening and drops them when
+    /// its parent resets it or it is disabled.
     /// </summary>
     public abstract class RecvEvent<TComponent, TEvent> : BaseNode
         where TComponent : Component
@@ -16,6 +17,7 @@ namespace React
     {
         private readonly Queue<ReactEvent> received = new Queue<ReactEvent>();
         private bool listening;
+        private bool ended;
         private TComponent reflectedObject;
 
         /// <summary>
@@ -47,8 +49,16 @@ namespace React
             get { return Reactor.GetComponent<TComponent>(); }
         }
 
+        /// <summary>
+        /// The reset that follows its own end keeps it listening; any other stops it.
+        /// </summary>
         public override void Reset()
         {
+            if (ended)
+            {
+                ended = false;
+                return;
+            }
             StopListening();
         }
 
@@ -71,6 +81,7 @@ namespace React
                 NodeResult result = DispatchEvent(received.Dequeue());
                 if (result == NodeResult.Success || result == NodeResult.Failure)
                 {
+                    ended = true;
                     return result;
                 }
             }
@@ -84,6 +95,7 @@ namespace React
 
         private void StopListening()
         {
+            ended = false;
             if (listening)
             {
                 ReactEvent.Disconnect<TEvent>(Receive);

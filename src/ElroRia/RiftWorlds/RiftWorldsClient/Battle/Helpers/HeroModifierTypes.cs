@@ -7,12 +7,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers
     public enum HeroModifierTypes
     {
         Stun,
-        AttackDamage,
-        AttackSpeed,
-        Defense,
-        Resistance,
-        MoveSpeed,
         Burn,
-        Shield
+        Shield,
+        Defense
     }
 }

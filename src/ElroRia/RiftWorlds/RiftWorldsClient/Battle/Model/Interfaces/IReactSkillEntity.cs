@@ -1,3 +1,4 @@
+using System;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;
 
@@ -9,6 +10,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
     /// </summary>
     public interface IReactSkillEntity
     {
+        /// <summary>
+        /// Raised when an execution of the skill ends.
+        /// </summary>
+        event Action OnExecutionFinished;
+
         SkillConfigurationVO Configuration { get; }
 
         HeroAdapter Hero { get; }
