@@ -49,20 +49,7 @@ internal sealed class PvEBattle
 
     public PvEBattle(int teamId)
     {
-        IBattleEntity battle = ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[0];
-        ServiceRegistry.Get<BattleService>().SetUpPvEBattle(battle, teamId);
-        bool loaded = false;
-        SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(() => loaded = true);
-        SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(battle.Location.Scene, new TransitionContext(true));
-        while (!loaded)
-        {
-            PlayerLoop.RunFrame();
-        }
-
-        BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
-        SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().AddListener(zones =>
-            HeroGameObjectManager.Instance.SpawnHero(zones[0].InGameId, grid.GetSpawnLocation(zones[0]).ToVector3(), Quaternion.identity));
-        SignalRegistry<HeroIdVO>.Get<HeroRemovedSignal>().AddListener(hero => HeroGameObjectManager.Instance.Remove(hero.InGameId));
+        Load(ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[0], teamId);
         SignalRegistry<Teams>.Get<BattleEndSuccessSignal>().AddListener(team => Winner = team);
         bool nextWave = false;
         SignalRegistry.Get<StartNextWaveSignal>().AddListener(() => nextWave = true);
@@ -79,6 +66,40 @@ internal sealed class PvEBattle
             }
         }
         SignalRegistry.Get<StopBattleSignal>().Dispatch();
+        RemoveHeroObjects();
+    }
+
+    /// <summary>
+    /// Sets the battle up for the team and loads its scene; from then on the heroes placed on the grid get their
+    /// objects, and lose them when they are taken off.
+    /// </summary>
+    internal static void Load(IBattleEntity battle, int teamId)
+    {
+        ServiceRegistry.Get<BattleService>().SetUpPvEBattle(battle, teamId);
+        bool loaded = false;
+        SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(() => loaded = true);
+        SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(battle.Location.Scene, new TransitionContext(true));
+        while (!loaded)
+        {
+            PlayerLoop.RunFrame();
+        }
+
+        BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
+        SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().AddListener(zones =>
+            HeroGameObjectManager.Instance.SpawnHero(zones[0].InGameId, grid.GetSpawnLocation(zones[0]).ToVector3(), Quaternion.identity));
+        SignalRegistry<HeroIdVO>.Get<HeroRemovedSignal>().AddListener(hero => HeroGameObjectManager.Instance.Remove(hero.InGameId));
+    }
+
+    /// <summary>
+    /// Takes the objects of the battle's heroes away. The hero objects' manager lives for the whole test run, and
+    /// hears only the signals of the game it was made in, so the next game's battle would find them.
+    /// </summary>
+    internal static void RemoveHeroObjects()
+    {
+        foreach (IBattleHeroEntity hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>())
+        {
+            HeroGameObjectManager.Instance.Remove(hero.InGameId);
+        }
     }
 
     private void StartWave(int teamId, bool placeTeam)

@@ -9,12 +9,9 @@ using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Signals;
 using ElroRia.RiftWorlds.General.ReactAssets.Events;
-using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
-using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.RiftWorldsClient;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
@@ -24,11 +21,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
-using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using React;
 using UnityEngine;
 using Xunit;
@@ -55,18 +50,7 @@ internal sealed class SkillArena : IDisposable
 
     public SkillArena()
     {
-        IBattleEntity battle = ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[0];
-        ServiceRegistry.Get<BattleService>().SetUpPvEBattle(battle, 1);
-        bool loaded = false;
-        SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(() => loaded = true);
-        SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(battle.Location.Scene, new TransitionContext(true));
-        while (!loaded)
-        {
-            PlayerLoop.RunFrame();
-        }
-        BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
-        SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().AddListener(zones =>
-            HeroGameObjectManager.Instance.SpawnHero(zones[0].InGameId, grid.GetSpawnLocation(zones[0]).ToVector3(), Quaternion.identity));
+        PvEBattle.Load(ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[0], 1);
         SignalRegistry<HeroHealthChangedVO>.Get<HeroHealthChangedSignal>().AddListener(vo =>
         {
             HeroAdapter target = heroes.GetHero<HeroAdapter>(vo.TargetIngameId);
@@ -129,10 +113,7 @@ internal sealed class SkillArena : IDisposable
     public void Dispose()
     {
         SignalRegistry.Get<StopBattleSignal>().Dispatch();
-        foreach (HeroAdapter hero in heroes.GetSpawnedHeroes<HeroAdapter>())
-        {
-            HeroGameObjectManager.Instance.Remove(hero.InGameId);
-        }
+        PvEBattle.RemoveHeroObjects();
         Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         game.Dispose();
     }

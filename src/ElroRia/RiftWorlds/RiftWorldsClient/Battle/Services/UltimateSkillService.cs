@@ -87,7 +87,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
         /// Whether the skill could fire now: its hero alive and free, its cooldown and its team's global
         /// cooldown run out and no ultimate running.
         /// </summary>
-        public bool IsCharged(IReactSkillEntity skill)
+        private bool IsCharged(IReactSkillEntity skill)
         {
             return runningUltimateSkill == null && skill.Hero.IsAlive && !skill.Hero.IsStunned && !skill.IsExecuting
                 && skill.RemainingCooldown <= 0 && GetRemainingGlobalCooldown(skill.Hero.Team) <= 0;
