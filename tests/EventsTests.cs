@@ -74,7 +74,7 @@ public class EventsTests
         // 340 + 6 x 50 passes the 600 tier once; the second event counts PvP wins only.
         Assert.Equal(640, aria.EventPoints[1]);
         Assert.Equal(150, aria.EventPoints[2]);
-        Assert.Equal(4, aria.Inbox.Count);
+        Assert.Equal(8, aria.Inbox.Count);
         Assert.Equal(25, aria.Inbox.Last().Rewards.Single(part => part.Type == "HARD_CURRENCY").Amount);
         store.Save();
 

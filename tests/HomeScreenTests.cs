@@ -102,7 +102,7 @@ public class HomeScreenTests
             Assert.Contains(Canvas + "QuestButton/NotificationTag/Text \"2\"", screen);
             Assert.Contains(Canvas + "HeroesButton/NotificationTag/Text \"2\"", screen);
             Assert.Contains(Canvas + "GachaButton/NotificationTag/Text \"1\"", screen);
-            Assert.Contains(Canvas + "RewardInboxButton/NotificationTag/Text \"3\"", screen);
+            Assert.Contains(Canvas + "RewardInboxButton/NotificationTag/Text \"7\"", screen);
             Assert.Contains(screen, line => line.StartsWith(Canvas + "ShopButton/NotificationTag "));
             Assert.Contains(Canvas + "GuideQuestControl/Mask/DetailsArea/DescriptionLabel \"Put 3 heroes in your team\"", screen);
             Assert.Contains(screen, line => line.StartsWith(Canvas + "SideButtonBar/NewsButton "));

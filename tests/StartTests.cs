@@ -35,8 +35,7 @@ public class StartTests
                 Assert.True(host.Quit);
             }
 
-            // The ticket tooltip comes with the gacha; until then its prefab is missing.
-            Assert.DoesNotContain(log, line => (line.StartsWith("Error") && !line.Contains("Unable to load tooltip prefab: Prefabs/Tooltips/TicketTooltip")) || line.StartsWith("Exception"));
+            Assert.DoesNotContain(log, line => line.StartsWith("Error") || line.StartsWith("Exception"));
             string[] steps = { "Connected to the game server", "Version check passed", "Logged in", "Initialization sequence complete", "LOADING SCENE PROGRESS UPDATE: 1" };
             int at = 0;
             foreach (string step in steps)

@@ -176,7 +176,7 @@ namespace RiftWorldsServer
             {
                 player.Inbox = new List<InboxEntryRecord>();
             }
-            long id = player.Inbox.Count == 0 ? 1 : player.Inbox.Max(entry => entry.Id) + 1;
+            int id = player.Inbox.Count == 0 ? 1 : player.Inbox.Max(entry => entry.Id) + 1;
             player.Inbox.Add(new InboxEntryRecord { Id = id, Rewards = balancing.GetRewardParts(rewardId) });
         }
 

@@ -9,7 +9,8 @@ namespace RiftWorldsServer
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
-    /// module's, "redeemHeroTicket", "primePopupDisplayed", "gameRated", "ratingPostponed"). A request that
+    /// module's, "redeemHeroTicket", the inbox's and the chests', "primePopupDisplayed", "gameRated",
+    /// "ratingPostponed"). A request that
     /// changes the player's state saves it. Each returns the answer's data, or throws
     /// RequestRefusedException with the error to send back.
     /// </summary>
@@ -21,6 +22,7 @@ namespace RiftWorldsServer
         private readonly ShopRequests shopRequests;
         private readonly PaymentRequests paymentRequests;
         private readonly GachaRequests gachaRequests;
+        private readonly InboxRequests inboxRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
@@ -31,6 +33,8 @@ namespace RiftWorldsServer
             shopRequests = new ShopRequests(balancing, random);
             paymentRequests = new PaymentRequests(balancing);
             gachaRequests = new GachaRequests(balancing, random);
+            inboxRequests = new InboxRequests(balancing, random);
+            ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
         }
 
@@ -38,6 +42,11 @@ namespace RiftWorldsServer
         /// The point events' rules, which a battle's result also goes through (AddPoints).
         /// </summary>
         public EventRequests EventRequests { get; private set; }
+
+        /// <summary>
+        /// The chests' rules; a battle's result gives the chest it won through ChestRequests.AddChest.
+        /// </summary>
+        public ChestRequests ChestRequests { get; private set; }
 
         public object Handle(ClientSession session, string type, JsonElement data)
         {
@@ -83,12 +92,28 @@ namespace RiftWorldsServer
                     return Change(session, type, player => paymentRequests.Validate(player, data));
                 case "redeemHeroTicket":
                     return Change(session, type, player => gachaRequests.RedeemTicket(player, data));
+                case "inbox":
+                    return Change(session, type, player => inboxRequests.GetInbox(player, Now()));
+                case "collectInboxReward":
+                    return Change(session, type, player => inboxRequests.Collect(player, data, Now()));
+                case "collectAllInboxRewards":
+                    return Change(session, type, player => inboxRequests.CollectAll(player, data, Now()));
+                case "chests":
+                    return Change(session, type, player => ChestRequests.GetChests(player, Now()));
+                case "unlockChest":
+                    return Change(session, type, player => ChestRequests.Unlock(player, data, Now()));
+                case "collectChest":
+                    return Change(session, type, player => ChestRequests.Collect(player, data, Now()));
+                case "collectFreeChest":
+                    return Change(session, type, player => ChestRequests.CollectFree(player, Now()));
+                case "collectCrownChest":
+                    return Change(session, type, player => ChestRequests.CollectCrown(player, Now()));
                 case "primePopupDisplayed":
                     return Change(session, type, player => EventRequests.SetPrimePopupDisplayed(player, data));
                 case "gameRated":
                     return Change(session, type, player => EventRequests.SetGameRated(player));
                 case "ratingPostponed":
-                    return Change(session, type, player => EventRequests.PostponeRating(player, DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
+                    return Change(session, type, player => EventRequests.PostponeRating(player, Now()));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -163,8 +188,8 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes and the
-        /// sections kept as they stand.
+        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, inbox,
+        /// chests and the sections kept as they stand.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -200,7 +225,8 @@ namespace RiftWorldsServer
                 answer["runes"] = player.Runes ?? new List<RuneRecord>();
                 answer["tickets"] = ShopRequests.Tickets(player);
                 answer["quests"] = Section(player, "quests", "[]");
-                answer["inbox"] = player.Inbox ?? new List<InboxEntryRecord>();
+                answer["inbox"] = InboxRequests.Inbox(player, Now());
+                answer["chests"] = ChestRequests.Chests(player, Now());
                 answer["inGameStore"] = new Dictionary<string, object> { { "newItemsAvailable", ShopRequests.HasNewItems(player) } };
                 answer["primeDay"] = player.PrimeDay;
                 answer["primeTime"] = player.PrimeTime;
@@ -221,7 +247,7 @@ namespace RiftWorldsServer
             string type = GetString(data, "type");
             lock (store.SyncRoot)
             {
-                return EventRequests.GetEvents(session.Player, type, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                return EventRequests.GetEvents(session.Player, type, Now());
             }
         }
 
@@ -269,6 +295,11 @@ namespace RiftWorldsServer
                 return section;
             }
             return JsonDocument.Parse(empty).RootElement.Clone();
+        }
+
+        private static long Now()
+        {
+            return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         private static string GetString(JsonElement data, string name)

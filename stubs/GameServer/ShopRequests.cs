@@ -30,7 +30,7 @@ namespace RiftWorldsServer
             GameBalancing.ShopPackage package = balancing.GetShopPackage(data.GetProperty("packageId").GetInt32());
             List<GameBalancing.RewardPart> reward = balancing.GetReward(package.RewardId);
             player.Charge(package.HardCurrencyCost, package.SoftCurrencyCost);
-            List<Dictionary<string, object>> granted = PlayerRewards.Grant(player, reward, random);
+            List<RewardPartRecord> granted = PlayerRewards.Grant(player, reward, balancing, random);
             return new Dictionary<string, object>
             {
                 { "reward", granted },
@@ -63,7 +63,7 @@ namespace RiftWorldsServer
             GameBalancing.StoreItem item = Configuration(slot).Items[slot.Item];
             List<GameBalancing.RewardPart> reward = balancing.GetReward(item.RewardId);
             player.Charge(item.HardCurrencyCost, item.SoftCurrencyCost);
-            List<Dictionary<string, object>> granted = PlayerRewards.Grant(player, reward, random);
+            List<RewardPartRecord> granted = PlayerRewards.Grant(player, reward, balancing, random);
             slot.Sold = true;
             return StoreAnswer(player, granted);
         }
@@ -130,7 +130,7 @@ namespace RiftWorldsServer
             store.RefreshTime = Now() + balancing.StoreRefreshSeconds;
         }
 
-        private object StoreAnswer(PlayerRecord player, List<Dictionary<string, object>> granted)
+        private object StoreAnswer(PlayerRecord player, List<RewardPartRecord> granted)
         {
             InGameStoreRecord store = player.InGameStore;
             List<object> slots = new List<object>();

@@ -9,6 +9,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         InGameStore,
         PRIME_DAY,
         PRIME_TIME,
-        PaySpin42
+        PaySpin42,
+        Chests
     }
 }

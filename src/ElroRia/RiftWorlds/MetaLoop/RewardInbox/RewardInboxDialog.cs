@@ -1,7 +1,5 @@
-using ElroRia.RiftWorlds.Achievements.ViewModel;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
-using ElroRia.RiftWorlds.Helpers.Localization;
 using ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents;
 using ElroRia.RiftWorlds.MetaLoop.RewardInbox.Signals;
 using ElroRia.RiftWorlds.MetaLoop.WM;

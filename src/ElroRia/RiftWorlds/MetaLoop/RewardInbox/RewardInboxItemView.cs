@@ -5,7 +5,6 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.MetaLoop.Quest;
 using ElroRia.RiftWorlds.MetaLoop.Rewards;
-using ElroRia.RiftWorlds.Progression;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Signals;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.Communication.Models;
 using ElroRia.RiftWorlds.Communication.Services;
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Models;

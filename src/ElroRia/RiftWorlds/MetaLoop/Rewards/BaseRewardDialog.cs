@@ -7,8 +7,6 @@ using ElroRia.RiftWorlds.MetaLoop.BattleSetup;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Helpers.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Helpers.Enums;
-using ElroRia.RiftWorlds.RiftWorldsClient.Tracking.Restorers;
-using ElroRia.RiftWorlds.RiftWorldsClient.Tracking.Services;
 using ElroRia.RiftWorlds.UI;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Rewards

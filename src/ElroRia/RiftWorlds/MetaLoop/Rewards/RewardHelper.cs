@@ -60,6 +60,20 @@ namespace ElroRia.RiftWorlds.MetaLoop.Rewards
                 {
                     items.Add(new TicketRewardListItem((TicketRewardEntity)entity, context));
                 }
+                else if (entity is HeroRewardEntity)
+                {
+                    items.Add(new HeroRewardListItem((HeroRewardEntity)entity, context));
+                }
+                else if (entity is RuneRewardEntity)
+                {
+                    // A rune is only known once granted; until then the rune drop it is rolled from shows.
+                    RuneRewardEntity rune = (RuneRewardEntity)entity;
+                    items.Add(rune.Reward != null ? (BaseRewardListItem)new RuneRewardListItem(rune, context) : new PossibleRuneRewardListItem(rune, context));
+                }
+                else if (entity is ChestRewardEntity)
+                {
+                    items.Add(new ChestRewardListItem((ChestRewardEntity)entity, context));
+                }
             }
             return items;
         }

@@ -2,7 +2,6 @@ using DG.Tweening;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.Helpers.Popup;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Entities;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Helpers;

@@ -5,7 +5,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Models;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
-using ElroRia.RiftWorlds.RiftWorldsClient.ModeAvatar.Models;
 
 namespace ElroRia.RiftWorlds.MetaLoop.RewardInbox.Chests
 {

@@ -13,6 +13,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.VOs;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application;
+using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
@@ -24,10 +25,12 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.impl;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
@@ -205,7 +208,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
-        /// tickets, quests, the inbox, the in-game store's news and the running prime offers.
+        /// tickets, quests, the inbox, the chests, the in-game store's news and the running prime offers.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -215,12 +218,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<GachaService>().SetTickets(Read<List<TicketVO>>(answer.GetProperty("tickets")));
             ModelRegistry.Get<QuestModel>().SetQuests((QuestTypes[])Enum.GetValues(typeof(QuestTypes)), Read<List<QuestVO>>(answer.GetProperty("quests")));
 
-            List<RewardInboxEntryVO> inbox = new List<RewardInboxEntryVO>();
-            foreach (JsonElement entry in answer.GetProperty("inbox").EnumerateArray())
-            {
-                inbox.Add(new RewardInboxEntryVO { Id = entry.GetProperty("id").GetInt64(), Reward = ReadReward(entry.GetProperty("rewards")) });
-            }
-            ServiceRegistry.Get<RewardInboxService>().SetEntries(inbox);
+            ServiceRegistry.Get<RewardInboxService>().SetEntries(ReadInbox(answer.GetProperty("inbox")));
+            ServiceRegistry.Get<ChestService>().SetInventory(answer.GetProperty("chests"));
 
             ServiceRegistry.Get<InGameStoreService>().SetNewItemsAvailable(answer.GetProperty("inGameStore").GetProperty("newItemsAvailable").GetBoolean());
             ServiceRegistry.Get<PrimeDayService>().SetPrimeDayInfo(Read<PrimeDayInfoVO>(answer.GetProperty("primeDay")));
@@ -248,7 +247,36 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
-        /// Reads a granted reward: its parts, each {type, itemId, amount}.
+        /// Hands what the server gave the player to the services that keep it: the player's currencies,
+        /// heroes, runes and gacha tickets after the change.
+        /// </summary>
+        public void ReadGrantedState(JsonElement answer)
+        {
+            ReadCurrencies(answer.GetProperty("currencies"));
+            ServiceRegistry.Get<HeroService>().SetHeroes(Read<List<HeroVO>>(answer.GetProperty("heroes")));
+            ServiceRegistry.Get<RuneService>().SetRunes(Read<List<RuneVO>>(answer.GetProperty("runes")));
+            ServiceRegistry.Get<GachaService>().SetTickets(Read<List<TicketVO>>(answer.GetProperty("tickets")));
+            SignalRegistry.Get<RuneInventoryModifiedSignal>().Dispatch();
+        }
+
+        /// <summary>
+        /// Reads the inbox's entries, each {id, sender, expirationTimestamp, rewards}.
+        /// </summary>
+        public static List<RewardInboxEntryVO> ReadInbox(JsonElement entries)
+        {
+            List<RewardInboxEntryVO> inbox = new List<RewardInboxEntryVO>();
+            foreach (JsonElement entry in entries.EnumerateArray())
+            {
+                RewardInboxEntryVO vo = Read<RewardInboxEntryVO>(entry);
+                vo.Reward = ReadReward(entry.GetProperty("rewards"));
+                inbox.Add(vo);
+            }
+            return inbox;
+        }
+
+        /// <summary>
+        /// Reads a granted reward: its parts, each {type, itemId, amount}, a rune part with its rune and a
+        /// hero part with its stars.
         /// </summary>
         public static RewardVO ReadReward(JsonElement parts)
         {
@@ -260,6 +288,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
                 configuration.Min = amount;
                 configuration.Max = amount;
                 ABaseRewardEntity entity = ABaseRewardEntity.Create(configuration, amount);
+                JsonElement detail;
+                if (entity is RuneRewardEntity && part.TryGetProperty("rune", out detail))
+                {
+                    ((RuneRewardEntity)entity).Reward = Read<RuneVO>(detail);
+                }
+                if (entity is HeroRewardEntity && part.TryGetProperty("stars", out detail))
+                {
+                    ((HeroRewardEntity)entity).Reward.StarLevel = detail.GetInt32();
+                }
                 if (entity != null)
                 {
                     reward.Rewards.Add(entity);

@@ -36,6 +36,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api
                     return new PvPEnergyRewardEntity(part, amount);
                 case RewardTypes.PremiumTickets:
                     return new TicketRewardEntity(part, amount);
+                case RewardTypes.HERO:
+                    return new HeroRewardEntity(part, amount);
+                case RewardTypes.Rune:
+                    return new RuneRewardEntity(part, amount);
+                case RewardTypes.Chest:
+                    return new ChestRewardEntity(part, amount);
                 default:
                     return null;
             }
