@@ -177,7 +177,7 @@ namespace RiftWorldsServer
                 player.Inbox = new List<InboxEntryRecord>();
             }
             int id = player.Inbox.Count == 0 ? 1 : player.Inbox.Max(entry => entry.Id) + 1;
-            player.Inbox.Add(new InboxEntryRecord { Id = id, Rewards = balancing.GetRewardParts(rewardId) });
+            player.Inbox.Add(new InboxEntryRecord { Id = id, Sender = "rewardinbox_sender_event", Rewards = balancing.GetRewardParts(rewardId) });
         }
 
         private static RatingRecord Rating(PlayerRecord player)

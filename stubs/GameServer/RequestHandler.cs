@@ -10,9 +10,8 @@ namespace RiftWorldsServer
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
     /// module's, "redeemHeroTicket", the inbox's and the chests', "primePopupDisplayed", "gameRated",
-    /// "ratingPostponed"). A request that
-    /// changes the player's state saves it. Each returns the answer's data, or throws
-    /// RequestRefusedException with the error to send back.
+    /// "ratingPostponed"). A request that changes the player's state saves it. Each returns the answer's
+    /// data, or throws RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
     {
