@@ -176,8 +176,8 @@ namespace RiftWorldsServer
             {
                 player.Inbox = new List<InboxEntryRecord>();
             }
-            long id = player.Inbox.Count == 0 ? 1 : player.Inbox.Max(entry => entry.Id) + 1;
-            player.Inbox.Add(new InboxEntryRecord { Id = id, Rewards = balancing.GetRewardParts(rewardId) });
+            int id = player.Inbox.Count == 0 ? 1 : player.Inbox.Max(entry => entry.Id) + 1;
+            player.Inbox.Add(new InboxEntryRecord { Id = id, Sender = "rewardinbox_sender_event", Rewards = balancing.GetRewardParts(rewardId) });
         }
 
         private static RatingRecord Rating(PlayerRecord player)
