@@ -116,11 +116,13 @@ public class HomeScreenTests
             foreach (string button in new[] { "PvPButton", "QuestButton", "ShopButton", "RewardInboxButton", "GachaButton", "AdventureButton", "SideButtonBar/PointEventButton", "CurrencyBars(Clone)/CurrencyBarPvPLong/HardCurrency", "CurrencyBars(Clone)/CurrencyBarPvPLong/SettingsButton", "HeroesButton" })
             {
                 game.Run("click " + Canvas + button);
-                // Back to the home screen from a dialog that opened (the shop and the gacha).
+                // Back to the home screen from a dialog that opened (the shop, the gacha, the map), which asks
+                // for the events again.
                 SignalRegistry.Get<CloseDialogSignal>().Dispatch();
+                game.Run("wait 0.2");
             }
 
-            Assert.Equal(new[] { "PVP_LOBBY", "QUESTS", "GEMSHOP", "REWARD_INBOX", "Gacha", "ADVENTURE", "POINT_EVENT", "GEMSHOP", "popup Settings", "TeamSetup" }, opened.Select(open => open.Key));
+            Assert.Equal(new[] { DialogNames.PVP_LOBBY, DialogNames.QUESTS, DialogNames.GEMSHOP, DialogNames.REWARD_INBOX, DialogNames.Gacha, DialogNames.ADVENTURE, DialogNames.POINT_EVENT, DialogNames.GEMSHOP }.Select(name => name.ToString()).Concat(new[] { "popup Settings", DialogNames.TeamSetup.ToString() }), opened.Select(open => open.Key));
             Assert.Equal(TeamSetupTypes.TEAM_CAMPAIGN, ((TeamSetupContext)opened[9].Value).TeamSetupType);
             Assert.Equal(ResourceTypes.HardCurrency, ((CurrencyTypeContext)opened[7].Value).Type);
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));

@@ -74,6 +74,7 @@ namespace RiftWorldsServer
                 balancing.pointEvents[int.Parse(pointEvent.Name)] = PointEventBalancing.Read(pointEvent.Value);
             }
             balancing.LoadRunes(resourcesDirectory);
+            balancing.LoadPvE(resourcesDirectory);
             return balancing;
         }
 

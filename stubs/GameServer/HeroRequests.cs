@@ -90,20 +90,13 @@ namespace RiftWorldsServer
             if (hero.Level < maxLevel)
             {
                 player.Charge(0, food.Count * balancing.GetPowerUpXpCost(hero.StarValue, hero.Level));
+                int xp = 0;
                 foreach (HeroRecord foodHero in food)
                 {
-                    int xp = balancing.GetPowerUpXpGain(foodHero.StarValue, foodHero.Level);
-                    hero.Xp += balancing.AreOfSameWorld(hero.ConfigId, foodHero.ConfigId) ? (int)(xp * SameWorldXpFactor) : xp;
+                    int gain = balancing.GetPowerUpXpGain(foodHero.StarValue, foodHero.Level);
+                    xp += balancing.AreOfSameWorld(hero.ConfigId, foodHero.ConfigId) ? (int)(gain * SameWorldXpFactor) : gain;
                 }
-                while (hero.Level < maxLevel && hero.Xp >= balancing.GetRequiredXp(hero.StarValue, hero.Level))
-                {
-                    hero.Xp -= balancing.GetRequiredXp(hero.StarValue, hero.Level);
-                    hero.Level++;
-                }
-                if (hero.Level >= maxLevel)
-                {
-                    hero.Xp = 0;
-                }
+                AddXp(hero, xp);
             }
             else if (hero.StarValue < balancing.MaxStarLevel)
             {
@@ -130,6 +123,24 @@ namespace RiftWorldsServer
                 { "removedHeroIds", removed },
                 { "currencies", player.Currencies }
             };
+        }
+
+        /// <summary>
+        /// Gives a hero XP, level by level up to its star value's maximum level, where it keeps none.
+        /// </summary>
+        public void AddXp(HeroRecord hero, int xp)
+        {
+            int maxLevel = balancing.GetMaximumLevel(hero.StarValue);
+            hero.Xp += xp;
+            while (hero.Level < maxLevel && hero.Xp >= balancing.GetRequiredXp(hero.StarValue, hero.Level))
+            {
+                hero.Xp -= balancing.GetRequiredXp(hero.StarValue, hero.Level);
+                hero.Level++;
+            }
+            if (hero.Level >= maxLevel)
+            {
+                hero.Xp = 0;
+            }
         }
 
         internal static HeroRecord FindHero(PlayerRecord player, long heroId)

@@ -9,7 +9,7 @@ namespace RiftWorldsServer
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
     /// the client's ResourceTypes), heroes, teams, runes, gacha tickets, the in-game store, the receipts of
     /// the real-money purchases granted, the reward inbox, the points gathered in each event, the running
-    /// prime offers and the rating. Sections the server does not change yet (chests, quests, PvP record)
+    /// prime offers, the rating, the stars won in the PvE battles and the PvE battle started. Sections the server does not change yet (chests, quests, PvP record)
     /// are kept as they stand in Sections until a request needs them.
     /// </summary>
     public class PlayerRecord
@@ -82,6 +82,16 @@ namespace RiftWorldsServer
         /// Whether the player rated the game and when they last put it off; null before either.
         /// </summary>
         public RatingRecord Rating { get; set; }
+
+        /// <summary>
+        /// The most stars won in each PvE battle, by battle id; absent for battles never won.
+        /// </summary>
+        public Dictionary<int, int> PvEStars { get; set; }
+
+        /// <summary>
+        /// The PvE battle started and not ended yet; null when none.
+        /// </summary>
+        public PvEBattleRecord PvEBattle { get; set; }
 
         [JsonExtensionData]
         public Dictionary<string, JsonElement> Sections { get; set; }

@@ -9,7 +9,8 @@ namespace RiftWorldsServer
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
-    /// module's, "redeemHeroTicket", "primePopupDisplayed", "gameRated", "ratingPostponed"). A request that
+    /// module's, "redeemHeroTicket", "primePopupDisplayed", "gameRated", "ratingPostponed", "startPvEBattle",
+    /// "endPvEBattle"). A request that
     /// changes the player's state saves it. Each returns the answer's data, or throws
     /// RequestRefusedException with the error to send back.
     /// </summary>
@@ -21,6 +22,7 @@ namespace RiftWorldsServer
         private readonly ShopRequests shopRequests;
         private readonly PaymentRequests paymentRequests;
         private readonly GachaRequests gachaRequests;
+        private readonly PvERequests pveRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
@@ -32,6 +34,7 @@ namespace RiftWorldsServer
             paymentRequests = new PaymentRequests(balancing);
             gachaRequests = new GachaRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
+            pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
         }
 
         /// <summary>
@@ -89,6 +92,10 @@ namespace RiftWorldsServer
                     return Change(session, type, player => EventRequests.SetGameRated(player));
                 case "ratingPostponed":
                     return Change(session, type, player => EventRequests.PostponeRating(player, DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
+                case "startPvEBattle":
+                    return Change(session, type, player => pveRequests.StartBattle(player, data, DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
+                case "endPvEBattle":
+                    return Change(session, type, player => pveRequests.EndBattle(player, data, DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -163,8 +170,8 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes and the
-        /// sections kept as they stand.
+        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, PvE
+        /// progress, today's dungeon and the sections kept as they stand.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -204,6 +211,8 @@ namespace RiftWorldsServer
                 answer["inGameStore"] = new Dictionary<string, object> { { "newItemsAvailable", ShopRequests.HasNewItems(player) } };
                 answer["primeDay"] = player.PrimeDay;
                 answer["primeTime"] = player.PrimeTime;
+                answer["pveProgress"] = pveRequests.GetProgress(player);
+                answer["dungeon"] = pveRequests.GetDungeon(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 return answer;
             }
         }

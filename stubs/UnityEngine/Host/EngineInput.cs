@@ -24,8 +24,9 @@
 // first object, moves the pointer to the second in a few steps, one frame apart (begin drag and drag to the
 // drag handler found up the first object's parents), and releases over the second object (pointer up, then
 // drop up the second object's parents, then end drag). The screen position of an object is the centre of its
-// rectangle (UI) or its position through Camera.main (other objects). While the host's pointer is on an
-// object, EventSystem.RaycastAll reports that object. Input is refused while the scene has an EventSystem
+// rectangle (UI) or its position through Camera.main (other objects). An object outside any canvas is hit
+// through its colliders, as the physics raycaster does: a tap on one whose colliders are all disabled is
+// refused. While the host's pointer is on an object, EventSystem.RaycastAll reports that object. Input is refused while the scene has an EventSystem
 // and none of them is active and enabled (the game blocks input that way); a scene with none takes input.
 using System.Collections.Generic;
 using System.Globalization;
@@ -61,6 +62,11 @@ namespace UnityEngine
             if (InputBlocked())
             {
                 return Refuse("click " + path + ": input is blocked (the scene's EventSystem is inactive or disabled)");
+            }
+            GameObject handler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+            if (handler != null && !UnderCanvas(handler.transform) && CollidersOff(handler))
+            {
+                return Refuse("click " + path + ": " + handler.name + " can't be hit, its colliders are disabled");
             }
             PointerEventData data = Press(target);
             try
@@ -217,6 +223,20 @@ namespace UnityEngine
                 }
             }
             return true;
+        }
+
+        // Whether the object has colliders, none of them enabled.
+        private static bool CollidersOff(GameObject go)
+        {
+            Collider[] colliders = go.GetComponentsInChildren<Collider>(true);
+            foreach (Collider collider in colliders)
+            {
+                if (collider.enabled && collider.gameObject.activeInHierarchy)
+                {
+                    return false;
+                }
+            }
+            return colliders.Length > 0;
         }
 
         private static bool Interactable(GameObject clickHandler)

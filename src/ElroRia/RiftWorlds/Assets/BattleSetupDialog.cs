@@ -10,7 +10,6 @@ using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.Helpers.General;
 using ElroRia.RiftWorlds.MetaLoop.BattleSetup;
 using ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents;
-using ElroRia.RiftWorlds.MetaLoop.Team;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
@@ -161,7 +160,7 @@ namespace ElroRia.RiftWorlds.Assets
 				HeroGridController heroGridController = HeroGridControllers[i];
 				InternalList<HeroVO> currentPlayerTeamHeroesSorted = ServiceRegistry.Get<HeroSortService>().GetCurrentPlayerTeamHeroesSorted(teamVO.Id);
 				HeroVO currentPlayerHero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(teamVO.LeaderId);
-				heroGridController.UpdateData(currentPlayerTeamHeroesSorted, currentPlayerHero);
+				heroGridController.UpdateData(currentPlayerTeamHeroesSorted, currentPlayerHero, true);
 				heroGridController.SetTeamId(teamVO.Id);
 			}
 			// Defaults to the first tab. Otherwise it reselects the team stored by

@@ -1,7 +1,8 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient
 {
     /// <summary>
-    /// Where a shortage of currency was met, for the not-enough-currency prompt.
+    /// Where a shortage of currency was met, for the not-enough-currency prompt (BattleSetup: the energy a
+    /// battle costs).
     /// </summary>
     public enum ShopSources
     {
@@ -9,6 +10,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         InGameStore,
         PRIME_DAY,
         PRIME_TIME,
-        PaySpin42
+        PaySpin42,
+        BattleSetup
     }
 }

@@ -2,6 +2,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
 {
     /// <summary>
     /// The game's dialogs. Names that the code spells several ways for one dialog share its value.
+    /// BattleResult, the result screen of a battle, is opened by the client that receives the result.
     /// </summary>
     public enum DialogNames
     {
@@ -41,6 +42,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
         RewardPopupDialog,
         BattleIntroText,
         STORY,
-        SOULFORGE
+        SOULFORGE,
+        BattleResult
     }
 }

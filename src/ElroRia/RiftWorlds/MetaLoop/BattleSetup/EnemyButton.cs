@@ -31,8 +31,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleSetup
 			component.SetQualityStars(hero.StarLevel);
 			component.SetManacost(hero.ManaCost);
 			component.SetLevel(hero.Level);
-			component.SetLeader(isLeader: false);
-			component.SetFavorite(isFavorite: false);
+			component.SetLeader(false);
+			component.SetFavorite(false);
 			component.SetHeroTypePicture(hero.HeroType);
 		}
 	}

@@ -30,7 +30,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleSetup
 			// Resets the scale of a recycled cell before it is reused.
 			cellView.gameObject.GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);
 			cellView.UpdateView(data[dataIndex]);
-			cellView.SetSelected(isSelected: false);
+			cellView.SetSelected(false);
 			cellView.EnemyGridController.NumberOfColums = NumberOfColums;
 			// Wave numbers are 1-based: the second of three waves reads as 2 and 3.
 			cellView.ShowLabel(Localize.Text("battlesetup_wave_label", (dataIndex + 1).ToString(), data.Count.ToString()));

@@ -34,6 +34,14 @@ namespace ElroRia.RiftWorlds.MetaLoop.Rewards
             return CreateFrom(reward.Rewards, actionsEnabled);
         }
 
+        /// <summary>
+        /// The item of a reward part the player may win, without actions.
+        /// </summary>
+        public static BaseRewardListItem CreatePossibleListItem(ABaseRewardEntity reward)
+        {
+            return CreateFrom(new List<ABaseRewardEntity> { reward }, false)[0];
+        }
+
         private static IList<BaseRewardListItem> CreateFrom(IList<ABaseRewardEntity> entities, bool actionsEnabled)
         {
             BaseRewardListItemContext context = new BaseRewardListItemContext(actionsEnabled);

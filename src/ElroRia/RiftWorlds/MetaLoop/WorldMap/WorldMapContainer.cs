@@ -173,7 +173,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap
             for (int index = 0; index < islands.Count; ++index)
             {
                 WorldIsland island = islands[index];
-                island.OnWorldPressed.RemoveAllListeners();
+                island.OnWorldPressed = null;
             }
         }
 

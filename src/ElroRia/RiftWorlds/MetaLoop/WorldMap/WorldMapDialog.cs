@@ -192,6 +192,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap
 
         private void OnZoomOutCompleted()
         {
+            worldMapContainer.RegisterView();
             worldMapContainer.SetWorldmapEnabled(true);
             SetUserInteractionEnabled(true);
         }

@@ -13,7 +13,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
-using ElroRia.RiftWorlds.RiftWorldsClient.WorldMap.Helpers;
 using ElroRia.RiftWorlds.UI;
 using UniExtensions;
 using UnityEngine;

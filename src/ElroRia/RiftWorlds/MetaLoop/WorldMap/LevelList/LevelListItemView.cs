@@ -84,7 +84,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap.LevelList
             // before a new one is created for this level.
             rewardListItem?.OnVisibilityUpdated(false);
             rewardListItem = RewardHelper.CreatePossibleListItem(level.PrimaryReward);
-            rewardListItem.UpdateView(rewardParent.transform);
+            rewardListItem.UpdateView(rewardParent.transform, null);
         }
 
         public override void OnCellViewVisibilityUpdated(bool visible)

@@ -4,7 +4,6 @@ using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Tooltips.Groups;
 using ElroRia.RiftWorlds.RiftWorldsClient.Dungeon.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Dungeon.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Dungeon.Signals;
-using ElroRia.RiftWorlds.RiftWorldsClient.GameModes.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Entities.api;
 using ElroRia.RiftWorlds.UI;
 

@@ -8,7 +8,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs
 {
     /// <summary>
-    /// A battle as configured: its id and name, the energy it costs, its location by id and its waves.
+    /// A battle as configured: its id and name, the energy it costs, its location by id, its waves, the
+    /// mana the player places heroes with, the reward a win gives, by its id, and the XP a win gives the
+    /// player and each hero of the team (which the server grants).
     /// </summary>
     [Serializable]
     public class BattleConfigurationVO : IBattleEntity
@@ -18,6 +20,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs
         public int RequiredEnergy;
         public int LocationId;
         public WaveConfigurationVO[] WaveConfigurations = new WaveConfigurationVO[0];
+        public int Mana;
+        public int RewardId;
+        public int PlayerXp;
+        public int HeroXp;
 
         int IBattleEntity.Id
         {
@@ -42,6 +48,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs
         public IReadyOnlyList<IWaveEntity> Waves
         {
             get { return ((IWaveEntity[])WaveConfigurations).AsReadOnly(); }
+        }
+
+        int IBattleEntity.Mana
+        {
+            get { return Mana; }
         }
     }
 }

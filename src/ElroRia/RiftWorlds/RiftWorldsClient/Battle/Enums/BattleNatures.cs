@@ -1,11 +1,13 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums
 {
     /// <summary>
-    /// Whom the player fights: the game's waves of enemies or another player's team.
+    /// Whom the player fights: the game's waves of enemies or another player's team. A battle of waves
+    /// is one against the game.
     /// </summary>
     public enum BattleNatures
     {
         AgainstAI,
-        AgainstPlayer
+        AgainstPlayer,
+        WAVE_BATTLE = AgainstAI
     }
 }

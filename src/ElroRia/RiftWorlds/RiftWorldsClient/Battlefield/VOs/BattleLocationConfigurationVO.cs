@@ -1,12 +1,15 @@
 using System;
+using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
 {
     /// <summary>
-    /// A battle location as configured: its id and name, its battle scene and its index among the
-    /// scene's locations.
+    /// A battle location as configured: its id and name, its battle scene, its index among the
+    /// scene's locations and the world it is in.
     /// </summary>
     [Serializable]
     public class BattleLocationConfigurationVO : IBattleLocationEntity
@@ -15,6 +18,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
         public string Name;
         public SceneNames Scene;
         public int LocationIndex;
+        public Worlds World;
 
         string IBattleLocationEntity.Name
         {
@@ -29,6 +33,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
         int IBattleLocationEntity.LocationIndex
         {
             get { return LocationIndex; }
+        }
+
+        IWorldEntity IBattleLocationEntity.World
+        {
+            get { return ServiceRegistry.Get<PvEWorldsService>().GetWorldEntity(World); }
         }
     }
 }

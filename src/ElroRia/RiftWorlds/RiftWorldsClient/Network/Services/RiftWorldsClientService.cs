@@ -11,8 +11,10 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.VOs;
+using Com.Elroria.Riftworlds.Protobuf.Data.Pve;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application;
+using ElroRia.RiftWorlds.RiftWorldsClient.Dungeon.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
@@ -20,6 +22,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
@@ -205,7 +209,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
-        /// tickets, quests, the inbox, the in-game store's news and the running prime offers.
+        /// tickets, quests, the inbox, the in-game store's news, the running prime offers, the PvE progress
+        /// and today's dungeon.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -225,6 +230,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<InGameStoreService>().SetNewItemsAvailable(answer.GetProperty("inGameStore").GetProperty("newItemsAvailable").GetBoolean());
             ServiceRegistry.Get<PrimeDayService>().SetPrimeDayInfo(Read<PrimeDayInfoVO>(answer.GetProperty("primeDay")));
             ServiceRegistry.Get<PrimeTimeService>().SetPrimeTimeInfo(Read<PrimeTimeInfoVO>(answer.GetProperty("primeTime")));
+            ServiceRegistry.Get<PvEProgressService>().SetProgress(Read<Dictionary<int, PvEBattleProgress>>(answer.GetProperty("pveProgress")));
+
+            JsonElement dungeon = answer.GetProperty("dungeon");
+            DungeonProgressModel dungeonModel = ModelRegistry.Get<DungeonProgressModel>();
+            dungeonModel.CurrentZone = ServiceRegistry.Get<PvEWorldsService>().GetDungeonZone(dungeon.GetProperty("zoneId").GetInt32());
+            dungeonModel.ExpirationTimestamp = dungeon.GetProperty("expirationTimestamp").GetInt64();
         }
 
         /// <summary>

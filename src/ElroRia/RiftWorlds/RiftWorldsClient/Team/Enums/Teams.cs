@@ -13,6 +13,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums
         RIGHT = Enemy,
         Friendlies = Player,
         Enemies = Enemy,
-        EnemyTeam = Enemy
+        EnemyTeam = Enemy,
+        A = Player,
+        ALPHA = Player,
+        TEAM_1 = Player
     }
 }

@@ -3,8 +3,8 @@ using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api
 {
     /// <summary>
-    /// A battle to fight: its name, where it takes place, the energy it costs and its waves of
-    /// enemies.
+    /// A battle to fight: its name, where it takes place, the energy it costs, its waves of enemies and
+    /// the mana the player has to place heroes with.
     /// </summary>
     public interface IBattleEntity
     {
@@ -17,5 +17,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api
         IBattleLocationEntity Location { get; }
 
         IReadyOnlyList<IWaveEntity> Waves { get; }
+
+        int Mana { get; }
     }
 }

@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.HeroDrop
+{
+    public class UpdateDropManaSignal : Signal
+    {
+    }
+}

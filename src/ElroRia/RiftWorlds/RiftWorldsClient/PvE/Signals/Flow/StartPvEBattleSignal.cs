@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals.Flow
+{
+    public class StartPvEBattleSignal : Signal<int>
+    {
+    }
+}
