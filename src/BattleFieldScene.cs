@@ -8,8 +8,6 @@ using ElroRia.RiftWorlds.Helpers.Pooling;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs;
 using ElroRia.RiftWorlds.Levels;
-using ElroRia.RiftWorlds.Levels.Helpers;
-using ElroRia.RiftWorlds.Levels.VO;
 using UnityEngine;
 using Logger = ElroRia.RiftWorlds.GeneralUtilities.Logging.Log;
 

@@ -1,5 +1,4 @@
 using ElroRia.RiftWorlds.Assets.Tools.Spline;
-using ElroRia.RiftWorlds.Camera.Scripts;
 using UnityEngine;
 
 public static class BoundsExtensions

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ElroRia.RiftWorlds.Camera.Scripts;
 using UnityEngine;
 
 /// <summary>

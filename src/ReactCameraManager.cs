@@ -1,6 +1,5 @@
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Helpers;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Services;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
 using ElroRia.RiftWorlds.Assets.Tools.RWCam.Scripts;
 using ElroRia.RiftWorlds.GeneralUtilities;
@@ -10,7 +9,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using React;
 using UnityEngine;
-using View;
 
 [ReactExpose]
 public class ReactCameraManager : BaseReactBehaviour

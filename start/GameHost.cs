@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
 using System.IO;
-using ElroRia.RiftWorlds.CoreLoop.Battle.Controller;
 using ElroRia.RiftWorlds.MetaLoop.HomeScreen;
 using ElroRia.RiftWorlds.Helpers.Network;
 using RiftWorldsServer;
@@ -124,10 +123,11 @@ public sealed class GameHost : IDisposable
         new GameObject("DragArea", typeof(DragArea));
     }
 
-    // The battle scene: the battlefield's object, which plays out the end of a battle.
+    // The battle scene: the battlefield with its locations, the mediator that opens the battle's screens and
+    // builds the heroes' objects, and the camera rig.
     private static void BuildBattleScene()
     {
         BuildSceneBasics();
-        new GameObject("BattleFieldMediator", typeof(EndOfBattleController));
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scenes/Battle/BattleScene")).name = "BattleScene";
     }
 }

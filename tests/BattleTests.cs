@@ -37,9 +37,8 @@ using Xunit;
 
 /// <summary>
 /// A PvE battle of the started game, set up and loaded as the game does it, fought with one of the player's
-/// teams. The test does the placing before each wave that the drop phase screen does (the enemies come, the
-/// team's heroes go on the grid, play) and, until the battlefield scene builds, builds the heroes' objects as
-/// its spawn listener does.
+/// teams. The battle scene's drop screen prepares each wave; the test places the team's heroes before the
+/// first wave as the grid does and starts each wave as the screen's Play does.
 /// </summary>
 internal sealed class PvEBattle
 {
@@ -51,6 +50,8 @@ internal sealed class PvEBattle
     {
         IBattleEntity battle = ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[0];
         ServiceRegistry.Get<BattleService>().SetUpPvEBattle(battle, teamId);
+        int wavesPrepared = 0;
+        SignalRegistry.Get<PrepareForWaveSignal>().AddListener(() => wavesPrepared++);
         bool loaded = false;
         SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(() => loaded = true);
         SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(battle.Location.Scene, new TransitionContext(true));
@@ -59,45 +60,35 @@ internal sealed class PvEBattle
             PlayerLoop.RunFrame();
         }
 
-        BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
-        SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().AddListener(zones =>
-            HeroGameObjectManager.Instance.SpawnHero(zones[0].InGameId, grid.GetSpawnLocation(zones[0]).ToVector3(), Quaternion.identity));
-        SignalRegistry<HeroIdVO>.Get<HeroRemovedSignal>().AddListener(hero => HeroGameObjectManager.Instance.Remove(hero.InGameId));
         SignalRegistry<Teams>.Get<BattleEndSuccessSignal>().AddListener(team => Winner = team);
-        bool nextWave = false;
-        SignalRegistry.Get<StartNextWaveSignal>().AddListener(() => nextWave = true);
-
-        StartWave(teamId, true);
         while (Winner == null && Seconds < 60)
         {
             PlayerLoop.RunFrame();
             Seconds += PlayerLoop.FrameStep;
-            if (nextWave)
+            if (wavesPrepared > WavesStarted)
             {
-                nextWave = false;
-                StartWave(teamId, false);
+                WavesStarted++;
+                if (WavesStarted == 1)
+                {
+                    PlaceTeam(teamId);
+                }
+                SignalRegistry.Get<BattleStartSuccessSignal>().Dispatch();
             }
         }
         SignalRegistry.Get<StopBattleSignal>().Dispatch();
     }
 
-    private void StartWave(int teamId, bool placeTeam)
+    private static void PlaceTeam(int teamId)
     {
-        WavesStarted++;
-        SignalRegistry.Get<PrepareForWaveSignal>().Dispatch();
-        if (placeTeam)
+        BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
+        long playerId = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Id;
+        foreach (HeroVO hero in ServiceRegistry.Get<HeroService>().GetPlayerTeamHeroes(teamId))
         {
-            BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
-            long playerId = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Id;
-            foreach (HeroVO hero in ServiceRegistry.Get<HeroService>().GetPlayerTeamHeroes(teamId))
-            {
-                SpawnZoneVO zone = grid.FindFreeZoneIncluding(SpawnZoneVO.INVALID, new Cell(3, 2), 1, 1, Teams.Player);
-                zone.HeroId = hero.Id;
-                SignalRegistry<SpawnZoneVO, Teams, bool, long>.Get<SpawnHeroSignal>().Dispatch(zone, Teams.Player, false, playerId);
-            }
+            SpawnZoneVO zone = grid.FindFreeZoneIncluding(SpawnZoneVO.INVALID, new Cell(3, 2), 1, 1, Teams.Player);
+            zone.HeroId = hero.Id;
+            SignalRegistry<SpawnZoneVO, Teams, bool, long>.Get<SpawnHeroSignal>().Dispatch(zone, Teams.Player, false, playerId);
         }
         PlayerLoop.RunFor(0.5f);
-        SignalRegistry.Get<BattleStartSuccessSignal>().Dispatch();
     }
 }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
@@ -15,6 +16,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Model;
@@ -27,7 +29,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
     /// begins it puts the wave's enemies on their half of the grid; when a fight starts it has the player's
     /// placement kept, and from then on it advances the battle's clock every frame. When a hero dies and one side has none left standing,
     /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
-    /// or, after the last wave, the player won.
+    /// or, after the last wave, the player won. A battle stopped (StopBattleSignal) is left at once.
     /// </summary>
     public class BattleService
     {
@@ -39,6 +41,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             SignalRegistry.Get<BattleStartSuccessSignal>().AddListener(OnBattleStarted);
             SignalRegistry.Get<StartNextWaveSignal>().AddListener(OnStartNextWave);
             SignalRegistry<HeroHealthChangedVO>.Get<HeroDiedSignal>().AddListener(OnHeroDied);
+            SignalRegistry.Get<StopBattleSignal>().AddListener(OnBattleStopped);
         }
 
         /// <summary>
@@ -68,6 +71,40 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             waveModel.CurrentWaveNumber = 1;
 
             ServiceRegistry.Get<BattlefieldConfigurationService>().CurrentLocation = battle.Location;
+        }
+
+        /// <summary>
+        /// The heroes of the player's team the battle is fought with, who may be placed.
+        /// </summary>
+        public List<long> GetAvailableHeroIds()
+        {
+            return new List<long>(ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeam(ModelRegistry.Get<BattleModel>().PlayerTeamId).HeroIds);
+        }
+
+        /// <summary>
+        /// The health the team's heroes in the field start with, together.
+        /// </summary>
+        public int GetTotalTeamHp(Teams team)
+        {
+            float health = 0f;
+            foreach (IBattleHeroEntity hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>(team))
+            {
+                health += hero.BaseHealth;
+            }
+            return (int)health;
+        }
+
+        /// <summary>
+        /// The health the team's heroes in the field have left, together.
+        /// </summary>
+        public int GetCurrentTeamHp(Teams team)
+        {
+            float health = 0f;
+            foreach (IBattleHeroEntity hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>(team))
+            {
+                health += hero.Health;
+            }
+            return (int)health;
         }
 
         /// <summary>
@@ -142,6 +179,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
                     EndBattle(Teams.Player);
                 }
             }
+        }
+
+        private void OnBattleStopped()
+        {
+            ModelRegistry.Get<BattleModel>().Phase = BattlePhases.NON_BATTLE;
+            ServiceRegistry.Get<TimedActionService>().Remove(battleClock);
+            battleClock = null;
         }
 
         private void OnStartNextWave()

@@ -110,12 +110,12 @@ namespace ElroRia.RiftWorlds.CoreLoop.Camera
             var cinematicCamera = CameraGameObjectProvider.Instance.CinematicCamera;
             cinematicCamera.Camera.transform.LookAt(cameraFocus.transform.position);
             cinematicCamera.CameraComposer.SnapRotation();
-            cinematicCamera.CameraComposer.Execute();
+            cinematicCamera.CameraComposer.Execute(Time.deltaTime);
 
             var cameraTransposer = CameraGameObjectProvider.Instance.CinematicCamera.CameraTransposer;
             cameraTransposer.offset = Vector3.zero;
             cameraTransposer.attachedTo = cameraPathData.GetRandomCameraPosition();
-            cameraTransposer.Execute();
+            cameraTransposer.Execute(Time.deltaTime);
 
             originalPathPos = cameraPathTransform.position;
             // Cross product of forward with up gives a horizontal vector perpendicular to the

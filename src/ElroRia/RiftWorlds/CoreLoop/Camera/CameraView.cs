@@ -4,6 +4,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Helpers;
 using UnityEngine;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 

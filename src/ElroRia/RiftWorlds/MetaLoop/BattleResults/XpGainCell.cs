@@ -3,7 +3,6 @@ using System.Collections;
 using DG.Tweening;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase;
 using ElroRia.RiftWorlds.Helpers.Pooling;
-using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;

@@ -6,7 +6,6 @@ using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.Helpers.Pooling;
 using ElroRia.RiftWorlds.MetaLoop.Rewards;
-using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Helpers.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;

@@ -11,6 +11,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Services;
 using ElroRia.RiftWorlds.Communication.Signals;
 using ElroRia.RiftWorlds.Core.Tracking;
+using ElroRia.RiftWorlds.CoreLoop.Camera;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.Helpers;
@@ -25,6 +26,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Services.External.api
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
@@ -151,6 +153,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IWorldConfigurationProvider>(new UnityWorldConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IZoneConfigurationProvider>(new UnityZoneConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPvEWorldConfigurationProvider>(new UnityPvEWorldConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ICameraProvider>(new UnityCameraProvider());
             ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ITutorialConfigurationProvider>(new UnityTutorialConfigurationProvider());
@@ -186,6 +189,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<BattleService>();
             ServiceRegistry.Get<PvEBattleService>();
             ServiceRegistry.Get<ManaService>();
+            ServiceRegistry.Get<CameraService>();
             ServiceRegistry.Get<HeroSpawnService>();
             ServiceRegistry.Get<BattleFieldGridService>();
             ServiceRegistry.Get<GridPersistenceService>();

@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers;
 using ElroRia.RiftWorlds.GeneralUtilities.StateMachine.Linear;
-using ElroRia.RiftWorlds.Helpers.UI;
 using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;
 using ElroRia.RiftWorlds.UI;

@@ -45,7 +45,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleResults.Components
                 PlayerLevelUpContext context = new PlayerLevelUpContext(newLevel, rewardVo);
 
 
-                SignalRegistry<PopupNames, UICommunication.WindowManager.TransitionContext>
+                SignalRegistry<PopupNames, RiftWorldsClient.UICommunication.WindowManager.TransitionContext>
                     .Get<OpenPopupSignal>()
                     .Dispatch(PopupNames.UNIT_UNLOCKED, context);
                 

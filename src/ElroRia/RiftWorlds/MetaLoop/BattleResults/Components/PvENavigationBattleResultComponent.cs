@@ -54,7 +54,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleResults.Components
 
         private void OnPressedWorldMap()
         {
-            SignalRegistry<DialogNames, UICommunication.WindowManager.TransitionContext>.Get<OpenDialogSignal>()
+            SignalRegistry<DialogNames, RiftWorldsClient.UICommunication.WindowManager.TransitionContext>.Get<OpenDialogSignal>()
                 .Dispatch(DialogNames.PVE_DIALOG, null);
         }
 

@@ -1,12 +1,14 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers
 {
     /// <summary>
-    /// The phases of a battle: outside one, placing heroes before a wave, fighting a wave.
+    /// The phases of a battle: outside one, placing heroes before a wave, fighting a wave (also called
+    /// the battle's own phase).
     /// </summary>
     public enum BattlePhases
     {
         NON_BATTLE,
         DEPLOY,
-        FIGHT
+        FIGHT,
+        Battle = FIGHT
     }
 }

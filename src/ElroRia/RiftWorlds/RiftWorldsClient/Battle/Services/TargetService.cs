@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
@@ -29,6 +30,28 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
         public ITarget GetClosestAllyInEnemyDirection(HeroAdapter hero, RVector3 direction, HeroTypes excludedTypes)
         {
             return FindNearest(hero, hero.Team, hero.Position, direction.ToVector3(), excludedTypes);
+        }
+
+        /// <summary>
+        /// The heroes of the attacker's team (with affectsAllies, the attacker too) and of the other team
+        /// (with affectsEnemies) that stand within the radius of the position, by their centre or, with
+        /// includeAgentRadius, by the edge of their body.
+        /// </summary>
+        public List<ITarget> GetTargetsInCircle(IAttacker owner, RVector3 position, float radius, bool affectsAllies, bool affectsEnemies, bool includeAgentRadius)
+        {
+            HeroSpawnService heroSpawnService = ServiceRegistry.Get<HeroSpawnService>();
+            Teams ownTeam = heroSpawnService.GetHero<HeroAdapter>(owner.InGameId).Team;
+            List<ITarget> targets = new List<ITarget>();
+            foreach (HeroAdapter candidate in heroSpawnService.GetSpawnedHeroes<HeroAdapter>())
+            {
+                bool ally = candidate.Team == ownTeam;
+                float reach = radius + (includeAgentRadius ? candidate.AgentRadius : 0f);
+                if ((ally ? affectsAllies : affectsEnemies) && RVector3.Distance(candidate.Position, position) <= reach)
+                {
+                    targets.Add(candidate);
+                }
+            }
+            return targets;
         }
 
         private static ITarget FindNearest(HeroAdapter hero, Teams team, RVector3 position, Vector3 direction, HeroTypes excludedTypes)

@@ -111,6 +111,26 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         }
 
         /// <summary>
+        /// How far into the field the team's placed heroes stand on average: 0 at the team's own edge of
+        /// the grid, 1 at the other team's edge; 0 when none is placed.
+        /// </summary>
+        public float GetDepthPositionPercent(Teams team)
+        {
+            List<SpawnZoneVO> zones = occupiedZones[team];
+            if (zones.Count == 0 || Width < 2)
+            {
+                return 0f;
+            }
+            float column = 0f;
+            foreach (SpawnZoneVO zone in zones)
+            {
+                column += zone.Cells[0].X;
+            }
+            float depth = column / zones.Count / (Width - 1);
+            return team == Teams.Player ? depth : 1f - depth;
+        }
+
+        /// <summary>
         /// Whether a zone of rows by columns cells from the cell on would leave the team's half.
         /// </summary>
         public bool OutOfBounds(Cell cell, int rows, int columns, Teams team)

@@ -6,6 +6,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Grid;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
@@ -22,7 +23,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
     /// The heroes in the battle, by their id in it (counted from 1 in the order they came). A player's
     /// hero is placed on the SpawnHeroSignal with its zone (placed again, it moves there) and taken off
     /// on the RemoveHeroSignal; the battle adds the enemies by their configuration. A hero walks at the speed
-    /// of its move speed tier.
+    /// of its move speed tier. When the battle is stopped, its heroes are taken off.
     /// </summary>
     public class HeroSpawnService
     {
@@ -33,6 +34,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         {
             SignalRegistry<SpawnZoneVO, Teams, bool, long>.Get<SpawnHeroSignal>().AddListener(OnSpawnHero);
             SignalRegistry<int, Teams>.Get<RemoveHeroSignal>().AddListener(OnRemoveHero);
+            SignalRegistry.Get<StopBattleSignal>().AddListener(OnBattleStopped);
         }
 
         /// <summary>
@@ -58,6 +60,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         public InternalList<T> GetSpawnedHeroes<T>(Teams team) where T : class
         {
             return Select<T>(hero => hero.Team == team);
+        }
+
+        /// <summary>
+        /// Fills the list with the team's heroes, in place of what it held.
+        /// </summary>
+        public void GetSpawnedHeroes<T>(Teams team, List<T> result) where T : class
+        {
+            result.Clear();
+            result.AddRange(GetSpawnedHeroes<T>(team));
         }
 
         /// <summary>
@@ -114,6 +125,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
             HeroVO heroVO = ServiceRegistry.Get<HeroService>().GetPlayerHero(playerId, zone.HeroId);
             zone.InGameId = Add(heroVO.Id, heroVO.ConfigId, ServiceRegistry.Get<HeroStatsService>().GetHeroStats(heroVO), team);
             SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().Dispatch(new InternalList<SpawnZoneVO> { zone });
+        }
+
+        private void OnBattleStopped()
+        {
+            foreach (HeroAdapter hero in heroes.ToArray())
+            {
+                RemoveHero(hero.InGameId);
+            }
         }
 
         private void OnRemoveHero(int inGameId, Teams team)

@@ -9,7 +9,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
 {
     /// <summary>
     /// A battle location as configured: its id and name, its battle scene, its index among the
-    /// scene's locations and the world it is in.
+    /// scene's locations, the world it is in and its layout.
     /// </summary>
     [Serializable]
     public class BattleLocationConfigurationVO : IBattleLocationEntity
@@ -19,6 +19,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
         public SceneNames Scene;
         public int LocationIndex;
         public Worlds World;
+        public BattleLayoutVO Layout;
 
         string IBattleLocationEntity.Name
         {
@@ -33,6 +34,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
         int IBattleLocationEntity.LocationIndex
         {
             get { return LocationIndex; }
+        }
+
+        BattleLayoutVO IBattleLocationEntity.Layout
+        {
+            get { return Layout; }
         }
 
         IWorldEntity IBattleLocationEntity.World

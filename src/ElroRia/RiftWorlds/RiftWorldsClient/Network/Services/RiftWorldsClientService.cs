@@ -189,7 +189,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
                     NotificationTagService tagService = ServiceRegistry.Get<NotificationTagService>();
                     foreach (JsonProperty tagValue in tags.EnumerateObject())
                     {
-                        Tags tag;
+                        NotificationTags.Enums.Tags tag;
                         if (Enum.TryParse(tagValue.Name, out tag))
                         {
                             tagService.SetValueForTag(tag, tagValue.Value.GetInt32());

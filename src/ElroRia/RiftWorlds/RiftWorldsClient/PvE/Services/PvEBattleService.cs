@@ -35,6 +35,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Context;
@@ -85,12 +86,19 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
             });
         }
 
+        /// <summary>
+        /// The drop screen of the next wave opens once the battle's parts have taken the last wave's
+        /// enemies away, a frame later.
+        /// </summary>
         private void OnStartNextWave()
         {
-            if (ModelRegistry.Get<BattleModel>().IsInBattle)
+            TimedActionHelper.GameActionIn(() =>
             {
-                SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.PVE_INGAME_UI_DIALOG, new TransitionContext(false));
-            }
+                if (ModelRegistry.Get<BattleModel>().IsInBattle)
+                {
+                    SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.PVE_INGAME_UI_DIALOG, new TransitionContext(false));
+                }
+            }, 0f);
         }
 
         private void OnBattleEnded(Teams winner)

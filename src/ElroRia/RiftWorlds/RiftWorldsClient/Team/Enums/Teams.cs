@@ -16,6 +16,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums
         EnemyTeam = Enemy,
         A = Player,
         ALPHA = Player,
-        TEAM_1 = Player
+        TEAM_1 = Player,
+        One = Player,
+        TurnOwner = Player,
+        B = Enemy,
+        Opponent = Enemy
     }
 }

@@ -1,4 +1,5 @@
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
 {
@@ -8,6 +9,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
     public interface IAttacker
     {
         int InGameId { get; }
+
+        Teams Team { get; }
 
         RVector3 Position { get; }
 

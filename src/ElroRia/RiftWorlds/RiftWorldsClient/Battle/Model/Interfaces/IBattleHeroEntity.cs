@@ -1,5 +1,6 @@
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
 {
@@ -9,6 +10,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
     public interface IBattleHeroEntity
     {
         int InGameId { get; }
+
+        int ConfigurationId { get; }
+
+        Teams Team { get; }
 
         RVector3 Position { get; }
 

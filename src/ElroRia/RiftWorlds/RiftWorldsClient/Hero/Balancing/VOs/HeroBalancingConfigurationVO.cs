@@ -28,5 +28,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs
         public float CriticalDamage;
         public MoveSpeeds MoveSpeedTier;
         public int BaseManaValue;
+
+        /// <summary>
+        /// The cells the hero takes on the battle grid, one unless configured.
+        /// </summary>
+        public int GridRows = 1;
+        public int GridColumns = 1;
     }
 }

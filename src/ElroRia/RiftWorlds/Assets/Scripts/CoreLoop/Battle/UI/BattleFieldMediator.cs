@@ -1,8 +1,6 @@
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI;
 using ElroRia.RiftWorlds.CoreLoop.Battle.Controller;
-using ElroRia.RiftWorlds.CoreLoop.Battle.Data;
 using ElroRia.RiftWorlds.CoreLoop.Camera;
-using ElroRia.RiftWorlds.CoreLoop.Scene;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;

@@ -1,4 +1,3 @@
-using ElroRia.RiftWorlds.CoreLoop.Battle.Data;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using ElroRia.RiftWorlds.Audio.Managers;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Loading;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.MetaLoop.Common;
@@ -97,7 +96,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase
 
         private void Scroller_HeroSelected(long heroId)
         {
-            UIAudioManager.Instance.PlaySound(Audio.UISounds.Select);
+            UIAudioManager.Instance.PlaySound(ElroRia.RiftWorlds.Audio.UISounds.Select);
             GenericEventHandlerHelper.Fire(OnHeroSelected, heroId);
         }
         
@@ -191,7 +190,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase
         {
             if (isDragging) return;
 
-            UIAudioManager.Instance.PlaySound(Audio.UISounds.Drag);
+            UIAudioManager.Instance.PlaySound(ElroRia.RiftWorlds.Audio.UISounds.Drag);
             isDragging = true;
             startDragPosition = start;
             GenericEventHandlerHelper.Fire(OnHeroDragBegin, start.ToRVector2(), heroId);
@@ -244,7 +243,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase
         {
             if (!isDragging) return;
 
-            UIAudioManager.Instance.PlaySound(Audio.UISounds.Drop);
+            UIAudioManager.Instance.PlaySound(ElroRia.RiftWorlds.Audio.UISounds.Drop);
 
             ClearDragLine();
 

@@ -22,7 +22,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
 using UnityEngine.UI;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces.Shared;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;

@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Cheats
+{
+    public class HideFightPhaseUICheatSignal : Signal<bool>
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Helpers;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Camera.VOs
+{
+    /// <summary>
+    /// The bones of a hero the camera may cut to, for each kind of trigger, with their priorities.
+    /// </summary>
+    public class HeroCameraPriorityConfigurationVO
+    {
+        public static readonly HeroCameraPriorityConfigurationVO Empty = new HeroCameraPriorityConfigurationVO();
+
+        private readonly Dictionary<CameraTriggerTypes, Dictionary<string, int>> bones = new Dictionary<CameraTriggerTypes, Dictionary<string, int>>();
+
+        /// <summary>
+        /// The bones for a trigger, by name, with their priorities; none when not configured.
+        /// </summary>
+        public Dictionary<string, int> GetBones(CameraTriggerTypes triggerType)
+        {
+            Dictionary<string, int> triggerBones;
+            return bones.TryGetValue(triggerType, out triggerBones) ? new Dictionary<string, int>(triggerBones) : new Dictionary<string, int>();
+        }
+    }
+}
