@@ -1,7 +1,7 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers
 {
     /// <summary>
-    /// How a hit is delivered: in close combat, from afar, by an ability or by an effect over time.
+    /// How a hit is delivered: in close combat, from afar, by an ability or by an effect over time; a heal.
     /// </summary>
     public enum AttackTypes
     {
@@ -9,6 +9,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers
         Ranged,
         Ability,
         Dot,
-        Poison
+        Poison,
+        HEAL
     }
 }

@@ -7,7 +7,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
 {
     /// <summary>
     /// The battle being fought: which one, against whom, with which of the player's teams, and its
-    /// phase.
+    /// phase; and whether the player's ultimate skills fire by themselves.
     /// </summary>
     public class BattleModel : BaseModel
     {
@@ -18,6 +18,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
         public int PlayerTeamId { get; set; }
 
         public BattlePhases Phase { get; set; }
+
+        public bool AutomaticUltimateSkills { get; set; }
 
         public bool IsInBattle
         {

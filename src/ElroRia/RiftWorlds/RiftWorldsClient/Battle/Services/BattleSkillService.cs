@@ -9,7 +9,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
     /// <summary>
     /// The skills a hero uses by itself in battle (those it registered, ultimates aside): which one
     /// runs, and which could start on the hero's target now, one that is in reach and whose rules
-    /// (its cooldown first) allow it.
+    /// (its cooldown first) allow it; and its ultimate skill.
     /// </summary>
     public class BattleSkillService
     {
@@ -28,6 +28,26 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// The hero's ultimate skill; null when it has none.
+        /// </summary>
+        public IReactSkillEntity GetUltimateSkill(HeroAdapter hero)
+        {
+            foreach (IReactSkillEntity skill in hero.HeroBattleVO.Skills)
+            {
+                if (skill.Configuration.Type == SkillTypes.ULTIMATE)
+                {
+                    return skill;
+                }
+            }
+            return null;
+        }
+
+        public bool HasUltimateSkill(HeroAdapter hero)
+        {
+            return GetUltimateSkill(hero) != null;
         }
 
         public bool HasActivateableSkills(HeroAdapter hero)

@@ -1,6 +1,7 @@
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
 {
@@ -25,6 +26,31 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
         public IReactSkillEntity GetRunningUltimateSkill()
         {
             return runningUltimateSkill;
+        }
+
+        /// <summary>
+        /// The seconds until the team's ultimates may fire again: no global cooldown holds them back
+        /// here, only each skill's own.
+        /// </summary>
+        public float GetRemainingGlobalCooldown(Teams team)
+        {
+            return 0f;
+        }
+
+        /// <summary>
+        /// The player's team's.
+        /// </summary>
+        public float GetRemainingGlobalCooldown()
+        {
+            return GetRemainingGlobalCooldown(Teams.Player);
+        }
+
+        /// <summary>
+        /// The length of the player's team's global cooldown; none here.
+        /// </summary>
+        public float GetGlobalCooldown()
+        {
+            return 0f;
         }
 
         private void OnUltimateSkillActivated(IReactSkillEntity skill)

@@ -6,6 +6,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Grid;
@@ -69,6 +70,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         {
             result.Clear();
             result.AddRange(GetSpawnedHeroes<T>(team));
+        }
+
+        /// <summary>
+        /// Whether a hero of the player's team has an ultimate skill.
+        /// </summary>
+        public bool TeamHaveUltimateSkills()
+        {
+            BattleSkillService battleSkillService = ServiceRegistry.Get<BattleSkillService>();
+            return heroes.Exists(hero => hero.Team == Teams.Player && battleSkillService.HasUltimateSkill(hero));
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums
     public enum TutorialGroups
     {
         None,
-        StartingGear
+        StartingGear,
+        GAMEPLAY
     }
 }

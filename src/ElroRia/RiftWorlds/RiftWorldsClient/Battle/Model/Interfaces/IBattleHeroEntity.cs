@@ -1,5 +1,6 @@
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Entities;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
@@ -24,5 +25,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
         bool IsAlive { get; }
 
         AttackTypes AttackType { get; }
+
+        SkillRepository SkillRepository { get; }
     }
 }

@@ -16,6 +16,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External
 
         void ResetTimeScale();
 
+        /// <summary>
+        /// The factor the time scale is sped up by (2 for double speed), 1 normally.
+        /// </summary>
+        float GetTimeScaleMultiplier();
+
+        void SetTimeScaleMultiplier(float timeScaleMultiplier);
+
         void SetPaused(bool isPaused);
 
         bool IsPaused();

@@ -5,6 +5,7 @@ using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.impl;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient;

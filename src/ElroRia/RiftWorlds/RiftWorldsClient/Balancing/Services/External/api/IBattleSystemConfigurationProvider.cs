@@ -12,5 +12,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api
         float GetSwitchTargetTimer();
 
         float GetEndBattleSpeedModifier();
+
+        /// <summary>
+        /// How much faster the battle runs in fast mode.
+        /// </summary>
+        float GetFastModeSpeedModifier();
     }
 }
