@@ -1,0 +1,413 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
+using RiftWorldsServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The PvE loop from the Home screen: the world map and its levels, the daily dungeon, the battle
+/// setup, the drop phase, the fight, the pause menu, the result screen and the level-up popup; and the
+/// server's rules for starting and ending PvE battles.
+/// </summary>
+public class PvETests
+{
+    private const string Map = "WorldMapDialog(Clone)/";
+    private const string Title = Map + "UICanvas/TitleBar(Clone)/Title ";
+    private const string Panel = Map + "UICanvas/LevelPanel/Background/";
+    private const string Levels = Panel + "PvEList/LevelsScroll/ScrollRect/Content/";
+    private const string Setup = "BattleSetupDialog(Clone)/UICanvas/";
+    private const string Drop = "DropPhaseDialog(Clone)/UICanvas/";
+    private const string Fight = "FightPhaseDialog(Clone)/UICanvas/";
+    private const string Result = "BattleResultDialog(Clone)/UICanvas/";
+    private const string Pause = "BattlePauseMenuPopup(Clone)/UICanvas/Background/";
+    private const string DropHero = Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)";
+
+    [Fact]
+    public void TheMapShowsTheWorldsAndTheirLevelsAndRefusesALockedIslandOrLevel()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
+            game.Run("wait 1");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Title + "\"World map\"", screen);
+            Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"42\"", screen);
+
+            // The second world opens once the first world's first zone is won.
+            game.Run("click " + Map + "WorldMapContainer/HiveIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("wait 1.5");
+            Assert.Contains(Title + "\"World map\"", game.Run("screen"));
+
+            game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("wait 1.5");
+            screen = game.Run("screen");
+            Assert.Contains(Title + "\"Choose a level\"", screen);
+            Assert.Contains(Levels + "LevelListItem(Clone)/LevelNameText \"Meadow Ambush\"", screen);
+            Assert.Contains(Levels + "LevelListItem(Clone)#2 [image Sprites/MetaLoop/WorldMap/LevelCell] [button disabled]", screen);
+            Assert.Contains(Panel + "PvEList/DifficultyContainer/NormalButton [image Sprites/MetaLoop/WorldMap/DifficultyButton] [button disabled] [drag]", screen);
+
+            game.Run("click " + Levels + "LevelListItem(Clone)#2");
+            screen = game.Run("screen");
+            Assert.Contains(screen, line => line.StartsWith(Levels + "LevelListItem(Clone)/Selected "));
+            Assert.DoesNotContain(screen, line => line.StartsWith(Levels + "LevelListItem(Clone)#2/Selected "));
+
+            game.Run("click " + Map + "UICanvas/BackButton(Clone)");
+            game.Run("wait 1.5");
+            Assert.Contains(Title + "\"World map\"", game.Run("screen"));
+        }
+    }
+
+    [Fact]
+    public void TheDailyDungeonOpensAtItsLevelWithTodaysZoneAndItsBattleSetup()
+    {
+        using (StartedGame game = new StartedGame("pve-test-newcomer"))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
+            game.Run("wait 1");
+            game.Run("click " + Map + "WorldMapContainer/DungeonIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("wait 1.5");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Map + "WorldMapContainer/DungeonIsland/NamePlateCanvas/TimeBackground/TimeText \"Unlocks at level 8\"", screen);
+            Assert.Contains(Title + "\"World map\"", screen);
+        }
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
+            game.Run("wait 1");
+            game.Run("click " + Map + "WorldMapContainer/DungeonIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("wait 1.5");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Panel + "DungeonList/ZoneNameLabel \"Crystal Caverns\"", screen);
+            Assert.Contains(Panel + "DungeonList/LevelsScroll/ScrollRect/Content/LevelListItem(Clone)/LevelNameText \"Crystal Guard\"", screen);
+
+            game.Run("click " + Panel + "PlayButton");
+            game.Run("wait 1");
+            screen = game.Run("screen");
+            Assert.Contains(Setup + "TitleBar(Clone)/Title \"Crystal Guard\"", screen);
+            Assert.Contains(Setup + "Enemy/TabPanel1/ScrollGridHero/ScrollRect/Content/EnemyWaveCell(Clone)/WaveLabel \"Wave 1/1\"", screen);
+            Assert.Equal(2, screen.Count(line => line.EndsWith("/EnemyCell(Clone) [button] [drag]") || line.EndsWith("/EnemyCell(Clone)#2 [button] [drag]")));
+            Assert.Contains(Setup + "BottomBar/StartButton/Text \"Start (6 energy)\"", screen);
+
+            game.Run("click " + Setup + "BackButton(Clone)");
+            game.Run("wait 1.5");
+            Assert.Contains(Title + "\"World map\"", game.Run("screen"));
+        }
+    }
+
+    [Fact]
+    public void AWonBattleShowsTheServersRewardsNextOpensTheNextLevelAndTheProgressHoldsAfterARestart()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            OpenFirstLevel(game);
+            string[] screen = game.Run("screen");
+            Assert.Contains(Setup + "TitleBar(Clone)/Title \"Meadow Ambush\"", screen);
+            Assert.Contains(Setup + "BottomBar/StartButton/Text \"Start (5 energy)\"", screen);
+
+            // With no hero on the battlefield the fight can't start.
+            game.Run("click " + Setup + "BottomBar/StartButton");
+            game.Run("wait 3");
+            screen = game.Run("screen");
+            Assert.Contains(Drop + "ManaPanel/ManaText \"14/14\"", screen);
+            Assert.Contains(Drop + "WavePanel/WaveText \"Wave 1/2\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith(Drop + "PlayButton "));
+            Assert.Equal(37, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
+
+            DropHeroes(game, 3);
+            Assert.Contains(Drop + "ManaPanel/ManaText \"4/14\"", game.Run("screen"));
+            game.Run("click " + Drop + "PlayButton");
+            game.Run("wait 0.5");
+            screen = game.Run("screen");
+            Assert.DoesNotContain(screen, line => line.StartsWith(Drop));
+            Assert.Contains(Fight + "SpeedX2Button/Off [image Sprites/CoreLoop/Battle/SpeedX2ButtonOff]", screen);
+            game.Run("click " + Fight + "SpeedX2Button");
+            Assert.Equal(2f, Time.timeScale);
+
+            WaitFor(game, Drop + "WavePanel/WaveText \"Wave 2/2\"", 10);
+            game.Run("click " + Drop + "PlayButton");
+            screen = WaitFor(game, Result + "PvERewards(Clone)/Background/RewardAnimationPanel/RewardCellWithoutButton(Clone)/Label \"200\"", 20);
+            Assert.Contains(Result + "StarsDisplay(Clone)/WinBG/VictoryLabel \"Victory!\"", screen);
+            Assert.Contains(Result + "StarsDisplay(Clone)/Stars/Star3/Star [image Sprites/MetaLoop/BattleResult/Star]", screen);
+            Assert.Equal(24700, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.SoftCurrency).Amount);
+            Assert.Equal(400, ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Xp);
+
+            game.Run("click " + Result + "PvERewards(Clone)/Background/CloseButton");
+            game.Run("wait 2");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith(Result + "HeroXPGain(Clone)") && line.EndsWith("\"+40XP\""));
+
+            game.Run("click " + Result + "PvENavigation(Clone)/Buttons/ButtonNext");
+            game.Run("wait 2");
+            Assert.Contains(Setup + "TitleBar(Clone)/Title \"Thornwood Pass\"", game.Run("screen"));
+        }
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
+        {
+            string[] screen = game.Run("screen");
+            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/HeroInfoBox/ProgressBar/BgBar/Label \"400 / 1200\"", screen);
+            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/CurrencyBars(Clone)/CurrencyBarPvPLong/SoftCurrency/CurrencyAmountText \"24700\"", screen);
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
+            game.Run("wait 1");
+            game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("wait 1.5");
+            screen = game.Run("screen");
+            Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"37\"", screen);
+            Assert.Contains(Levels + "LevelListItem(Clone)#2 [image Sprites/MetaLoop/WorldMap/LevelCell] [button]", screen);
+            Assert.Contains(Levels + "LevelListItem(Clone)#3 [image Sprites/MetaLoop/WorldMap/LevelCell] [button disabled]", screen);
+        }
+    }
+
+    [Fact]
+    public void ThePauseMenuHoldsTheBattleAndItsQuitLeavesItForTheMap()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            OpenFirstLevel(game);
+            game.Run("click " + Setup + "BottomBar/StartButton");
+            game.Run("wait 3");
+            DropHeroes(game, 1);
+            game.Run("click " + Drop + "PlayButton");
+            game.Run("wait 0.5");
+
+            CameraMode mode = ModelRegistry.Get<CameraModel>().ActiveMode;
+            game.Run("click " + Fight + "CameraButton");
+            Assert.NotEqual(mode, ModelRegistry.Get<CameraModel>().ActiveMode);
+
+            game.Run("click " + Fight + "OptionsButton");
+            game.Run("wait 0.5");
+            Assert.Contains(Pause + "Title \"Paused\"", game.Run("screen"));
+            Assert.True(ExternalDependenciesRegistry.Get<ITimeScaleProvider>().IsPaused());
+            game.Run("click " + Pause + "ButtonBar/ContinueBattleButton");
+            game.Run("wait 0.5");
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith(Pause));
+            Assert.False(ExternalDependenciesRegistry.Get<ITimeScaleProvider>().IsPaused());
+
+            game.Run("click " + Fight + "OptionsButton");
+            game.Run("wait 0.5");
+            game.Run("click " + Pause + "ButtonBar/QuitBattleButton");
+            game.Run("wait 2");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Title + "\"Choose a level\"", screen);
+            Assert.Contains(screen, line => line.StartsWith(Levels + "LevelListItem(Clone)/Selected "));
+            Assert.False(ModelRegistry.Get<BattleModel>().IsInBattle);
+            Assert.Empty(ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<HeroAdapter>());
+        }
+    }
+
+    [Fact]
+    public void ALevelReachedInBattleShowsTheLevelUpPopupWithItsReward()
+    {
+        PlayerStore store = NewServerState();
+        store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice).Profile.Xp = 1190;
+        store.Save();
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
+            game.Run("wait 1");
+            game.Run("click " + Map + "WorldMapContainer/DungeonIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("wait 1.5");
+            game.Run("click " + Panel + "PlayButton");
+            game.Run("wait 1");
+            game.Run("click " + Setup + "BottomBar/StartButton");
+            game.Run("wait 3");
+            DropHeroes(game, 3);
+            game.Run("click " + Drop + "PlayButton");
+            game.Run("click " + Fight + "SpeedX2Button");
+
+            // The level-up popup comes before the battle's rewards.
+            string[] screen = WaitFor(game, "PlayerLevelUpDialog(Clone)/UICanvas/LevelUpAnimationContainer/LevelupLabel \"Level 13\"", 20);
+            Assert.Equal(13, ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Level);
+            Assert.Contains("PlayerLevelUpDialog(Clone)/UICanvas/Background/RewardsList/ScrollRect/Content/RewardCell(Clone)/Label \"500\"", screen);
+
+            game.Run("click PlayerLevelUpDialog(Clone)/UICanvas/OkButton");
+            WaitFor(game, Result + "PvERewards(Clone)/Background/RewardAnimationPanel/RewardCellWithoutButton(Clone)/Label \"25\"", 5);
+        }
+    }
+
+    [Fact]
+    public void ABattleWithoutTheEnergyItCostsIsRefusedWithTheShopsMessage()
+    {
+        PlayerStore store = NewServerState();
+        store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice).Currencies["PvE_ENERGY"] = 4;
+        store.Save();
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
+        {
+            OpenFirstLevel(game);
+            game.Run("click " + Setup + "BottomBar/StartButton");
+            game.Run("wait 1");
+            string[] screen = game.Run("screen");
+            Assert.Contains(screen, line => line.StartsWith("MessageBox") && line.Contains("Not enough"));
+            Assert.Contains(Setup + "TitleBar(Clone)/Title \"Meadow Ambush\"", screen);
+            Assert.Equal(4, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
+        }
+    }
+
+    [Fact]
+    public void TheServerStartsOnlyAnOpenBattleWithHeroesAndTheEnergyItCosts()
+    {
+        PvERequests requests = Requests();
+        PlayerRecord player = Player(energy: 7);
+
+        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 2, 1));
+        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 1, 2));
+        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 99, 1));
+        Assert.Equal(7, player.Currencies["PvE_ENERGY"]);
+        Assert.Null(player.PvEBattle);
+
+        Start(requests, player, 1, 1);
+        Assert.Equal(2, player.Currencies["PvE_ENERGY"]);
+        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 1, 1));
+    }
+
+    [Fact]
+    public void TheServerTakesOnlyTheResultOfTheBattleStartedAndAWinOpensTheNextLevel()
+    {
+        PvERequests requests = Requests();
+        PlayerRecord player = Player(energy: 50);
+
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, true, 3));
+        Start(requests, player, 1, 1);
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 2, true, 3));
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, true, 0));
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, false, 1));
+
+        End(requests, player, 1, false, 0);
+        Assert.Equal(0, player.Currencies["SoftCurrency"]);
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[1]);
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, true, 3));
+
+        Start(requests, player, 1, 1);
+        End(requests, player, 1, true, 2);
+        Assert.Equal(200, player.Currencies["SoftCurrency"]);
+        Assert.Equal(60, player.Profile.Xp);
+        Assert.Equal(40, player.Heroes[0].Xp);
+        Assert.Equal("TwoStars", requests.GetProgress(player)[1]);
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[2]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[3]);
+
+        // A win with fewer stars keeps the most won.
+        Start(requests, player, 1, 1);
+        End(requests, player, 1, true, 1);
+        Assert.Equal("TwoStars", requests.GetProgress(player)[1]);
+    }
+
+    [Fact]
+    public void AZoneOpensOnceTheOneBeforeIsWonAndAWorldOnceTheFirstZoneOfTheOneBefore()
+    {
+        PvERequests requests = Requests();
+        PlayerRecord player = Player(energy: 0);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[4]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[8]);
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[11]);
+
+        player.PvEStars = new Dictionary<int, int> { { 1, 3 }, { 2, 1 } };
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[4]);
+        player.PvEStars[3] = 2;
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[4]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[5]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[6]);
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[8]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[9]);
+    }
+
+    /// <summary>
+    /// From Home to the battle setup of the first level of the first world.
+    /// </summary>
+    private static void OpenFirstLevel(StartedGame game)
+    {
+        game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
+        game.Run("wait 1");
+        game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
+        game.Run("wait 1.5");
+        game.Run("click " + Panel + "PlayButton");
+        game.Run("wait 1");
+    }
+
+    private static void DropHeroes(StartedGame game, int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            game.Run("drag " + DropHero + " " + Drop + "Battlefield");
+        }
+    }
+
+    /// <summary>
+    /// Runs the game until the screen shows the line (or a line starting with it), at most the seconds
+    /// given; the screen then.
+    /// </summary>
+    private static string[] WaitFor(StartedGame game, string line, double seconds)
+    {
+        for (double waited = 0; ; waited += 0.5)
+        {
+            string[] screen = game.Run("screen");
+            if (screen.Any(shown => shown.StartsWith(line)))
+            {
+                return screen;
+            }
+            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + line);
+            game.Run("wait 0.5");
+        }
+    }
+
+    private static PlayerStore NewServerState()
+    {
+        File.Delete(GameServer.DefaultStateFile);
+        File.Delete(Path.Combine(Application.persistentDataPath, SettingsService.SettingsFileName));
+        return new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
+    }
+
+    private static PvERequests Requests()
+    {
+        GameBalancing balancing = GameBalancing.Load(GameBalancing.DefaultResourcesDirectory);
+        PlayerStore store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), Path.Combine(Path.GetTempPath(), "pve-tests-unsaved.json"));
+        return new PvERequests(balancing, new HeroRequests(balancing), new EventRequests(store, balancing), new System.Random(1));
+    }
+
+    /// <summary>
+    /// A player of level 1 with one hero in team 1, an empty team 2, and the PvE energy given.
+    /// </summary>
+    private static PlayerRecord Player(int energy)
+    {
+        return new PlayerRecord
+        {
+            Profile = new PlayerProfile { Name = "Tester", Level = 1 },
+            Currencies = new Dictionary<string, int> { { "PvE_ENERGY", energy }, { "SoftCurrency", 0 } },
+            Heroes = new List<HeroRecord> { new HeroRecord { Id = 1, ConfigId = 1, StarValue = 1, Level = 1 } },
+            Teams = new List<TeamRecord> { new TeamRecord { Id = 1, HeroIds = new List<long> { 1 } }, new TeamRecord { Id = 2, HeroIds = new List<long>() } },
+            Tickets = new List<TicketRecord>()
+        };
+    }
+
+    private static void Start(PvERequests requests, PlayerRecord player, int battleId, int teamId)
+    {
+        using (JsonDocument request = JsonDocument.Parse("{\"battleId\": " + battleId + ", \"teamId\": " + teamId + "}"))
+        {
+            requests.StartBattle(player, request.RootElement, 0);
+        }
+    }
+
+    private static void End(PvERequests requests, PlayerRecord player, int battleId, bool won, int stars)
+    {
+        using (JsonDocument request = JsonDocument.Parse("{\"battleId\": " + battleId + ", \"won\": " + (won ? "true" : "false") + ", \"stars\": " + stars + "}"))
+        {
+            requests.EndBattle(player, request.RootElement, 0);
+        }
+    }
+}
