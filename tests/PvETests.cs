@@ -36,6 +36,7 @@ public class PvETests
     private const string Result = "BattleResultDialog(Clone)/UICanvas/";
     private const string Pause = "BattlePauseMenuPopup(Clone)/UICanvas/Background/";
     private const string DropHero = Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)";
+    private const string Bars = "BattleScene/HealthBarsMediator/HealthBarsView/UICanvas/HealthBar(Clone)";
 
     [Fact]
     public void TheMapShowsTheWorldsAndTheirLevelsAndRefusesALockedIslandOrLevel()
@@ -173,7 +174,7 @@ public class PvETests
     }
 
     [Fact]
-    public void ThePauseMenuHoldsTheBattleAndItsQuitLeavesItForTheMap()
+    public void TheFightShowsHealthBarsAndThePauseMenuHoldsItAndItsQuitLeavesItForTheMap()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
@@ -181,8 +182,14 @@ public class PvETests
             game.Run("click " + Setup + "BottomBar/StartButton");
             game.Run("wait 3");
             DropHeroes(game, 1);
+            string[] screen = game.Run("screen");
+            Assert.Contains(screen, line => line.StartsWith(Bars) && line.EndsWith("/DropPhaseContainer/TxtLevel \"15\""));
+            Assert.Contains(screen, line => line.StartsWith(Bars) && line.EndsWith("/DropPhaseContainer/LeaderIcon [image Sprites/MetaLoop/TeamSetup/Leader]"));
             game.Run("click " + Drop + "PlayButton");
             game.Run("wait 0.5");
+            screen = game.Run("screen");
+            Assert.Equal(3, screen.Count(line => line.StartsWith(Bars) && line.Contains("/FightPhaseContainer/Bar/BarCurrent ")));
+            Assert.DoesNotContain(screen, line => line.StartsWith(Bars) && line.Contains("/DropPhaseContainer/"));
 
             CameraMode mode = ModelRegistry.Get<CameraModel>().ActiveMode;
             game.Run("click " + Fight + "CameraButton");
@@ -201,7 +208,7 @@ public class PvETests
             game.Run("wait 0.5");
             game.Run("click " + Pause + "ButtonBar/QuitBattleButton");
             game.Run("wait 2");
-            string[] screen = game.Run("screen");
+            screen = game.Run("screen");
             Assert.Contains(Title + "\"Choose a level\"", screen);
             Assert.Contains(screen, line => line.StartsWith(Levels + "LevelListItem(Clone)/Selected "));
             Assert.False(ModelRegistry.Get<BattleModel>().IsInBattle);

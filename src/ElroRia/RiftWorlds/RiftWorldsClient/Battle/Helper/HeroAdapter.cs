@@ -18,7 +18,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper
     /// by the kind of value they are. Rangers and mages fight from afar, the others in
     /// close combat.
     /// </summary>
-    public class HeroAdapter : ITarget, IAttacker
+    public class HeroAdapter : ITarget, IAttacker, IHeroHealthBarData
     {
         public HeroAdapter(int inGameId, long heroId, Teams team, HeroConfigurationVO configuration, HeroStatsVO stats, float moveSpeed)
         {
@@ -57,6 +57,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper
         }
 
         public HeroStatsVO Stats { get; private set; }
+
+        public int StarValue { get; set; }
+
+        public int Level { get; set; }
+
+        public bool IsLeader { get; set; }
+
+        /// <summary>
+        /// The hero's health bar floats at its height.
+        /// </summary>
+        public RVector3 HealthBarPosition
+        {
+            get { return new RVector3(0f, Configuration.Externals.BoundsSize.y, 0f); }
+        }
 
         public AttackTypes AttackType
         {

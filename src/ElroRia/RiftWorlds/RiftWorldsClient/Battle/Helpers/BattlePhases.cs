@@ -2,13 +2,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers
 {
     /// <summary>
     /// The phases of a battle: outside one, placing heroes before a wave, fighting a wave (also called
-    /// the battle's own phase).
+    /// the battle's own phase), a battle run as a simulation.
     /// </summary>
     public enum BattlePhases
     {
         NON_BATTLE,
         DEPLOY,
         FIGHT,
-        Battle = FIGHT
+        Battle = FIGHT,
+        SIMULATE
     }
 }

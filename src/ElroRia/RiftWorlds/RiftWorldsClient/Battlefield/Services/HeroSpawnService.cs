@@ -17,6 +17,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
 {
@@ -24,7 +25,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
     /// The heroes in the battle, by their id in it (counted from 1 in the order they came). A player's
     /// hero is placed on the SpawnHeroSignal with its zone (placed again, it moves there) and taken off
     /// on the RemoveHeroSignal; the battle adds the enemies by their configuration. A hero walks at the speed
-    /// of its move speed tier. When the battle is stopped, its heroes are taken off.
+    /// of its move speed tier; each keeps its star value and level, and a player's hero whether it leads the
+    /// team. When the battle is stopped, its heroes are taken off.
     /// </summary>
     public class HeroSpawnService
     {
@@ -45,7 +47,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         public int AddWithBalancingId(int configId, int starLevel, int level, Teams team)
         {
             HeroStatsVO stats = ServiceRegistry.Get<HeroStatsService>().GetBaseHeroStats(configId, starLevel, level);
-            return Add(-1, configId, stats, team);
+            return Add(-1, configId, starLevel, level, stats, team).InGameId;
         }
 
         public T GetHero<T>(int inGameId) where T : class
@@ -104,12 +106,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
             }
         }
 
-        private int Add(long heroId, int configId, HeroStatsVO stats, Teams team)
+        private HeroAdapter Add(long heroId, int configId, int starValue, int level, HeroStatsVO stats, Teams team)
         {
             lastInGameId++;
             HeroConfigurationVO configuration = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(configId);
-            heroes.Add(new HeroAdapter(lastInGameId, heroId, team, configuration, stats, GetMoveSpeed(configuration.Balancing.MoveSpeedTier)));
-            return lastInGameId;
+            HeroAdapter hero = new HeroAdapter(lastInGameId, heroId, team, configuration, stats, GetMoveSpeed(configuration.Balancing.MoveSpeedTier));
+            hero.StarValue = starValue;
+            hero.Level = level;
+            heroes.Add(hero);
+            return hero;
         }
 
         private static float GetMoveSpeed(MoveSpeeds tier)
@@ -133,7 +138,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
             }
 
             HeroVO heroVO = ServiceRegistry.Get<HeroService>().GetPlayerHero(playerId, zone.HeroId);
-            zone.InGameId = Add(heroVO.Id, heroVO.ConfigId, ServiceRegistry.Get<HeroStatsService>().GetHeroStats(heroVO), team);
+            HeroAdapter added = Add(heroVO.Id, heroVO.ConfigId, heroVO.StarValue, heroVO.Level, ServiceRegistry.Get<HeroStatsService>().GetHeroStats(heroVO), team);
+            added.IsLeader = ServiceRegistry.Get<TeamService>().GetCurrentActiveTeam().LeaderId == heroVO.Id;
+            zone.InGameId = added.InGameId;
             SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().Dispatch(new InternalList<SpawnZoneVO> { zone });
         }
 
