@@ -174,7 +174,7 @@ public class PvETests
     }
 
     [Fact]
-    public void TheFightShowsHealthBarsAndThePauseMenuHoldsItAndItsQuitLeavesItForTheMap()
+    public void TheFightShowsHealthBarsAndCombatTextAndThePauseMenuHoldsItAndItsQuitLeavesItForTheMap()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
@@ -190,6 +190,7 @@ public class PvETests
             screen = game.Run("screen");
             Assert.Equal(3, screen.Count(line => line.StartsWith(Bars) && line.Contains("/FightPhaseContainer/Bar/BarCurrent ")));
             Assert.DoesNotContain(screen, line => line.StartsWith(Bars) && line.Contains("/DropPhaseContainer/"));
+            WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
 
             CameraMode mode = ModelRegistry.Get<CameraModel>().ActiveMode;
             game.Run("click " + Fight + "CameraButton");
