@@ -174,6 +174,30 @@ public class PvETests
     }
 
     [Fact]
+    public void ALostBattleShowsTheDefeatWithoutRewardsAndRetryStartsItAgain()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            OpenFirstLevel(game);
+            game.Run("click " + Setup + "BottomBar/StartButton");
+            game.Run("wait 3");
+            game.Run("drag " + DropHero + "#4 " + Drop + "Battlefield");
+            game.Run("click " + Drop + "PlayButton");
+            game.Run("click " + Fight + "SpeedX2Button");
+
+            string[] screen = WaitFor(game, Result + "LoserHeroDisplay(Clone)/DefeatLabel \"Defeat\"", 20);
+            Assert.DoesNotContain(screen, line => line.Contains("StarsDisplay") || line.Contains("PvERewards") || line.Contains("ButtonNext"));
+            Assert.Equal(24500, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.SoftCurrency).Amount);
+            Assert.Equal(340, ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Xp);
+
+            game.Run("click " + Result + "PvENavigation(Clone)/Buttons/ButtonAgain");
+            game.Run("wait 3");
+            Assert.Contains(Drop + "WavePanel/WaveText \"Wave 1/2\"", game.Run("screen"));
+            Assert.Equal(32, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
+        }
+    }
+
+    [Fact]
     public void TheFightShowsHealthBarsAndCombatTextAndThePauseMenuHoldsItAndItsQuitLeavesItForTheMap()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
