@@ -75,6 +75,7 @@ namespace RiftWorldsServer
             }
             balancing.LoadRunes(resourcesDirectory);
             balancing.LoadRewards(resourcesDirectory);
+            balancing.LoadPvE(resourcesDirectory);
             return balancing;
         }
 

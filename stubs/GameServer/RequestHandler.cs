@@ -10,8 +10,8 @@ namespace RiftWorldsServer
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
     /// module's, "redeemHeroTicket", the inbox's and the chests', "primePopupDisplayed", "gameRated",
-    /// "ratingPostponed"). A request that changes the player's state saves it. Each returns the answer's
-    /// data, or throws RequestRefusedException with the error to send back.
+    /// "ratingPostponed", "startPvEBattle", "endPvEBattle"). A request that changes the player's state saves
+    /// it. Each returns the answer's data, or throws RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
     {
@@ -22,6 +22,7 @@ namespace RiftWorldsServer
         private readonly PaymentRequests paymentRequests;
         private readonly GachaRequests gachaRequests;
         private readonly InboxRequests inboxRequests;
+        private readonly PvERequests pveRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
@@ -35,6 +36,7 @@ namespace RiftWorldsServer
             inboxRequests = new InboxRequests(balancing, random);
             ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
+            pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
         }
 
         /// <summary>
@@ -113,6 +115,10 @@ namespace RiftWorldsServer
                     return Change(session, type, player => EventRequests.SetGameRated(player));
                 case "ratingPostponed":
                     return Change(session, type, player => EventRequests.PostponeRating(player, Now()));
+                case "startPvEBattle":
+                    return Change(session, type, player => pveRequests.StartBattle(player, data, Now()));
+                case "endPvEBattle":
+                    return Change(session, type, player => pveRequests.EndBattle(player, data, Now()));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -188,7 +194,7 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, inbox,
-        /// chests and the sections kept as they stand.
+        /// chests, PvE progress, today's dungeon and the sections kept as they stand.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -229,6 +235,8 @@ namespace RiftWorldsServer
                 answer["inGameStore"] = new Dictionary<string, object> { { "newItemsAvailable", ShopRequests.HasNewItems(player) } };
                 answer["primeDay"] = player.PrimeDay;
                 answer["primeTime"] = player.PrimeTime;
+                answer["pveProgress"] = pveRequests.GetProgress(player);
+                answer["dungeon"] = pveRequests.GetDungeon(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 return answer;
             }
         }

@@ -6,6 +6,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Grid;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
@@ -15,6 +17,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
 {
@@ -22,7 +25,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
     /// The heroes in the battle, by their id in it (counted from 1 in the order they came). A player's
     /// hero is placed on the SpawnHeroSignal with its zone (placed again, it moves there) and taken off
     /// on the RemoveHeroSignal; the battle adds the enemies by their configuration. A hero walks at the speed
-    /// of its move speed tier.
+    /// of its move speed tier; each keeps its star value and level, and a player's hero whether it leads the
+    /// team. When the battle is stopped, its heroes are taken off.
     /// </summary>
     public class HeroSpawnService
     {
@@ -33,6 +37,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         {
             SignalRegistry<SpawnZoneVO, Teams, bool, long>.Get<SpawnHeroSignal>().AddListener(OnSpawnHero);
             SignalRegistry<int, Teams>.Get<RemoveHeroSignal>().AddListener(OnRemoveHero);
+            SignalRegistry.Get<StopBattleSignal>().AddListener(OnBattleStopped);
         }
 
         /// <summary>
@@ -42,7 +47,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         public int AddWithBalancingId(int configId, int starLevel, int level, Teams team)
         {
             HeroStatsVO stats = ServiceRegistry.Get<HeroStatsService>().GetBaseHeroStats(configId, starLevel, level);
-            return Add(-1, configId, stats, team);
+            return Add(-1, configId, starLevel, level, stats, team).InGameId;
         }
 
         public T GetHero<T>(int inGameId) where T : class
@@ -58,6 +63,24 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         public InternalList<T> GetSpawnedHeroes<T>(Teams team) where T : class
         {
             return Select<T>(hero => hero.Team == team);
+        }
+
+        /// <summary>
+        /// Fills the list with the team's heroes, in place of what it held.
+        /// </summary>
+        public void GetSpawnedHeroes<T>(Teams team, List<T> result) where T : class
+        {
+            result.Clear();
+            result.AddRange(GetSpawnedHeroes<T>(team));
+        }
+
+        /// <summary>
+        /// Whether a hero of the player's team has an ultimate skill.
+        /// </summary>
+        public bool TeamHaveUltimateSkills()
+        {
+            BattleSkillService battleSkillService = ServiceRegistry.Get<BattleSkillService>();
+            return heroes.Exists(hero => hero.Team == Teams.Player && battleSkillService.HasUltimateSkill(hero));
         }
 
         /// <summary>
@@ -83,12 +106,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
             }
         }
 
-        private int Add(long heroId, int configId, HeroStatsVO stats, Teams team)
+        private HeroAdapter Add(long heroId, int configId, int starValue, int level, HeroStatsVO stats, Teams team)
         {
             lastInGameId++;
             HeroConfigurationVO configuration = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(configId);
-            heroes.Add(new HeroAdapter(lastInGameId, heroId, team, configuration, stats, GetMoveSpeed(configuration.Balancing.MoveSpeedTier)));
-            return lastInGameId;
+            HeroAdapter hero = new HeroAdapter(lastInGameId, heroId, team, configuration, stats, GetMoveSpeed(configuration.Balancing.MoveSpeedTier));
+            hero.StarValue = starValue;
+            hero.Level = level;
+            heroes.Add(hero);
+            return hero;
         }
 
         private static float GetMoveSpeed(MoveSpeeds tier)
@@ -112,8 +138,18 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
             }
 
             HeroVO heroVO = ServiceRegistry.Get<HeroService>().GetPlayerHero(playerId, zone.HeroId);
-            zone.InGameId = Add(heroVO.Id, heroVO.ConfigId, ServiceRegistry.Get<HeroStatsService>().GetHeroStats(heroVO), team);
+            HeroAdapter added = Add(heroVO.Id, heroVO.ConfigId, heroVO.StarValue, heroVO.Level, ServiceRegistry.Get<HeroStatsService>().GetHeroStats(heroVO), team);
+            added.IsLeader = ServiceRegistry.Get<TeamService>().GetCurrentActiveTeam().LeaderId == heroVO.Id;
+            zone.InGameId = added.InGameId;
             SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().Dispatch(new InternalList<SpawnZoneVO> { zone });
+        }
+
+        private void OnBattleStopped()
+        {
+            foreach (HeroAdapter hero in heroes.ToArray())
+            {
+                RemoveHero(hero.InGameId);
+            }
         }
 
         private void OnRemoveHero(int inGameId, Teams team)

@@ -1,12 +1,15 @@
 using System;
+using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
 {
     /// <summary>
-    /// A battle location as configured: its id and name, its battle scene and its index among the
-    /// scene's locations.
+    /// A battle location as configured: its id and name, its battle scene, its index among the
+    /// scene's locations, the world it is in and its layout.
     /// </summary>
     [Serializable]
     public class BattleLocationConfigurationVO : IBattleLocationEntity
@@ -15,6 +18,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
         public string Name;
         public SceneNames Scene;
         public int LocationIndex;
+        public Worlds World;
+        public BattleLayoutVO Layout;
 
         string IBattleLocationEntity.Name
         {
@@ -29,6 +34,16 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
         int IBattleLocationEntity.LocationIndex
         {
             get { return LocationIndex; }
+        }
+
+        BattleLayoutVO IBattleLocationEntity.Layout
+        {
+            get { return Layout; }
+        }
+
+        IWorldEntity IBattleLocationEntity.World
+        {
+            get { return ServiceRegistry.Get<PvEWorldsService>().GetWorldEntity(World); }
         }
     }
 }

@@ -13,6 +13,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums
         RIGHT = Enemy,
         Friendlies = Player,
         Enemies = Enemy,
-        EnemyTeam = Enemy
+        EnemyTeam = Enemy,
+        A = Player,
+        ALPHA = Player,
+        TEAM_1 = Player,
+        One = Player,
+        TurnOwner = Player,
+        B = Enemy,
+        Opponent = Enemy
     }
 }

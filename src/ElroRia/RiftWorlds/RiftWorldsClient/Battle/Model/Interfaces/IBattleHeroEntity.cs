@@ -1,5 +1,7 @@
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Entities;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
 {
@@ -10,6 +12,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
     {
         int InGameId { get; }
 
+        int ConfigurationId { get; }
+
+        Teams Team { get; }
+
         RVector3 Position { get; }
 
         float Health { get; }
@@ -19,5 +25,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces
         bool IsAlive { get; }
 
         AttackTypes AttackType { get; }
+
+        SkillRepository SkillRepository { get; }
     }
 }

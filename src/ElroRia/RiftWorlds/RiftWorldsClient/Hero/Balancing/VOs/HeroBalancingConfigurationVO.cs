@@ -29,5 +29,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs
         public MoveSpeeds MoveSpeedTier;
         public float NavMeshAgentRadius;
         public int BaseManaValue;
+
+        /// <summary>
+        /// The cells the hero takes on the battle grid, one unless configured.
+        /// </summary>
+        public int GridRows = 1;
+        public int GridColumns = 1;
     }
 }
