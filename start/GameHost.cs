@@ -29,6 +29,7 @@ public sealed class GameHost : IDisposable
     {
         SceneManager.RegisterBuilder("LoadingScene", BuildLoadingScene);
         SceneManager.RegisterBuilder("Home", BuildHome);
+        SceneManager.RegisterBuilder("Menu", BuildMenu);
         SceneManager.RegisterBuilder("DEV_battle_scene", BuildBattleScene);
         System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
         GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));
@@ -122,6 +123,13 @@ public sealed class GameHost : IDisposable
     {
         BuildSceneBasics();
         new GameObject("DragArea", typeof(DragArea));
+    }
+
+    // The battle playground's menu scene: its configuration screen, with the battle locations and the saved setups.
+    private static void BuildMenu()
+    {
+        BuildSceneBasics();
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scenes/Menu/BattlePlaygroundMenu")).name = "BattlePlaygroundMenu";
     }
 
     // The battle scene: the battlefield's object, which plays out the end of a battle.

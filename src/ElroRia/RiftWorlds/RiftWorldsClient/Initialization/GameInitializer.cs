@@ -56,6 +56,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.News.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Platform.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
@@ -67,6 +68,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
+using ElroRia.RiftWorlds.Helpers.Pooling;
+using System.Linq;
 using UnityEngine;
 using GameLocalization = ElroRia.RiftWorlds.MetaLoop.Localization;
 
@@ -93,6 +96,25 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             StartTracking();
             MusicManager.Instance.Initialize();
             client = ServiceRegistry.Get<RiftWorldsClientService>();
+            SpawnDevelopmentPrefabs();
+        }
+
+        /// <summary>
+        /// In a development build, the boot object also carries its debug and QA prefabs (the overlays with
+        /// the build's and the server's facts, the frame rate and memory, the signal wiring), spawned as its
+        /// children like the persistent ones.
+        /// </summary>
+        private void SpawnDevelopmentPrefabs()
+        {
+            if (!Debug.isDebugBuild)
+            {
+                return;
+            }
+            PersistenceChecker persistence = GetComponent<PersistenceChecker>();
+            foreach (GameObject prefab in persistence.DebugPrefabs.Concat(persistence.QAPrefabs))
+            {
+                prefab.Spawn(transform).name = prefab.name;
+            }
         }
 
         private void Start()
@@ -148,6 +170,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IBattleSystemConfigurationProvider>(new UnitySkillSystemConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IBattleConfigurationProvider>(new UnityBattleConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IBattleLocationConfigurationProvider>(new UnityBattleLocationConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IBattleLayoutConfigurationProvider>(new UnityBattleLayoutConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ITutorialConfigurationProvider>(new UnityTutorialConfigurationProvider());
@@ -183,6 +206,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<RewardInboxService>();
             ServiceRegistry.Get<ChestService>();
             ServiceRegistry.Get<BattleService>();
+            ServiceRegistry.Get<PlaygroundService>();
             ServiceRegistry.Get<HeroSpawnService>();
             ServiceRegistry.Get<BattleFieldGridService>();
             ServiceRegistry.Get<GridPersistenceService>();

@@ -3,12 +3,13 @@ using System;
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs
 {
     /// <summary>
-    /// A layout of a battle location: the prefab dressing the location for a wave.
+    /// A layout of a battle location: its name and the prefab dressing the location for a wave.
     /// </summary>
     [Serializable]
     public class BattleLayoutVO
     {
         public int Id;
+        public string Name;
         public string PrefabPath;
     }
 }

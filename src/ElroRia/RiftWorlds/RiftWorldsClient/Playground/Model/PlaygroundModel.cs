@@ -1,12 +1,16 @@
 using ElroRia.RiftWorlds.Communication.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model
 {
     /// <summary>
-    /// The battle playground, the tool where battles are set up by hand: whether the game is in it.
+    /// The battle playground, the tool where battles are set up by hand: whether the game is in it, and the
+    /// setup being played.
     /// </summary>
     public class PlaygroundModel : BaseModel
     {
         public bool IsInPlayground { get; set; }
+
+        public PlaygroundConfigurationVO CurrentConfiguration { get; set; } = new PlaygroundConfigurationVO();
     }
 }

@@ -1,4 +1,3 @@
-using ElroRia.RiftWorlds.Assets.Scripts.Battle.Configuration;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;
 using UnityEngine.Events;

@@ -208,6 +208,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
             {
                 ModelRegistry.Get<ApplicationStateModel>().SetApplicationState(ApplicationStates.HOME);
             }
+            // The scene takes input once it is in, unless a dialog it opens blocks it again.
+            SignalRegistry<bool, BlockingSources>.Get<SetInteractiveSignal>().Dispatch(true, BlockingSources.Dialog);
             SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().Dispatch();
             SignalRegistry<bool>.Get<ShowLoadingSceneOverlaySignal>().Dispatch(false);
         }

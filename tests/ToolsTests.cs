@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.Helpers.Network;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
+using Opencoding.Console;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The developers' and testers' tools: the battle playground, the QA overlays and the debug console.
+/// </summary>
+public class ToolsTests
+{
+    private const string Menu = "BattlePlaygroundMenu/UICanvas/";
+
+    /// <summary>
+    /// Starts the game with no playground setups saved on the device, as a fresh install has it.
+    /// </summary>
+    private static StartedGame StartWithoutSavedSetups()
+    {
+        string folder = Path.Combine(Application.persistentDataPath, PlaygroundService.SavedConfigurationsFolder);
+        if (Directory.Exists(folder))
+        {
+            Directory.Delete(folder, true);
+        }
+        return new StartedGame(StartedGame.SeasonedPlayerDevice);
+    }
+
+    /// <summary>
+    /// Saves a setup as the playground's drop screen does: its name typed, then Save.
+    /// </summary>
+    private static void Save(string name, int locationId, int layout)
+    {
+        PlaygroundService playground = ServiceRegistry.Get<PlaygroundService>();
+        playground.SetCurrentLocation(ServiceRegistry.Get<BattleLocationService>().GetLocation(locationId));
+        playground.SetLevelLayout(layout);
+        playground.SetConfigurationName(name);
+        playground.SaveCurrent();
+    }
+
+    /// <summary>
+    /// Nothing in the game opens the playground's menu scene from the start: its drop screen's Back opens it by
+    /// its name, as here.
+    /// </summary>
+    private static void OpenMenu(StartedGame game)
+    {
+        SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(SceneNames.Menu, null);
+        game.Run("wait 1");
+    }
+
+    [Fact]
+    public void ThePlaygroundMenuListsLocationsAndSavedSetupsAndALoadedSetupOpensItsBattleScene()
+    {
+        using (StartedGame game = StartWithoutSavedSetups())
+        {
+            Save("ambush", 1, 2);
+            Save("siege", 1, 1);
+            OpenMenu(game);
+
+            string[] screen = game.Run("screen");
+            Assert.True(ModelRegistry.Get<PlaygroundModel>().IsInPlayground);
+            Assert.Contains(Menu + "Levels/Content/LocationButton(Clone)/Label \"Rift Meadow\"", screen);
+            Assert.Contains(Menu + "ConfigContainer/ConfigurationDropdown [dropdown \"ambush\"]", screen);
+
+            game.Run("click " + Menu + "ConfigContainer/DeleteButton");
+            Assert.Contains(Menu + "ConfigContainer/ConfigurationDropdown [dropdown \"siege\"]", game.Run("screen"));
+            game.Run("click " + Menu + "ConfigContainer/LoadButton");
+            game.Run("wait 1");
+
+            Assert.Equal(new[] { "siege" }, ServiceRegistry.Get<PlaygroundService>().GetSavedConfigurations());
+            Assert.Equal("siege", ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Name);
+            Assert.Equal(1, ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.LevelLayout);
+            Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
+            Assert.Equal("Rift Meadow", ServiceRegistry.Get<BattlefieldConfigurationService>().CurrentLocation.Name);
+        }
+    }
+
+    [Fact]
+    public void WithoutSavedSetupsLoadAndDeleteAreOffAndAPickedLocationOpensItsBattleScene()
+    {
+        using (StartedGame game = StartWithoutSavedSetups())
+        {
+            OpenMenu(game);
+            string[] screen = game.Run("screen");
+            Assert.Contains(Menu + "ConfigContainer/LoadButton [image Sprites/Playground/LoadButton] [button disabled]", screen);
+            Assert.Contains(Menu + "ConfigContainer/DeleteButton [image Sprites/Playground/DeleteButton] [button disabled]", screen);
+
+            game.Run("click " + Menu + "Levels/Content/LocationButton(Clone)");
+            game.Run("wait 1");
+            Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
+            Assert.Null(ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Name);
+        }
+    }
+
+    [Fact]
+    public void TheQAOverlaysShowThePlayerTheBuildAndTheServerAndOpenTheDebugConsole()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            KeyValuePair<string, int> server = new UnityServerEndpointProvider().GetGameAddress();
+            string[] screen = game.Run("screen");
+            Assert.Contains("Boot/TestingInformation/ScreenStatistic/Text \"PlayerId = " + ModelRegistry.Get<AccountModel>().AccountVO.Id
+                + "\\nVersion = 1.0.2\\nServer Balancing Version = 19\\nClient Balancing Version = 19\\n" + server.Key + ":" + server.Value + "\"", screen);
+            Assert.Contains(screen, line => line.StartsWith("Boot/StatisticOnScreen/ScreenStatistic/Text \"FPS (Average)= "));
+            Assert.Contains(screen, line => line.StartsWith("Boot/FpsDebug/Text \"FPS = "));
+            Assert.Contains(game.Log, line => line.Contains("LoginSuccessfulSignal -> ") && line.Contains("TestingInformation.UpdateInformation"));
+
+            DebugConsole.IsVisible = false;
+            game.Run("click Boot/TestingInformation/ConsoleButton");
+            Assert.True(DebugConsole.IsVisible);
+        }
+    }
+}
