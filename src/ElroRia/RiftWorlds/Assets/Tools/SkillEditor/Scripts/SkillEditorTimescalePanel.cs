@@ -1,7 +1,6 @@
 using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts.ExternalServices;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Services;
-using ElroRia.RiftWorlds.Communication.Utilities;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using UnityEngine;
