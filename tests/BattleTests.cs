@@ -84,6 +84,14 @@ internal sealed class PvEBattle
             PlayerLoop.RunFrame();
         }
 
+        ShowPlacedHeroes();
+    }
+
+    /// <summary>
+    /// From now on the heroes placed on the grid get their objects, and lose them when they are taken off.
+    /// </summary>
+    internal static void ShowPlacedHeroes()
+    {
         BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
         SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().AddListener(zones =>
             HeroGameObjectManager.Instance.SpawnHero(zones[0].InGameId, grid.GetSpawnLocation(zones[0]).ToVector3(), Quaternion.identity));

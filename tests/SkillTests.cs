@@ -66,8 +66,9 @@ internal sealed class SkillArena : IDisposable
     /// <summary>
     /// Places a hero of the configuration for the team, beside the team's heroes placed before.
     /// </summary>
-    public HeroAdapter Place(int configId, Teams team, int starLevel = 1, int level = 1)
+    public static HeroAdapter Place(int configId, Teams team, int starLevel = 1, int level = 1)
     {
+        HeroSpawnService heroes = ServiceRegistry.Get<HeroSpawnService>();
         BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
         int id = heroes.AddWithBalancingId(configId, starLevel, level, team);
         SpawnZoneVO zone = team == Teams.Player
@@ -143,10 +144,10 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter eira = arena.Place(5, Teams.Player);
-            HeroAdapter aldric = arena.Place(1, Teams.Player);
-            HeroAdapter enemy1 = arena.Place(4, Teams.Enemy);
-            HeroAdapter enemy2 = arena.Place(5, Teams.Enemy);
+            HeroAdapter eira = SkillArena.Place(5, Teams.Player);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Player);
+            HeroAdapter enemy1 = SkillArena.Place(4, Teams.Enemy);
+            HeroAdapter enemy2 = SkillArena.Place(5, Teams.Enemy);
             IReactSkillEntity ultimate = ServiceRegistry.Get<BattleSkillService>().GetUltimateSkill(eira);
             List<float> activated = new List<float>();
             float finished = 0;
@@ -183,9 +184,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter dara = arena.Place(4, Teams.Player);
-            HeroAdapter brynn = arena.Place(2, Teams.Player);
-            HeroAdapter aldric = arena.Place(1, Teams.Enemy);
+            HeroAdapter dara = SkillArena.Place(4, Teams.Player);
+            HeroAdapter brynn = SkillArena.Place(2, Teams.Player);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Enemy);
             arena.Start();
             arena.RunUntil(() => aldric.IsStunned, 3f);
             float stunned = Time.time;
@@ -212,9 +213,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter brynn = arena.Place(2, Teams.Player, 3, 10);
-            HeroAdapter eira = arena.Place(5, Teams.Player);
-            HeroAdapter fenn = arena.Place(6, Teams.Enemy);
+            HeroAdapter brynn = SkillArena.Place(2, Teams.Player, 3, 10);
+            HeroAdapter eira = SkillArena.Place(5, Teams.Player);
+            HeroAdapter fenn = SkillArena.Place(6, Teams.Enemy);
             brynn.Health = brynn.BaseHealth / 2;
             arena.Start();
             arena.Run(3f);
@@ -247,9 +248,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter aldric = arena.Place(1, Teams.Player);
-            HeroAdapter cael = arena.Place(3, Teams.Player);
-            HeroAdapter eira = arena.Place(5, Teams.Enemy, 5, 30);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Player);
+            HeroAdapter cael = SkillArena.Place(3, Teams.Player);
+            HeroAdapter eira = SkillArena.Place(5, Teams.Enemy, 5, 30);
             float aldricDefense = aldric.Defense.GetFinalValue();
             float eiraDefense = eira.Defense.GetFinalValue();
             int shields = 0;
@@ -276,9 +277,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter cael = arena.Place(3, Teams.Player);
-            HeroAdapter fenn = arena.Place(6, Teams.Player);
-            HeroAdapter aldric = arena.Place(1, Teams.Enemy, 3, 10);
+            HeroAdapter cael = SkillArena.Place(3, Teams.Player);
+            HeroAdapter fenn = SkillArena.Place(6, Teams.Player);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Enemy, 3, 10);
             List<ProjectileHitEvent> landed = new List<ProjectileHitEvent>();
             ReactEvent.Connect<ProjectileHitEvent>(ev => landed.Add((ProjectileHitEvent)ev));
             int furies = 0;

@@ -2,6 +2,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager;
+using ElroRia.RiftWorlds.BattlePlayground.Entities;
+using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
+using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Model;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
@@ -99,6 +107,43 @@ public class ToolsTests
             game.Run("wait 1");
             Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
             Assert.Null(ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Name);
+        }
+    }
+
+    /// <summary>
+    /// J46: a playground battle at the picked location, set up as its drop screen does (heroes' stars and level,
+    /// the one wave of the chosen layout, both sides placed by hand), is fought to its end.
+    /// </summary>
+    [Fact]
+    public void APlaygroundBattleAtThePickedLocationIsFoughtToItsEndBetweenTheHeroesPlacedOnBothSides()
+    {
+        using (StartedGame game = StartWithoutSavedSetups())
+        {
+            OpenMenu(game);
+            game.Run("click " + Menu + "Levels/Content/LocationButton(Clone)");
+            game.Run("wait 1");
+            Teams? winner = null;
+            SignalRegistry<Teams>.Get<BattleEndSuccessSignal>().AddListener(team => winner = team);
+            PvEBattle.ShowPlacedHeroes();
+
+            SignalRegistry<int, int>.Get<UpdatePlaygroundLevelSettingsSignal>().Dispatch(3, 20);
+            SignalRegistry<IReadyOnlyList<IWaveEntity>>.Get<SetWavesSignal>().Dispatch(new IWaveEntity[] { new PlaygroundWaveEntity(2) }.AsReadOnly());
+            SignalRegistry.Get<PrepareForWaveSignal>().Dispatch();
+            PlaygroundModel playground = ModelRegistry.Get<PlaygroundModel>();
+            SkillArena.Place(1, Teams.Player, playground.CurrentStars, playground.CurrentLevel);
+            SkillArena.Place(2, Teams.Enemy);
+            PlayerLoop.RunFor(0.5f);
+            SignalRegistry.Get<BattleStartSuccessSignal>().Dispatch();
+            for (float seconds = 0; winner == null && seconds < 60; seconds += PlayerLoop.FrameStep)
+            {
+                PlayerLoop.RunFrame();
+            }
+            SignalRegistry.Get<StopBattleSignal>().Dispatch();
+            PvEBattle.RemoveHeroObjects();
+
+            Assert.Equal(Teams.Player, winner);
+            Assert.Equal(2, Assert.IsType<PlaygroundWaveEntity>(ModelRegistry.Get<WaveModel>().CurrentWave).LayoutId);
+            Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
     }
 

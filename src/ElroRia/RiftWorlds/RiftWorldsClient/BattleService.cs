@@ -1,6 +1,7 @@
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
@@ -27,7 +28,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
     /// begins it puts the wave's enemies on their half of the grid; when a fight starts it has the player's
     /// placement kept, and from then on it advances the battle's clock every frame. When a hero dies and one side has none left standing,
     /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
-    /// or, after the last wave, the player won.
+    /// or, after the last wave, the player won. Waves set on their own (SetWavesSignal) replace the battle's.
     /// </summary>
     public class BattleService
     {
@@ -39,6 +40,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             SignalRegistry.Get<BattleStartSuccessSignal>().AddListener(OnBattleStarted);
             SignalRegistry.Get<StartNextWaveSignal>().AddListener(OnStartNextWave);
             SignalRegistry<HeroHealthChangedVO>.Get<HeroDiedSignal>().AddListener(OnHeroDied);
+            SignalRegistry<IReadyOnlyList<IWaveEntity>>.Get<SetWavesSignal>().AddListener(OnSetWaves);
         }
 
         /// <summary>
@@ -142,6 +144,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
                     EndBattle(Teams.Player);
                 }
             }
+        }
+
+        private void OnSetWaves(IReadyOnlyList<IWaveEntity> waves)
+        {
+            WaveModel waveModel = ModelRegistry.Get<WaveModel>();
+            waveModel.Waves = waves;
+            waveModel.CurrentWaveNumber = 1;
         }
 
         private void OnStartNextWave()

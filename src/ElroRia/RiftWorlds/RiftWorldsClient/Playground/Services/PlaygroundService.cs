@@ -22,7 +22,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
     /// The battle playground's setups: the one being played, and the named ones saved on the device (a file
     /// each under Application.persistentDataPath), which are loaded back or deleted by name. The game is in the
     /// playground once its menu opens; a playground battle is set up at the setup's location and that
-    /// location's battle scene is opened.
+    /// location's battle scene is opened. It keeps the star value and level its heroes are set to.
     /// </summary>
     public class PlaygroundService
     {
@@ -35,6 +35,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
         {
             SignalRegistry.Get<EnteredPlaygroundSignal>().AddListener(OnEnteredPlayground);
             SignalRegistry.Get<StartPlaygroundBattleSignal>().AddListener(OnStartPlaygroundBattle);
+            SignalRegistry<int, int>.Get<UpdatePlaygroundLevelSettingsSignal>().AddListener(OnLevelSettingsUpdated);
         }
 
         /// <summary>
@@ -95,6 +96,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
         private static string FileOf(string name)
         {
             return Path.Combine(Folder, name + ".json");
+        }
+
+        private void OnLevelSettingsUpdated(int stars, int level)
+        {
+            PlaygroundModel model = ModelRegistry.Get<PlaygroundModel>();
+            model.CurrentStars = stars;
+            model.CurrentLevel = level;
         }
 
         private void OnEnteredPlayground()
