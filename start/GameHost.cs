@@ -28,6 +28,7 @@ public sealed class GameHost : IDisposable
     {
         SceneManager.RegisterBuilder("LoadingScene", BuildLoadingScene);
         SceneManager.RegisterBuilder("Home", BuildHome);
+        SceneManager.RegisterBuilder("Menu", BuildMenu);
         SceneManager.RegisterBuilder("DEV_battle_scene", BuildBattleScene);
         System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
         GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));
@@ -121,6 +122,13 @@ public sealed class GameHost : IDisposable
     {
         BuildSceneBasics();
         new GameObject("DragArea", typeof(DragArea));
+    }
+
+    // The battle playground's menu scene: its configuration screen, with the battle locations and the saved setups.
+    private static void BuildMenu()
+    {
+        BuildSceneBasics();
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scenes/Menu/BattlePlaygroundMenu")).name = "BattlePlaygroundMenu";
     }
 
     // The battle scene: the battlefield with its locations, the mediator that opens the battle's screens and

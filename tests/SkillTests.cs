@@ -71,8 +71,9 @@ internal sealed class SkillArena : IDisposable
     /// <summary>
     /// Places a hero of the configuration for the team, beside the team's heroes placed before.
     /// </summary>
-    public HeroAdapter Place(int configId, Teams team, int starLevel = 1, int level = 1)
+    public static HeroAdapter Place(int configId, Teams team, int starLevel = 1, int level = 1)
     {
+        HeroSpawnService heroes = ServiceRegistry.Get<HeroSpawnService>();
         BattleFieldGridService grid = ServiceRegistry.Get<BattleFieldGridService>();
         int id = heroes.AddWithBalancingId(configId, starLevel, level, team);
         SpawnZoneVO zone = team == Teams.Player
@@ -148,10 +149,10 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter eira = arena.Place(5, Teams.Player);
-            HeroAdapter aldric = arena.Place(1, Teams.Player);
-            HeroAdapter enemy1 = arena.Place(4, Teams.Enemy);
-            HeroAdapter enemy2 = arena.Place(5, Teams.Enemy);
+            HeroAdapter eira = SkillArena.Place(5, Teams.Player);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Player);
+            HeroAdapter enemy1 = SkillArena.Place(4, Teams.Enemy);
+            HeroAdapter enemy2 = SkillArena.Place(5, Teams.Enemy);
             IReactSkillEntity ultimate = ServiceRegistry.Get<BattleSkillService>().GetUltimateSkill(eira);
             List<float> activated = new List<float>();
             float finished = 0;
@@ -188,9 +189,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter dara = arena.Place(4, Teams.Player);
-            HeroAdapter brynn = arena.Place(2, Teams.Player);
-            HeroAdapter aldric = arena.Place(1, Teams.Enemy);
+            HeroAdapter dara = SkillArena.Place(4, Teams.Player);
+            HeroAdapter brynn = SkillArena.Place(2, Teams.Player);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Enemy);
             arena.Start();
             arena.RunUntil(() => aldric.IsStunned, 3f);
             float stunned = Time.time;
@@ -217,9 +218,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter brynn = arena.Place(2, Teams.Player, 3, 10);
-            HeroAdapter eira = arena.Place(5, Teams.Player);
-            HeroAdapter fenn = arena.Place(6, Teams.Enemy);
+            HeroAdapter brynn = SkillArena.Place(2, Teams.Player, 3, 10);
+            HeroAdapter eira = SkillArena.Place(5, Teams.Player);
+            HeroAdapter fenn = SkillArena.Place(6, Teams.Enemy);
             brynn.Health = brynn.BaseHealth / 2;
             arena.Start();
             arena.Run(3f);
@@ -252,9 +253,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter aldric = arena.Place(1, Teams.Player);
-            HeroAdapter cael = arena.Place(3, Teams.Player);
-            HeroAdapter eira = arena.Place(5, Teams.Enemy, 5, 30);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Player);
+            HeroAdapter cael = SkillArena.Place(3, Teams.Player);
+            HeroAdapter eira = SkillArena.Place(5, Teams.Enemy, 5, 30);
             float aldricDefense = aldric.Defense.GetFinalValue();
             float eiraDefense = eira.Defense.GetFinalValue();
             int shields = 0;
@@ -281,9 +282,9 @@ public class SkillTests
     {
         using (SkillArena arena = new SkillArena())
         {
-            HeroAdapter cael = arena.Place(3, Teams.Player);
-            HeroAdapter fenn = arena.Place(6, Teams.Player);
-            HeroAdapter aldric = arena.Place(1, Teams.Enemy, 3, 10);
+            HeroAdapter cael = SkillArena.Place(3, Teams.Player);
+            HeroAdapter fenn = SkillArena.Place(6, Teams.Player);
+            HeroAdapter aldric = SkillArena.Place(1, Teams.Enemy, 3, 10);
             List<ProjectileHitEvent> landed = new List<ProjectileHitEvent>();
             ReactEvent.Connect<ProjectileHitEvent>(ev => landed.Add((ProjectileHitEvent)ev));
             int furies = 0;

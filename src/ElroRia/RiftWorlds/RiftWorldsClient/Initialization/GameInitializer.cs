@@ -62,6 +62,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.News.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Platform.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
@@ -73,6 +74,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
+using ElroRia.RiftWorlds.Helpers.Pooling;
+using System.Linq;
 using UnityEngine;
 using GameLocalization = ElroRia.RiftWorlds.MetaLoop.Localization;
 
@@ -99,6 +102,25 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             StartTracking();
             MusicManager.Instance.Initialize();
             client = ServiceRegistry.Get<RiftWorldsClientService>();
+            SpawnDevelopmentPrefabs();
+        }
+
+        /// <summary>
+        /// In a development build, the boot object also carries its debug and QA prefabs (the overlays with
+        /// the build's and the server's facts, the frame rate and memory, the signal wiring), spawned as its
+        /// children like the persistent ones.
+        /// </summary>
+        private void SpawnDevelopmentPrefabs()
+        {
+            if (!Debug.isDebugBuild)
+            {
+                return;
+            }
+            PersistenceChecker persistence = GetComponent<PersistenceChecker>();
+            foreach (GameObject prefab in persistence.DebugPrefabs.Concat(persistence.QAPrefabs))
+            {
+                prefab.Spawn(transform).name = prefab.name;
+            }
         }
 
         private void Start()
@@ -158,6 +180,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IZoneConfigurationProvider>(new UnityZoneConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPvEWorldConfigurationProvider>(new UnityPvEWorldConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ICameraProvider>(new UnityCameraProvider());
+            ExternalDependenciesRegistry.Bind<IBattleLayoutConfigurationProvider>(new UnityBattleLayoutConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ITutorialConfigurationProvider>(new UnityTutorialConfigurationProvider());
@@ -196,6 +219,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<PvEBattleService>();
             ServiceRegistry.Get<ManaService>();
             ServiceRegistry.Get<CameraService>();
+            ServiceRegistry.Get<PlaygroundService>();
             ServiceRegistry.Get<HeroSpawnService>();
             ServiceRegistry.Get<BattleFieldGridService>();
             ServiceRegistry.Get<GridPersistenceService>();
