@@ -67,7 +67,6 @@ internal sealed class PvEBattle
             }
         }
         SignalRegistry.Get<StopBattleSignal>().Dispatch();
-        RemoveHeroObjects();
     }
 
     /// <summary>
@@ -83,18 +82,6 @@ internal sealed class PvEBattle
         while (!loaded)
         {
             PlayerLoop.RunFrame();
-        }
-    }
-
-    /// <summary>
-    /// Takes the objects of the battle's heroes away. The hero objects' manager lives for the whole test run, and
-    /// hears only the signals of the game it was made in, so the next game's battle would find them.
-    /// </summary>
-    internal static void RemoveHeroObjects()
-    {
-        foreach (IBattleHeroEntity hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>())
-        {
-            HeroGameObjectManager.Instance.Remove(hero.InGameId);
         }
     }
 

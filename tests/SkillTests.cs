@@ -119,7 +119,6 @@ internal sealed class SkillArena : IDisposable
     public void Dispose()
     {
         SignalRegistry.Get<StopBattleSignal>().Dispatch();
-        PvEBattle.RemoveHeroObjects();
         Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         game.Dispose();
     }

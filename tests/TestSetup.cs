@@ -1,4 +1,6 @@
+using System.Reflection;
 using Core;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using UnityEngine;
@@ -8,7 +10,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// A fresh engine, empty registries and the first language, as a new run of the program has them.
+/// A fresh engine, empty registries, no hero objects' manager and the first language, as a new run of the program has them.
 /// </summary>
 internal static class FreshGame
 {
@@ -20,6 +22,8 @@ internal static class FreshGame
         SignalRegistry.Reset();
         ExternalDependenciesRegistry.Reset();
         Modularity.Reset();
+        // The hero objects' manager is made once and hears the signals of the game it was made in; a new run has none.
+        typeof(HeroGameObjectManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         ElroRia.RiftWorlds.MetaLoop.Localization.Instance.SetLanguage(ElroRia.RiftWorlds.MetaLoop.Localization.Instance.GetLanguageCodeForIndex(0));
     }
 }
