@@ -9,7 +9,7 @@ namespace RiftWorldsServer
     /// Summons a hero with one of the player's tickets, for the ticket's soft currency price: a rarity is
     /// rolled by the ticket's weights (among the rarities that have heroes), then one of the hero
     /// configurations of that rarity and a star value within the ticket's range, and the new hero joins
-    /// the player's heroes at level 1. The caller holds the store's SyncRoot.
+    /// the player's heroes at level 1, which the quests count. The caller holds the store's SyncRoot.
     /// </summary>
     public class GachaRequests
     {
@@ -48,6 +48,8 @@ namespace RiftWorldsServer
                 StarValue = random.Next(ticket.MinStars, Math.Min(ticket.MaxStars, balancing.MaxStarLevel) + 1)
             };
             player.Heroes.Add(hero);
+            QuestRequests.Count(player, balancing, "BUY_HEROES_X", 1);
+            QuestRequests.Count(player, balancing, "HEROES_COUNT", player.Heroes.Count);
             return new Dictionary<string, object>
             {
                 { "hero", hero },

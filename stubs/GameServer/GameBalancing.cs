@@ -11,8 +11,8 @@ namespace RiftWorldsServer
     /// Hero progression (maximum levels by star value, the XP a level needs, the XP a food hero gives, the
     /// soft currency each food hero costs and the evolution costs), each hero configuration's world and
     /// rarity, the shop's balancing (ShopBalancing.cs), the configured rewards, the chests and rune drops
-    /// (RewardBalancing.cs), the point events' conditions and tiers, and the runes' prices: what
-    /// unequipping costs, what selling gives and the power-up table.
+    /// (RewardBalancing.cs), the quests (QuestBalancing.cs), the point events' conditions and tiers, and the
+    /// runes' prices: what unequipping costs, what selling gives and the power-up table.
     /// </summary>
     public partial class GameBalancing
     {
@@ -75,6 +75,7 @@ namespace RiftWorldsServer
             }
             balancing.LoadRunes(resourcesDirectory);
             balancing.LoadRewards(resourcesDirectory);
+            balancing.LoadQuests(resourcesDirectory);
             return balancing;
         }
 

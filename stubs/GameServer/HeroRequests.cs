@@ -1,5 +1,6 @@
 // Stand-in for the game server: the requests of the team setup, hero details and hero upgrade screens.
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 
 namespace RiftWorldsServer
@@ -24,7 +25,8 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// Replaces the heroes and leader of each team sent: every hero must be the player's, and a battle
-        /// team keeps at least one hero. Answers with all the player's teams.
+        /// team keeps at least one hero; the quests count the heroes of the fullest battle team. Answers with
+        /// all the player's teams.
         /// </summary>
         public object CommitTeams(PlayerRecord player, JsonElement data)
         {
@@ -51,6 +53,7 @@ namespace RiftWorldsServer
                 team.HeroIds = change.HeroIds;
                 team.LeaderId = change.HeroIds.Contains(change.LeaderId) ? change.LeaderId : -1;
             }
+            QuestRequests.Count(player, balancing, "EQUIP_HEROES_COUNT", player.Teams.Where(t => t.TeamType == "Battle").Select(t => t.HeroIds.Count).DefaultIfEmpty(0).Max());
             return new Dictionary<string, object> { { "teams", player.Teams } };
         }
 
@@ -66,7 +69,7 @@ namespace RiftWorldsServer
         /// each food hero's power-up cost; at that level it evolves to the next star value at level 1,
         /// with as many food heroes as it has stars, each of at least its star value, for the evolution
         /// cost. Food heroes are not the hero, favourites or in a team, and are removed; the runes they wore go
-        /// back to the player's runes.
+        /// back to the player's runes. The quests count a power-up.
         /// </summary>
         public object Upgrade(PlayerRecord player, JsonElement data)
         {
@@ -104,6 +107,8 @@ namespace RiftWorldsServer
                 {
                     hero.Xp = 0;
                 }
+                QuestRequests.Count(player, balancing, "POWERUP_1", 1);
+                QuestRequests.Count(player, balancing, "POWERUP_X", 1);
             }
             else if (hero.StarValue < balancing.MaxStarLevel)
             {

@@ -8,8 +8,8 @@ namespace RiftWorldsServer
     /// <summary>
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
     /// the client's ResourceTypes), heroes, teams, runes, gacha tickets, the in-game store, the receipts of
-    /// the real-money purchases granted, the reward inbox, the chests, the points gathered in each event, the
-    /// running prime offers and the rating. Sections the server does not change yet (quests, PvP record)
+    /// the real-money purchases granted, the reward inbox, the chests, the quests, the points gathered in each
+    /// event, the running prime offers and the rating. Sections the server does not change yet (PvP record)
     /// are kept as they stand in Sections until a request needs them.
     /// </summary>
     public class PlayerRecord
@@ -62,6 +62,8 @@ namespace RiftWorldsServer
         }
 
         public List<InboxEntryRecord> Inbox { get; set; }
+
+        public List<QuestRecord> Quests { get; set; }
 
         /// <summary>
         /// The chests; null until the player's chests are first read.

@@ -56,7 +56,8 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// Gives the parts as they are (a rune part without its rune gets one rolled from its rune drop);
-        /// answers what was given, heroes with their stars and runes with their ids.
+        /// answers what was given, heroes with their stars and runes with their ids. The quests count the
+        /// player's heroes after it.
         /// </summary>
         public static List<RewardPartRecord> Give(PlayerRecord player, List<RewardPartRecord> parts, GameBalancing balancing, Random random)
         {
@@ -120,6 +121,7 @@ namespace RiftWorldsServer
                 }
                 given.Add(part);
             }
+            QuestRequests.Count(player, balancing, "HEROES_COUNT", player.Heroes.Count);
             return given;
         }
 

@@ -9,7 +9,8 @@ namespace RiftWorldsServer
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
-    /// module's, "redeemHeroTicket", the inbox's and the chests', "primePopupDisplayed", "gameRated",
+    /// module's, "redeemHeroTicket", the inbox's and the chests', "questLog", "collectQuestReward",
+    /// "primePopupDisplayed", "gameRated",
     /// "ratingPostponed"). A request that changes the player's state saves it. Each returns the answer's
     /// data, or throws RequestRefusedException with the error to send back.
     /// </summary>
@@ -22,6 +23,7 @@ namespace RiftWorldsServer
         private readonly PaymentRequests paymentRequests;
         private readonly GachaRequests gachaRequests;
         private readonly InboxRequests inboxRequests;
+        private readonly QuestRequests questRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
@@ -33,6 +35,7 @@ namespace RiftWorldsServer
             paymentRequests = new PaymentRequests(balancing);
             gachaRequests = new GachaRequests(balancing, random);
             inboxRequests = new InboxRequests(balancing, random);
+            questRequests = new QuestRequests(balancing, random);
             ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
         }
@@ -107,6 +110,10 @@ namespace RiftWorldsServer
                     return Change(session, type, player => ChestRequests.CollectFree(player, Now()));
                 case "collectCrownChest":
                     return Change(session, type, player => ChestRequests.CollectCrown(player, Now()));
+                case "questLog":
+                    return Read(session, type, player => questRequests.GetLog(player, data));
+                case "collectQuestReward":
+                    return Change(session, type, player => questRequests.Collect(player, data));
                 case "primePopupDisplayed":
                     return Change(session, type, player => EventRequests.SetPrimePopupDisplayed(player, data));
                 case "gameRated":
@@ -187,8 +194,8 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, inbox,
-        /// chests and the sections kept as they stand.
+        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, quests,
+        /// inbox, chests, in-game store news, prime offers and rating.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -223,12 +230,13 @@ namespace RiftWorldsServer
                 answer["teams"] = player.Teams ?? new List<TeamRecord>();
                 answer["runes"] = player.Runes ?? new List<RuneRecord>();
                 answer["tickets"] = ShopRequests.Tickets(player);
-                answer["quests"] = Section(player, "quests", "[]");
+                answer["quests"] = QuestRequests.Quests(player);
                 answer["inbox"] = InboxRequests.Inbox(player, Now());
                 answer["chests"] = ChestRequests.Chests(player, Now());
                 answer["inGameStore"] = new Dictionary<string, object> { { "newItemsAvailable", ShopRequests.HasNewItems(player) } };
                 answer["primeDay"] = player.PrimeDay;
                 answer["primeTime"] = player.PrimeTime;
+                answer["rating"] = player.Rating ?? new RatingRecord();
                 return answer;
             }
         }

@@ -1,17 +1,23 @@
 // Stand-in for the game server: the requests of the rune screens.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 
 namespace RiftWorldsServer
 {
     /// <summary>
-    /// Equips, unequips, sells and powers up the signed-in player's runes by the game's rune balancing.
-    /// Each answers with the player's runes and currencies after the change. The caller holds the store's
-    /// SyncRoot.
+    /// Equips, unequips, sells and powers up the signed-in player's runes by the game's rune balancing;
+    /// the quests count each. Each answers with the player's runes and currencies after the change. The
+    /// caller holds the store's SyncRoot.
     /// </summary>
     public class RuneRequests
     {
+        /// <summary>
+        /// A hero's rune slots, one for each rune shape.
+        /// </summary>
+        private const int RuneShapes = 6;
+
         private readonly GameBalancing balancing;
         private readonly Random random = new Random();
 
@@ -21,7 +27,8 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// Puts a rune no hero wears into the hero's slot of its shape, which must be empty.
+        /// Puts a rune no hero wears into the hero's slot of its shape, which must be empty; the quests count
+        /// the heroes that wear a rune of every shape.
         /// </summary>
         public object Equip(PlayerRecord player, JsonElement data)
         {
@@ -36,6 +43,7 @@ namespace RiftWorldsServer
                 throw new RequestRefusedException("hero " + hero.Id + " wears a rune of shape " + rune.Type + " already");
             }
             rune.HeroId = hero.Id;
+            QuestRequests.Count(player, balancing, "EQUIP_HEROES_2_FULL_RUNES", player.Heroes.Count(h => player.Runes.Count(r => r.HeroId == h.Id) == RuneShapes));
             return Answer(player);
         }
 
@@ -53,6 +61,7 @@ namespace RiftWorldsServer
             }
             player.Charge(balancing.GetRuneUnequipCost(rune.Stars), 0);
             rune.HeroId = -1;
+            QuestRequests.Count(player, balancing, "UNEQUIP_RUNE", 1);
             return Answer(player);
         }
 
@@ -70,6 +79,7 @@ namespace RiftWorldsServer
             player.Currencies.TryGetValue("SoftCurrency", out owned);
             player.Currencies["SoftCurrency"] = owned + balancing.GetRuneSellPrice(rune);
             player.Runes.Remove(rune);
+            QuestRequests.Count(player, balancing, "SELL_RUNES_01_BLESSED", 1);
             return Answer(player);
         }
 
@@ -101,6 +111,8 @@ namespace RiftWorldsServer
             if (succeeded)
             {
                 RaiseLevel(rune);
+                QuestRequests.Count(player, balancing, "UPGRADE_RUNE_1", 1);
+                QuestRequests.Count(player, balancing, "UPGRADE_RUNE_X", 1);
             }
             Dictionary<string, object> answer = Answer(player);
             answer["succeeded"] = succeeded;

@@ -23,7 +23,7 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// Charges a package's price and grants its reward.
+        /// Charges a package's price and grants its reward; the quests count the purchase.
         /// </summary>
         public object BuyPackage(PlayerRecord player, JsonElement data)
         {
@@ -31,6 +31,7 @@ namespace RiftWorldsServer
             List<GameBalancing.RewardPart> reward = balancing.GetReward(package.RewardId);
             player.Charge(package.HardCurrencyCost, package.SoftCurrencyCost);
             List<RewardPartRecord> granted = PlayerRewards.Grant(player, reward, balancing, random);
+            QuestRequests.Count(player, balancing, "BUY_X_PACK_MAX", 1);
             return new Dictionary<string, object>
             {
                 { "reward", granted },

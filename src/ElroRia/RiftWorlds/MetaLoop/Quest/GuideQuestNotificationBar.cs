@@ -1,4 +1,3 @@
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Localization;
 using ElroRia.RiftWorlds.MetaLoop.Quest.ListController;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals;

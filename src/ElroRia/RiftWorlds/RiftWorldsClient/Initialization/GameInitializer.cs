@@ -41,6 +41,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Balancing.Services.External
 using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
@@ -182,6 +183,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<GachaService>();
             ServiceRegistry.Get<RewardInboxService>();
             ServiceRegistry.Get<ChestService>();
+            ServiceRegistry.Get<QuestService>();
             ServiceRegistry.Get<BattleService>();
             ServiceRegistry.Get<HeroSpawnService>();
             ServiceRegistry.Get<BattleFieldGridService>();

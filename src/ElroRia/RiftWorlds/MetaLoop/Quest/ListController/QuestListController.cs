@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
-using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals.Client;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Helpers.Context;

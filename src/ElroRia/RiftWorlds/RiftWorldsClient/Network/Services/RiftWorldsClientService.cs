@@ -29,6 +29,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.impl;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
@@ -208,7 +209,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
-        /// tickets, quests, the inbox, the chests, the in-game store's news and the running prime offers.
+        /// tickets, quests, the inbox, the chests, the in-game store's news, the running prime offers and the
+        /// rating's state.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -224,6 +226,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<InGameStoreService>().SetNewItemsAvailable(answer.GetProperty("inGameStore").GetProperty("newItemsAvailable").GetBoolean());
             ServiceRegistry.Get<PrimeDayService>().SetPrimeDayInfo(Read<PrimeDayInfoVO>(answer.GetProperty("primeDay")));
             ServiceRegistry.Get<PrimeTimeService>().SetPrimeTimeInfo(Read<PrimeTimeInfoVO>(answer.GetProperty("primeTime")));
+            JsonElement rating = answer.GetProperty("rating");
+            ServiceRegistry.Get<RatingConditionsService>().SetRating(rating.GetProperty("rated").GetBoolean(), rating.GetProperty("lastPostponeTime").GetInt64());
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.Communication.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
@@ -35,9 +36,32 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model
             }
         }
 
+        public int NumberOfCompletedDailyQuests
+        {
+            get { return GetQuestsOfTypeWithStates(QuestTypes.QUEST_TYPE_DAILY, QuestStates.Completed).Count; }
+        }
+
+        public int NumberOfCompletedWeeklyQuests
+        {
+            get { return GetQuestsOfTypeWithStates(QuestTypes.QUEST_TYPE_WEEKLY, QuestStates.Completed).Count; }
+        }
+
+        public int NumberOfCompletedMonthlyQuests
+        {
+            get { return GetQuestsOfTypeWithStates(QuestTypes.QUEST_TYPE_MONTHLY, QuestStates.Completed).Count; }
+        }
+
+        public int NumberOfCompletedEpicQuests
+        {
+            get { return GetQuestsOfTypeWithStates(QuestTypes.QUEST_TYPE_EPIC, QuestStates.Completed).Count; }
+        }
+
+        /// <summary>
+        /// The quests of a list, by quest id.
+        /// </summary>
         public IEnumerable<KeyValuePair<int, QuestVO>> GetQuestsOfType(QuestTypes type)
         {
-            foreach (KeyValuePair<int, QuestVO> quest in quests)
+            foreach (KeyValuePair<int, QuestVO> quest in quests.OrderBy(quest => quest.Key))
             {
                 if (quest.Value.Type == type)
                 {
