@@ -90,6 +90,11 @@ namespace RiftWorldsServer
         /// </summary>
         public RatingRecord Rating { get; set; }
 
+        /// <summary>
+        /// The progress through the tutorials; null before the player's first.
+        /// </summary>
+        public TutorialRecord Tutorial { get; set; }
+
         [JsonExtensionData]
         public Dictionary<string, JsonElement> Sections { get; set; }
     }

@@ -118,6 +118,10 @@ namespace RiftWorldsServer
                     return Change(session, type, player => EventRequests.SetPrimePopupDisplayed(player, data));
                 case "gameRated":
                     return Change(session, type, player => EventRequests.SetGameRated(player));
+                case "tutorialStep":
+                    return Change(session, type, player => TutorialRequests.SetStep(player, data));
+                case "tutorialFinished":
+                    return Change(session, type, player => TutorialRequests.SetFinished(player));
                 case "ratingPostponed":
                     return Change(session, type, player => EventRequests.PostponeRating(player, Now()));
                 default:
@@ -195,7 +199,7 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, quests,
-        /// inbox, chests, in-game store news, prime offers and rating.
+        /// inbox, chests, in-game store news, prime offers, rating and tutorial progress.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -237,6 +241,7 @@ namespace RiftWorldsServer
                 answer["primeDay"] = player.PrimeDay;
                 answer["primeTime"] = player.PrimeTime;
                 answer["rating"] = player.Rating ?? new RatingRecord();
+                answer["tutorial"] = player.Tutorial ?? new TutorialRecord();
                 return answer;
             }
         }

@@ -1,10 +1,8 @@
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.Communication.ServerConnection.Services;
 using ElroRia.RiftWorlds.Helpers.Resources.Provider;
 using ElroRia.RiftWorlds.MetaLoop.WM;
-using ElroRia.RiftWorlds.RiftWorldsClient.Assets.Prefabs.Views;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;

@@ -9,7 +9,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Application
 {
     /// <summary>
     /// The client's persistent object that passes the engine's frame and pause messages on as
-    /// signals: every frame GameDeltaUpdateSignal with the scaled and the unscaled frame time, and on
+    /// signals: every frame GameDeltaUpdateSignal with the scaled and the unscaled frame time and, after the
+    /// frame's updates, LateUpdateSignal, and on
     /// a system pause ApplicationPauseStateSignal, with the application state set to Pause until the
     /// resume gives back the state it had.
     /// </summary>
@@ -32,6 +33,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Application
         {
             SignalRegistry<float, float>.Get<GameDeltaUpdateSignal>()
                 .Dispatch(UnityEngine.Time.deltaTime, UnityEngine.Time.unscaledDeltaTime);
+        }
+
+        private void LateUpdate()
+        {
+            SignalRegistry.Get<LateUpdateSignal>().Dispatch();
         }
 
         private void OnApplicationPause(bool paused)

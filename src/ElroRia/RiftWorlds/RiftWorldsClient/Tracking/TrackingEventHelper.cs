@@ -1,6 +1,7 @@
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
 using Elroria.Core.Tracking;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Tracking
@@ -39,6 +40,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tracking
         public static void TrackFeedBackEvent(string feedback)
         {
             Track("feedback", feedback);
+        }
+
+        public static void TrackTutorialStart(TutorialGroups group)
+        {
+            Track("tutorial_start", group.ToString());
         }
 
         public static void TrackShopClick(string tab)

@@ -33,6 +33,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
@@ -209,8 +210,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
-        /// tickets, quests, the inbox, the chests, the in-game store's news, the running prime offers and the
-        /// rating's state.
+        /// tickets, quests, the inbox, the chests, the in-game store's news, the running prime offers, the
+        /// rating's state and the tutorial progress.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -228,6 +229,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<PrimeTimeService>().SetPrimeTimeInfo(Read<PrimeTimeInfoVO>(answer.GetProperty("primeTime")));
             JsonElement rating = answer.GetProperty("rating");
             ServiceRegistry.Get<RatingConditionsService>().SetRating(rating.GetProperty("rated").GetBoolean(), rating.GetProperty("lastPostponeTime").GetInt64());
+            ServiceRegistry.Get<TutorialService>().SetProgress(answer.GetProperty("tutorial"));
         }
 
         /// <summary>

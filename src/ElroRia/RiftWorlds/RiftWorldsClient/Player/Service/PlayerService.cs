@@ -1,3 +1,6 @@
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Service
@@ -22,6 +25,19 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Service
         public void SetCurrentPlayer(PlayerVO player)
         {
             currentPlayer = player;
+        }
+
+        /// <summary>
+        /// The summoning tickets the player has, of all kinds together.
+        /// </summary>
+        public int TotalAmountOfTicketsAvailableForCurrentPlayer()
+        {
+            int total = 0;
+            foreach (TicketVO ticket in ServiceRegistry.Get<GachaService>().GetSortedListOfAvailablePlayerTickets())
+            {
+                total += ticket.Amount;
+            }
+            return total;
         }
     }
 }

@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Flow
+{
+    public class QuitBattleSignal : Signal
+    {
+    }
+}
