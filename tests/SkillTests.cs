@@ -29,9 +29,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A fight of chosen heroes (by configuration id, star value and level) on the battle scene of the started game: the
-/// heroes are placed on the grid as a wave's are, built with their AI and skills, and fight from Start on. It
-/// keeps every change of health with its time and the defense and resistance its target had then.
+/// A fight of chosen heroes (by configuration id, star value and level) on the battle scene of the started game,
+/// cleared of the level's wave its drop screen brings: the heroes are placed on the grid as a wave's are, built with
+/// their AI and skills, and fight from Start on. It keeps every change of health with its time and the defense and
+/// resistance its target had then.
 /// </summary>
 internal sealed class SkillArena : IDisposable
 {
@@ -51,6 +52,10 @@ internal sealed class SkillArena : IDisposable
     public SkillArena()
     {
         PvEBattle.Load(ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[0], 1);
+        foreach (HeroAdapter wave in new List<HeroAdapter>(heroes.GetSpawnedHeroes<HeroAdapter>()))
+        {
+            heroes.RemoveHero(wave.InGameId);
+        }
         SignalRegistry<HeroHealthChangedVO>.Get<HeroHealthChangedSignal>().AddListener(vo =>
         {
             HeroAdapter target = heroes.GetHero<HeroAdapter>(vo.TargetIngameId);

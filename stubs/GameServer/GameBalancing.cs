@@ -76,6 +76,7 @@ namespace RiftWorldsServer
             balancing.LoadRunes(resourcesDirectory);
             balancing.LoadRewards(resourcesDirectory);
             balancing.LoadQuests(resourcesDirectory);
+            balancing.LoadPvE(resourcesDirectory);
             return balancing;
         }
 

@@ -10,9 +10,9 @@ namespace RiftWorldsServer
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
     /// module's, "redeemHeroTicket", the inbox's and the chests', "questLog", "collectQuestReward",
-    /// "primePopupDisplayed", "gameRated",
-    /// "ratingPostponed"). A request that changes the player's state saves it. Each returns the answer's
-    /// data, or throws RequestRefusedException with the error to send back.
+    /// "primePopupDisplayed", "gameRated", "ratingPostponed", "tutorialStep", "tutorialFinished",
+    /// "startPvEBattle", "endPvEBattle"). A request that changes the player's state saves it. Each returns
+    /// the answer's data, or throws RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
     {
@@ -24,6 +24,7 @@ namespace RiftWorldsServer
         private readonly GachaRequests gachaRequests;
         private readonly InboxRequests inboxRequests;
         private readonly QuestRequests questRequests;
+        private readonly PvERequests pveRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
@@ -38,6 +39,7 @@ namespace RiftWorldsServer
             questRequests = new QuestRequests(balancing, random);
             ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
+            pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
         }
 
         /// <summary>
@@ -124,6 +126,10 @@ namespace RiftWorldsServer
                     return Change(session, type, player => TutorialRequests.SetFinished(player));
                 case "ratingPostponed":
                     return Change(session, type, player => EventRequests.PostponeRating(player, Now()));
+                case "startPvEBattle":
+                    return Change(session, type, player => pveRequests.StartBattle(player, data, Now()));
+                case "endPvEBattle":
+                    return Change(session, type, player => pveRequests.EndBattle(player, data, Now()));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -199,7 +205,8 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, quests,
-        /// inbox, chests, in-game store news, prime offers, rating and tutorial progress.
+        /// inbox, chests, in-game store news, prime offers, rating, tutorial progress, PvE progress and today's
+        /// dungeon.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -242,6 +249,8 @@ namespace RiftWorldsServer
                 answer["primeTime"] = player.PrimeTime;
                 answer["rating"] = player.Rating ?? new RatingRecord();
                 answer["tutorial"] = player.Tutorial ?? new TutorialRecord();
+                answer["pveProgress"] = pveRequests.GetProgress(player);
+                answer["dungeon"] = pveRequests.GetDungeon(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 return answer;
             }
         }

@@ -1,7 +1,8 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient
 {
     /// <summary>
-    /// Where a shortage of currency was met, for the not-enough-currency prompt.
+    /// Where a shortage of currency was met, for the not-enough-currency prompt (BattleSetup: the energy a
+    /// battle costs).
     /// </summary>
     public enum ShopSources
     {
@@ -10,6 +11,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         PRIME_DAY,
         PRIME_TIME,
         PaySpin42,
-        Chests
+        Chests,
+        BattleSetup
     }
 }

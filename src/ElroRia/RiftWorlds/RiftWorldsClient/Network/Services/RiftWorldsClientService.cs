@@ -11,9 +11,11 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.VOs;
+using Com.Elroria.Riftworlds.Protobuf.Data.Pve;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Dungeon.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
@@ -21,6 +23,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
@@ -190,7 +194,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
                     NotificationTagService tagService = ServiceRegistry.Get<NotificationTagService>();
                     foreach (JsonProperty tagValue in tags.EnumerateObject())
                     {
-                        Tags tag;
+                        NotificationTags.Enums.Tags tag;
                         if (Enum.TryParse(tagValue.Name, out tag))
                         {
                             tagService.SetValueForTag(tag, tagValue.Value.GetInt32());
@@ -211,7 +215,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
         /// tickets, quests, the inbox, the chests, the in-game store's news, the running prime offers, the
-        /// rating's state and the tutorial progress.
+        /// rating's state, the tutorial progress, the PvE progress and today's dungeon.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -230,6 +234,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             JsonElement rating = answer.GetProperty("rating");
             ServiceRegistry.Get<RatingConditionsService>().SetRating(rating.GetProperty("rated").GetBoolean(), rating.GetProperty("lastPostponeTime").GetInt64());
             ServiceRegistry.Get<TutorialService>().SetProgress(answer.GetProperty("tutorial"));
+            ServiceRegistry.Get<PvEProgressService>().SetProgress(Read<Dictionary<int, PvEBattleProgress>>(answer.GetProperty("pveProgress")));
+
+            JsonElement dungeon = answer.GetProperty("dungeon");
+            DungeonProgressModel dungeonModel = ModelRegistry.Get<DungeonProgressModel>();
+            dungeonModel.CurrentZone = ServiceRegistry.Get<PvEWorldsService>().GetDungeonZone(dungeon.GetProperty("zoneId").GetInt32());
+            dungeonModel.ExpirationTimestamp = dungeon.GetProperty("expirationTimestamp").GetInt64();
         }
 
         /// <summary>
