@@ -136,7 +136,7 @@ public class BattleTests
 
             Assert.Equal(Teams.Enemy, battle.Winner);
             Assert.True(ServiceRegistry.Get<BattleService>().AreAllHeroesDead(Teams.Player));
-            Assert.False(ServiceRegistry.Get<BattleService>().WonLastBattle);
+            Assert.Equal(Teams.Enemy, ServiceRegistry.Get<BattleService>().WonLastBattle);
         }
     }
 

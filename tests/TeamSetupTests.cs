@@ -35,7 +35,7 @@ public class TeamSetupTests
             Assert.Equal(3, details.HeroId);
             Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, details.HeroCollection);
 
-            game.Run("click " + Dialog + "CloseButton(Clone)");
+            game.Run("click " + Dialog + "HomeButton(Clone)");
             game.Run("wait 1");
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
@@ -62,7 +62,7 @@ public class TeamSetupTests
             {
                 game.Run("drag " + Team + "/Content/HeroGridRow(Clone)/HeroCell(Clone) " + Collection);
             }
-            game.Run("click " + Dialog + "CloseButton(Clone)");
+            game.Run("click " + Dialog + "HomeButton(Clone)");
             game.Run("wait 1");
 
             Assert.Contains(game.Log, line => line.Contains("The game server refused commitTeams: team 1 needs at least one hero"));

@@ -1,6 +1,7 @@
 using Core;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.MetaLoop.Tutorial;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +21,8 @@ internal static class FreshGame
         SignalRegistry.Reset();
         ExternalDependenciesRegistry.Reset();
         Modularity.Reset();
+        // The tutorial's view outlives its objects in a static, as a new run of the program would not.
+        typeof(TutorialManager).GetProperty("View").SetValue(null, null);
         ElroRia.RiftWorlds.MetaLoop.Localization.Instance.SetLanguage(ElroRia.RiftWorlds.MetaLoop.Localization.Instance.GetLanguageCodeForIndex(0));
     }
 }

@@ -123,7 +123,8 @@ namespace RiftWorldsServer
         /// <summary>
         /// Ends the battle started with its result: won with one to three stars, or lost with none. A win
         /// keeps the most stars won, grants the battle's reward, gives the player and each hero of the team
-        /// the battle's XP (a player level reached grants its reward) and the point events' points.
+        /// the battle's XP (a player level reached grants its reward), the point events' points and counts for
+        /// the quests that count won battles (WIN_BATTLES_X).
         /// Answers with the result, what was granted, the player's profile, heroes of the team,
         /// currencies, tickets and progress.
         /// </summary>
@@ -173,6 +174,7 @@ namespace RiftWorldsServer
                 }
                 answer["heroXp"] = battle.HeroXp;
                 eventRequests.AddPoints(player, BattleWonCondition, now);
+                QuestRequests.Count(player, balancing, "WIN_BATTLES_X", 1);
             }
             answer["heroes"] = heroes;
             answer["profile"] = new Dictionary<string, object> { { "level", player.Profile.Level }, { "xp", player.Profile.Xp } };

@@ -52,7 +52,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             get { return ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroesCount(Teams.Player) > 0; }
         }
 
-        public bool WonLastBattle { get; private set; }
+        /// <summary>
+        /// The team that won the last battle.
+        /// </summary>
+        public Teams WonLastBattle { get; private set; }
 
         /// <summary>
         /// Sets up a battle against the game's waves, fought with the player's team of the id, at the
@@ -198,7 +201,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             ModelRegistry.Get<BattleModel>().Phase = BattlePhases.NON_BATTLE;
             ServiceRegistry.Get<TimedActionService>().Remove(battleClock);
             battleClock = null;
-            WonLastBattle = winningTeam == Teams.Player;
+            WonLastBattle = winningTeam;
             SignalRegistry<Teams>.Get<BattleEndSignal>().Dispatch(winningTeam);
         }
     }

@@ -67,6 +67,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services.Externals.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tracking.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.ToastPopup;
@@ -74,6 +75,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.Version.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
+using ElroRia.RiftWorlds.MetaLoop.Tutorial;
 using UnityEngine;
 using GameLocalization = ElroRia.RiftWorlds.MetaLoop.Localization;
 
@@ -82,8 +84,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
     /// <summary>
     /// The game's start, on the first scene's boot object beside its PersistenceChecker. It routes the log
     /// to the engine, binds the external providers, then connects, checks the version, logs in and loads
-    /// the player's data, each step on the signal of the one before, and finally opens the Home scene with
-    /// the home screen.
+    /// the player's data, each step on the signal of the one before, and finally takes the tutorials to
+    /// where the player left off and opens the Home scene with the home screen, unless a tutorial opens its
+    /// own first screen.
     /// </summary>
     public class GameInitializer : MonoBehaviour
     {
@@ -162,6 +165,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ITutorialConfigurationProvider>(new UnityTutorialConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ITutorialStepsProvider>(new TutorialStepsBeforePvPProvider());
             ExternalDependenciesRegistry.Bind<IPointEventConfigurationProvider>(new UnityPointEventConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPrimeDayConfigurationProvider>(new UnityPrimeDayConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ITrackingProvider>(new UnityTrackingProvider());
@@ -256,9 +260,27 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
         {
             SignalRegistry.Get<OnInitializationSequenceCompleteSignal>().RemoveListener(OnInitializationSequenceComplete);
             PlayerVO player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
+            if (ResumeTutorial())
+            {
+                Log.Info(LogCategory.CORE, "Initialization sequence complete for " + player.Name + "; the tutorial opens the first screen.");
+                return;
+            }
             Log.Info(LogCategory.CORE, "Initialization sequence complete for " + player.Name + ", level " + player.Level + " with " + player.Xp + " XP; opening the Home scene.");
             SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(OnHomeSceneLoaded);
             SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(SceneNames.Home, new TransitionContext(true));
+        }
+
+        /// <summary>
+        /// Takes each tutorial to the step it goes on from; true when one of them opens the first screen
+        /// itself.
+        /// </summary>
+        private static bool ResumeTutorial()
+        {
+            TutorialManager tutorial = TutorialManager.Instance;
+            tutorial.HandleHook(TutorialHooks.Init);
+            tutorial.HandleHook(TutorialHooks.START_POINT);
+            tutorial.HandleHook(TutorialHooks.ENTRY_POINT);
+            return tutorial.HandleHook(TutorialHooks.EXIT_POINT);
         }
 
         private void OnHomeSceneLoaded()

@@ -5,7 +5,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions
 {
     public class DelayedDialogCondition<TBaseDialog> : DelayedTutorialCondition where TBaseDialog : BaseDialog
     {
-        public DelayedDialogCondition(float delay) : base(delay)
+        public DelayedDialogCondition(float delay = 0.1f) : base(delay)
         {
         }
 

@@ -8,7 +8,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions
         private readonly bool isActive;
         private GameObject cachedGameObject;
 
-        public GameObjectActiveCondition(string requiredGameObjectScenePath, bool isActive)
+        public GameObjectActiveCondition(string requiredGameObjectScenePath, bool isActive = true)
         {
             this.requiredGameObjectScenePath = requiredGameObjectScenePath;
             this.isActive = isActive;

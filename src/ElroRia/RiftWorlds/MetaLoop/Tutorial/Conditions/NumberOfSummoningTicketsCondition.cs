@@ -7,7 +7,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions
     {
         private readonly int numberOfTickets;
 
-        public NumberOfSummoningTicketsCondition(int numberOfTickets)
+        public NumberOfSummoningTicketsCondition(int numberOfTickets = 1)
         {
             this.numberOfTickets = numberOfTickets;
         }

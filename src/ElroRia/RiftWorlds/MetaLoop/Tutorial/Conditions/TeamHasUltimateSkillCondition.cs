@@ -1,8 +1,4 @@
-using ElroRia.RiftWorlds.Assets.Scripts.Battlefield.Components.Abilities;
-using ElroRia.RiftWorlds.Assets.Scripts.Battlefield.Components.Survival;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Stats;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.FightPhase;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.VOs;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Signals;
@@ -12,13 +8,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.HeroesSystem.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.Rewards;
-using ElroRia.RiftWorlds.RiftWorldsClient.Save.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial;
-using ElroRia.RiftWorlds.UI.Signals;
 using UnityEngine;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions

@@ -1,13 +1,14 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums
 {
     /// <summary>
-    /// Whom the player fights: the game's waves of enemies or another player's team. A battle of waves
-    /// is one against the game.
+    /// Whom the player fights: the game's waves of enemies or another player's team. A battle of waves,
+    /// as a PvE battle, is one against the game.
     /// </summary>
     public enum BattleNatures
     {
         AgainstAI,
         AgainstPlayer,
-        WAVE_BATTLE = AgainstAI
+        WAVE_BATTLE = AgainstAI,
+        PvE = AgainstAI
     }
 }

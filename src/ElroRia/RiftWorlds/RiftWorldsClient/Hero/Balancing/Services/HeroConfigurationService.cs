@@ -37,5 +37,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services
         {
             return GetHeroConfiguration(ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(heroId).ConfigId);
         }
+
+        /// <summary>
+        /// The configuration of a player's hero, by player and hero id; the client has the heroes of the
+        /// signed-in player.
+        /// </summary>
+        public HeroConfigurationVO GetPlayerHeroConfiguration(long playerId, long heroId)
+        {
+            return GetCurrentPlayerHeroConfiguration(heroId);
+        }
     }
 }

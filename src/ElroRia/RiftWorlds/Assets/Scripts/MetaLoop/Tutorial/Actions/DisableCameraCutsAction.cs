@@ -1,9 +1,13 @@
+using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.MetaLoop.Tutorial.Actions;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Signals;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Tutorial.Actions
 {
     /// <summary>
-    /// Turns the battle camera's cuts to the heroes off while the tutorial leads a battle, or on again.
+    /// Turns the battle camera's cuts to the heroes off while the tutorial leads a battle (the still
+    /// overview), or on again (the cinematic camera).
     /// </summary>
     public class DisableCameraCutsAction : BaseTutorialAction
     {
@@ -16,6 +20,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Tutorial.Actions
 
         public override void PerformAction()
         {
+            SignalRegistry<CameraMode>.Get<ToggleCameraSignal>().Dispatch(disable ? CameraMode.STATIC : CameraMode.GLOBAL);
         }
     }
 }

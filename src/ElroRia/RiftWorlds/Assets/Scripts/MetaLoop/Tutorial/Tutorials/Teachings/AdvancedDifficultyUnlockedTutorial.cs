@@ -1,6 +1,6 @@
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Tutorial.Conditions;
-using ElroRia.RiftWorlds.Com.Elroria.Riftworlds.Protobuf.Data.Pve;
-using ElroRia.RiftWorlds.Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using Com.Elroria.Riftworlds.Protobuf.Data.Pve;
+using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using ElroRia.RiftWorlds.MetaLoop.Tutorial;
 using ElroRia.RiftWorlds.MetaLoop.Tutorial.Actions;
 using ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions;
