@@ -398,6 +398,22 @@ public class PvETests
         }
     }
 
+    [Fact]
+    public void AWonBattleCountsForTheWinBattlesQuestsAndALostOneDoesNot()
+    {
+        PvERequests requests = Requests();
+        PlayerRecord player = Player(energy: 50);
+        player.Quests = new List<QuestRecord> { new QuestRecord { Id = 101, Type = "QUEST_TYPE_DAILY", State = QuestRecord.InProgress } };
+
+        Start(requests, player, 1, 1);
+        End(requests, player, 1, false, 0);
+        Assert.Equal(0, player.Quests[0].Progress);
+
+        Start(requests, player, 1, 1);
+        End(requests, player, 1, true, 3);
+        Assert.Equal(1, player.Quests[0].Progress);
+    }
+
     private static PlayerStore NewServerState()
     {
         File.Delete(GameServer.DefaultStateFile);
