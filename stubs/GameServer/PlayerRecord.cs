@@ -8,9 +8,9 @@ namespace RiftWorldsServer
     /// <summary>
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
     /// the client's ResourceTypes), heroes, teams, runes, gacha tickets, the in-game store, the receipts of
-    /// the real-money purchases granted, the reward inbox, the chests, the points gathered in each event, the
-    /// running prime offers, the rating, the stars won in the PvE battles and the PvE battle started. Sections
-    /// the server does not change yet (quests, PvP record)
+    /// the real-money purchases granted, the reward inbox, the chests, the quests, the points gathered in each
+    /// event, the running prime offers, the rating, the tutorial progress, the stars won in the PvE battles and
+    /// the PvE battle started. Sections the server does not change yet (PvP record)
     /// are kept as they stand in Sections until a request needs them.
     /// </summary>
     public class PlayerRecord
@@ -64,6 +64,8 @@ namespace RiftWorldsServer
 
         public List<InboxEntryRecord> Inbox { get; set; }
 
+        public List<QuestRecord> Quests { get; set; }
+
         /// <summary>
         /// The chests; null until the player's chests are first read.
         /// </summary>
@@ -88,6 +90,11 @@ namespace RiftWorldsServer
         /// Whether the player rated the game and when they last put it off; null before either.
         /// </summary>
         public RatingRecord Rating { get; set; }
+
+        /// <summary>
+        /// The progress through the tutorials; null before the player's first.
+        /// </summary>
+        public TutorialRecord Tutorial { get; set; }
 
         /// <summary>
         /// The most stars won in each PvE battle, by battle id; absent for battles never won.

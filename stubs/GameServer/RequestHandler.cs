@@ -9,9 +9,10 @@ namespace RiftWorldsServer
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
-    /// module's, "redeemHeroTicket", the inbox's and the chests', "primePopupDisplayed", "gameRated",
-    /// "ratingPostponed", "startPvEBattle", "endPvEBattle"). A request that changes the player's state saves
-    /// it. Each returns the answer's data, or throws RequestRefusedException with the error to send back.
+    /// module's, "redeemHeroTicket", the inbox's and the chests', "questLog", "collectQuestReward",
+    /// "primePopupDisplayed", "gameRated", "ratingPostponed", "tutorialStep", "tutorialFinished",
+    /// "startPvEBattle", "endPvEBattle"). A request that changes the player's state saves it. Each returns
+    /// the answer's data, or throws RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
     {
@@ -22,6 +23,7 @@ namespace RiftWorldsServer
         private readonly PaymentRequests paymentRequests;
         private readonly GachaRequests gachaRequests;
         private readonly InboxRequests inboxRequests;
+        private readonly QuestRequests questRequests;
         private readonly PvERequests pveRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
@@ -34,6 +36,7 @@ namespace RiftWorldsServer
             paymentRequests = new PaymentRequests(balancing);
             gachaRequests = new GachaRequests(balancing, random);
             inboxRequests = new InboxRequests(balancing, random);
+            questRequests = new QuestRequests(balancing, random);
             ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
             pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
@@ -109,10 +112,18 @@ namespace RiftWorldsServer
                     return Change(session, type, player => ChestRequests.CollectFree(player, Now()));
                 case "collectCrownChest":
                     return Change(session, type, player => ChestRequests.CollectCrown(player, Now()));
+                case "questLog":
+                    return Read(session, type, player => questRequests.GetLog(player, data));
+                case "collectQuestReward":
+                    return Change(session, type, player => questRequests.Collect(player, data));
                 case "primePopupDisplayed":
                     return Change(session, type, player => EventRequests.SetPrimePopupDisplayed(player, data));
                 case "gameRated":
                     return Change(session, type, player => EventRequests.SetGameRated(player));
+                case "tutorialStep":
+                    return Change(session, type, player => TutorialRequests.SetStep(player, data));
+                case "tutorialFinished":
+                    return Change(session, type, player => TutorialRequests.SetFinished(player));
                 case "ratingPostponed":
                     return Change(session, type, player => EventRequests.PostponeRating(player, Now()));
                 case "startPvEBattle":
@@ -193,8 +204,9 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, inbox,
-        /// chests, PvE progress, today's dungeon and the sections kept as they stand.
+        /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, quests,
+        /// inbox, chests, in-game store news, prime offers, rating, tutorial progress, PvE progress and today's
+        /// dungeon.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -229,12 +241,14 @@ namespace RiftWorldsServer
                 answer["teams"] = player.Teams ?? new List<TeamRecord>();
                 answer["runes"] = player.Runes ?? new List<RuneRecord>();
                 answer["tickets"] = ShopRequests.Tickets(player);
-                answer["quests"] = Section(player, "quests", "[]");
+                answer["quests"] = QuestRequests.Quests(player);
                 answer["inbox"] = InboxRequests.Inbox(player, Now());
                 answer["chests"] = ChestRequests.Chests(player, Now());
                 answer["inGameStore"] = new Dictionary<string, object> { { "newItemsAvailable", ShopRequests.HasNewItems(player) } };
                 answer["primeDay"] = player.PrimeDay;
                 answer["primeTime"] = player.PrimeTime;
+                answer["rating"] = player.Rating ?? new RatingRecord();
+                answer["tutorial"] = player.Tutorial ?? new TutorialRecord();
                 answer["pveProgress"] = pveRequests.GetProgress(player);
                 answer["dungeon"] = pveRequests.GetDungeon(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 return answer;

@@ -47,6 +47,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Balancing.Services.External
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
@@ -67,6 +68,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services.Externals.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tracking.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.ToastPopup;
@@ -76,6 +78,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.VersionCheck.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.Helpers.Pooling;
 using System.Linq;
+using ElroRia.RiftWorlds.MetaLoop.Tutorial;
 using UnityEngine;
 using GameLocalization = ElroRia.RiftWorlds.MetaLoop.Localization;
 
@@ -84,8 +87,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
     /// <summary>
     /// The game's start, on the first scene's boot object beside its PersistenceChecker. It routes the log
     /// to the engine, binds the external providers, then connects, checks the version, logs in and loads
-    /// the player's data, each step on the signal of the one before, and finally opens the Home scene with
-    /// the home screen.
+    /// the player's data, each step on the signal of the one before, and finally takes the tutorials to
+    /// where the player left off and opens the Home scene with the home screen, unless a tutorial opens its
+    /// own first screen.
     /// </summary>
     public class GameInitializer : MonoBehaviour
     {
@@ -184,6 +188,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ITutorialConfigurationProvider>(new UnityTutorialConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<ITutorialStepsProvider>(new TutorialStepsBeforePvPProvider());
             ExternalDependenciesRegistry.Bind<IPointEventConfigurationProvider>(new UnityPointEventConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPrimeDayConfigurationProvider>(new UnityPrimeDayConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ITrackingProvider>(new UnityTrackingProvider());
@@ -215,6 +220,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<GachaService>();
             ServiceRegistry.Get<RewardInboxService>();
             ServiceRegistry.Get<ChestService>();
+            ServiceRegistry.Get<QuestService>();
             ServiceRegistry.Get<BattleService>();
             ServiceRegistry.Get<PvEBattleService>();
             ServiceRegistry.Get<ManaService>();
@@ -278,9 +284,27 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
         {
             SignalRegistry.Get<OnInitializationSequenceCompleteSignal>().RemoveListener(OnInitializationSequenceComplete);
             PlayerVO player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
+            if (ResumeTutorial())
+            {
+                Log.Info(LogCategory.CORE, "Initialization sequence complete for " + player.Name + "; the tutorial opens the first screen.");
+                return;
+            }
             Log.Info(LogCategory.CORE, "Initialization sequence complete for " + player.Name + ", level " + player.Level + " with " + player.Xp + " XP; opening the Home scene.");
             SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(OnHomeSceneLoaded);
             SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(SceneNames.Home, new TransitionContext(true));
+        }
+
+        /// <summary>
+        /// Takes each tutorial to the step it goes on from; true when one of them opens the first screen
+        /// itself.
+        /// </summary>
+        private static bool ResumeTutorial()
+        {
+            TutorialManager tutorial = TutorialManager.Instance;
+            tutorial.HandleHook(TutorialHooks.Init);
+            tutorial.HandleHook(TutorialHooks.START_POINT);
+            tutorial.HandleHook(TutorialHooks.ENTRY_POINT);
+            return tutorial.HandleHook(TutorialHooks.EXIT_POINT);
         }
 
         private void OnHomeSceneLoaded()

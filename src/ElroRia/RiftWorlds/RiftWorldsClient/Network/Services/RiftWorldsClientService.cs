@@ -33,9 +33,11 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.impl;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Signals;
@@ -212,8 +214,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
-        /// tickets, quests, the inbox, the chests, the in-game store's news, the running prime offers, the PvE
-        /// progress and today's dungeon.
+        /// tickets, quests, the inbox, the chests, the in-game store's news, the running prime offers, the
+        /// rating's state, the tutorial progress, the PvE progress and today's dungeon.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -229,6 +231,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<InGameStoreService>().SetNewItemsAvailable(answer.GetProperty("inGameStore").GetProperty("newItemsAvailable").GetBoolean());
             ServiceRegistry.Get<PrimeDayService>().SetPrimeDayInfo(Read<PrimeDayInfoVO>(answer.GetProperty("primeDay")));
             ServiceRegistry.Get<PrimeTimeService>().SetPrimeTimeInfo(Read<PrimeTimeInfoVO>(answer.GetProperty("primeTime")));
+            JsonElement rating = answer.GetProperty("rating");
+            ServiceRegistry.Get<RatingConditionsService>().SetRating(rating.GetProperty("rated").GetBoolean(), rating.GetProperty("lastPostponeTime").GetInt64());
+            ServiceRegistry.Get<TutorialService>().SetProgress(answer.GetProperty("tutorial"));
             ServiceRegistry.Get<PvEProgressService>().SetProgress(Read<Dictionary<int, PvEBattleProgress>>(answer.GetProperty("pveProgress")));
 
             JsonElement dungeon = answer.GetProperty("dungeon");

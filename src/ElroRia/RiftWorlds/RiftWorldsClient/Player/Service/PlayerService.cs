@@ -1,3 +1,6 @@
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 
@@ -35,6 +38,19 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Service
         public void SetLastLevelUpReward(RewardVO reward)
         {
             lastLevelUpReward = reward;
+        }
+
+        /// <summary>
+        /// The summoning tickets the player has, of all kinds together.
+        /// </summary>
+        public int TotalAmountOfTicketsAvailableForCurrentPlayer()
+        {
+            int total = 0;
+            foreach (TicketVO ticket in ServiceRegistry.Get<GachaService>().GetSortedListOfAvailablePlayerTickets())
+            {
+                total += ticket.Amount;
+            }
+            return total;
         }
     }
 }
