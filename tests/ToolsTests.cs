@@ -19,6 +19,10 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using Opencoding.Console;
 using UnityEngine;
@@ -30,6 +34,7 @@ using Xunit;
 public class ToolsTests
 {
     private const string Menu = "BattlePlaygroundMenu/UICanvas/";
+    private const string Drop = "BattlePlaygroundDropDialog(Clone)/UICanvas/";
 
     /// <summary>
     /// Starts the game with no playground setups saved on the device, as a fresh install has it.
@@ -107,6 +112,38 @@ public class ToolsTests
             game.Run("wait 1");
             Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
             Assert.Null(ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Name);
+        }
+    }
+
+    [Fact]
+    public void APlaygroundSetupsLayoutAndHeroesComeBackOnItsDropScreenAndItsBattleIsFoughtWithTheChosenLevel()
+    {
+        using (StartedGame game = StartWithoutSavedSetups())
+        {
+            // A setup saved with an enemy on the far half (column 8 of the 4 + 4 + 4 columns).
+            ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes.Add(new PlaygroundHeroVO { ConfigurationId = 1, StarValue = 1, Level = 1, X = 8, Y = 2 });
+            Save("duel", 1, 2);
+            OpenMenu(game);
+            game.Run("click " + Menu + "ConfigContainer/LoadButton");
+            game.Run("wait 2");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Drop + "LevelSettings/LevelSelector/ConfigNameText \"Narrow pass\"", screen);
+            Assert.Equal("NarrowPass(Clone)", BattleFieldScene.Current.GetCurrentConfiguration().name);
+            Assert.Equal(1, ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroesCount(Teams.Enemy));
+
+            game.Run("click " + Drop + "HeroSettings/LevelSelector/PlusTenButton");
+            game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 " + Drop + "Battlefield");
+            Assert.Contains(Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3/Panel/Level/LevelText \"10\"", game.Run("screen"));
+            PlaygroundHeroVO placed = ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes[1];
+            Assert.Equal(new[] { 3, 10 }, new[] { placed.ConfigurationId, placed.Level });
+
+            game.Run("click " + Drop + "PlayButton");
+            for (int i = 0; i < 60 && ModelRegistry.Get<BattleModel>().Phase != BattlePhases.NON_BATTLE; i++)
+            {
+                game.Run("wait 1");
+            }
+            Assert.True(ServiceRegistry.Get<BattleService>().WonLastBattle);
+            Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
         }
     }
 

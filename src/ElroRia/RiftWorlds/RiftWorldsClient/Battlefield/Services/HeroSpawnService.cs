@@ -24,7 +24,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
     /// <summary>
     /// The heroes in the battle, by their id in it (counted from 1 in the order they came). A player's
     /// hero is placed on the SpawnHeroSignal with its zone (placed again, it moves there) and taken off
-    /// on the RemoveHeroSignal; the battle adds the enemies by their configuration. A hero walks at the speed
+    /// on the RemoveHeroSignal; the battle adds the enemies by their configuration, and the playground places
+    /// heroes of a configuration on either half (SpawnHeroFromDataSignal). A hero walks at the speed
     /// of its move speed tier; each keeps its star value and level, and a player's hero whether it leads the
     /// team. When the battle is stopped, its heroes are taken off.
     /// </summary>
@@ -37,6 +38,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         {
             SignalRegistry<SpawnZoneVO, Teams, bool, long>.Get<SpawnHeroSignal>().AddListener(OnSpawnHero);
             SignalRegistry<int, Teams>.Get<RemoveHeroSignal>().AddListener(OnRemoveHero);
+            SignalRegistry<SpawnHeroFromDataVO>.Get<SpawnHeroFromDataSignal>().AddListener(OnSpawnHeroFromData);
             SignalRegistry.Get<StopBattleSignal>().AddListener(OnBattleStopped);
         }
 
@@ -142,6 +144,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
             added.IsLeader = ServiceRegistry.Get<TeamService>().GetCurrentActiveTeam().LeaderId == heroVO.Id;
             zone.InGameId = added.InGameId;
             SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().Dispatch(new InternalList<SpawnZoneVO> { zone });
+        }
+
+        private void OnSpawnHeroFromData(SpawnHeroFromDataVO data)
+        {
+            data.Zone.InGameId = AddWithBalancingId(data.ConfigurationId, data.Stars, data.Level, data.Team);
+            SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>().Dispatch(new InternalList<SpawnZoneVO> { data.Zone });
         }
 
         private void OnBattleStopped()

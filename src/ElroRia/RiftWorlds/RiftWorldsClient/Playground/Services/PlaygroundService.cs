@@ -1,16 +1,26 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Flow;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.VOs;
@@ -22,7 +32,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
     /// The battle playground's setups: the one being played, and the named ones saved on the device (a file
     /// each under Application.persistentDataPath), which are loaded back or deleted by name. The game is in the
     /// playground once its menu opens; a playground battle is set up at the setup's location and that
-    /// location's battle scene is opened. It keeps the star value and level its heroes are set to.
+    /// location's battle scene is opened. It keeps the star value and level its heroes are set to, and the
+    /// heroes placed in the setup, which are placed again when its drop screen opens; the battlefield takes
+    /// the setup's layout when the level is rebuilt. Quitting a playground battle stops it.
     /// </summary>
     public class PlaygroundService
     {
@@ -36,6 +48,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
             SignalRegistry.Get<EnteredPlaygroundSignal>().AddListener(OnEnteredPlayground);
             SignalRegistry.Get<StartPlaygroundBattleSignal>().AddListener(OnStartPlaygroundBattle);
             SignalRegistry<int, int>.Get<UpdatePlaygroundLevelSettingsSignal>().AddListener(OnLevelSettingsUpdated);
+            SignalRegistry.Get<RebuildLevelSignal>().AddListener(OnRebuildLevel);
+            SignalRegistry.Get<EnteredPlaygroundBattleSignal>().AddListener(OnEnteredPlaygroundBattle);
+            SignalRegistry.Get<QuitBattleSignal>().AddListener(OnQuitBattle);
         }
 
         /// <summary>
@@ -74,6 +89,32 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
         }
 
         /// <summary>
+        /// Keeps the heroes placed in the current setup, with the star value and level they were placed at.
+        /// </summary>
+        public void AddHeroes(InternalList<SpawnZoneVO> zones)
+        {
+            HeroSpawnService heroSpawnService = ServiceRegistry.Get<HeroSpawnService>();
+            for (int i = 0; i < zones.Count; i++)
+            {
+                HeroAdapter hero = heroSpawnService.GetHero<HeroAdapter>(zones[i].InGameId);
+                ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes.Add(new PlaygroundHeroVO
+                {
+                    InGameId = hero.InGameId,
+                    ConfigurationId = hero.ConfigurationId,
+                    StarValue = hero.StarValue,
+                    Level = hero.Level,
+                    X = zones[i].Cells[0].X,
+                    Y = zones[i].Cells[0].Y
+                });
+            }
+        }
+
+        public void RemoveHero(HeroIdVO hero)
+        {
+            ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes.RemoveAll(placed => placed.InGameId == hero.InGameId);
+        }
+
+        /// <summary>
         /// Saves the current setup under its name, over a saved one of the same name.
         /// </summary>
         public void SaveCurrent()
@@ -103,6 +144,45 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
             PlaygroundModel model = ModelRegistry.Get<PlaygroundModel>();
             model.CurrentStars = stars;
             model.CurrentLevel = level;
+        }
+
+        /// <summary>
+        /// A setup not given a layout yet keeps the location's own.
+        /// </summary>
+        private void OnRebuildLevel()
+        {
+            int layoutId = ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.LevelLayout;
+            BattleLayoutVO layout = ServiceRegistry.Get<BattleLayoutConfigurationService>().GetAllConfigurations().Find(candidate => candidate.Id == layoutId);
+            if (layout != null)
+            {
+                BattleFieldScene.Current.SetLayout(layout);
+            }
+        }
+
+        /// <summary>
+        /// Places the setup's heroes on their cells again; each is kept anew once it stands there.
+        /// </summary>
+        private void OnEnteredPlaygroundBattle()
+        {
+            PlaygroundConfigurationVO configuration = ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration;
+            List<PlaygroundHeroVO> heroes = new List<PlaygroundHeroVO>(configuration.Heroes);
+            configuration.Heroes.Clear();
+            BattleFieldGridService gridService = ServiceRegistry.Get<BattleFieldGridService>();
+            foreach (PlaygroundHeroVO hero in heroes)
+            {
+                HeroConfigurationVO heroConfiguration = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(hero.ConfigurationId);
+                SpawnZoneVO zone = gridService.GetClosestFreeZone(new Cell(hero.X, hero.Y), heroConfiguration.Balancing.GridRows, heroConfiguration.Balancing.GridColumns);
+                zone.HeroId = hero.ConfigurationId;
+                SignalRegistry<SpawnHeroFromDataVO>.Get<SpawnHeroFromDataSignal>().Dispatch(new SpawnHeroFromDataVO(zone, hero.ConfigurationId, hero.StarValue, hero.Level, gridService.TeamForSpawnZone(zone)));
+            }
+        }
+
+        private void OnQuitBattle()
+        {
+            if (ModelRegistry.Get<PlaygroundModel>().IsInPlayground)
+            {
+                SignalRegistry.Get<StopBattleSignal>().Dispatch();
+            }
         }
 
         private void OnEnteredPlayground()

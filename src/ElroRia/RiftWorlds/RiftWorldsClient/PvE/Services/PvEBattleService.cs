@@ -23,6 +23,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Model;
@@ -50,7 +51,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
     /// before each further wave. At the battle's end the server gets its result (won, and the stars: three
     /// when no hero of the player fell, two when at least half stand, one otherwise) and the result screen
     /// opens on the Home scene with what the server granted. From there the next level, the same level
-    /// again or the map follow; quitting a battle leads back to the map.
+    /// again or the map follow; quitting a battle leads back to the map. A playground battle's end and
+    /// quitting are the playground's.
     /// </summary>
     public class PvEBattleService
     {
@@ -103,6 +105,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
 
         private void OnBattleEnded(Teams winner)
         {
+            if (ModelRegistry.Get<PlaygroundModel>().IsInPlayground)
+            {
+                return;
+            }
             IBattleEntity battle = ModelRegistry.Get<BattleModel>().Battle;
             bool won = winner == Teams.Player;
             int stars = won ? CountStars() : 0;
@@ -203,6 +209,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
 
         private void QuitBattle()
         {
+            if (ModelRegistry.Get<PlaygroundModel>().IsInPlayground)
+            {
+                return;
+            }
             IBattleEntity battle = ModelRegistry.Get<BattleModel>().Battle;
             SignalRegistry.Get<StopBattleSignal>().Dispatch();
             OpenOnHome(DialogNames.PVE_DIALOG, new WorldMapContext(battle));
