@@ -30,6 +30,7 @@ public sealed class GameHost : IDisposable
         SceneManager.RegisterBuilder("Home", BuildHome);
         SceneManager.RegisterBuilder("Menu", BuildMenu);
         SceneManager.RegisterBuilder("DEV_battle_scene", BuildBattleScene);
+        SceneManager.RegisterBuilder("SkillEditor", BuildSkillEditor);
         System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
         GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));
         SceneManager.LoadScene("LoadingScene");
@@ -137,5 +138,13 @@ public sealed class GameHost : IDisposable
     {
         BuildSceneBasics();
         UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scenes/Battle/BattleScene")).name = "BattleScene";
+    }
+
+    // The skill editor's scene: its battlefield with the spawn points, its camera, the controller that spawns the
+    // dummies and casts the chosen skill, and the hero, skill and time-scale panels.
+    private static void BuildSkillEditor()
+    {
+        BuildSceneBasics();
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scenes/SkillEditor/SkillEditor")).name = "SkillEditor";
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager;
+using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts;
 using ElroRia.RiftWorlds.BattlePlayground.Entities;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
@@ -26,6 +27,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using Opencoding.Console;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -34,6 +36,7 @@ using Xunit;
 public class ToolsTests
 {
     private const string Menu = "BattlePlaygroundMenu/UICanvas/";
+    private const string Editor = "SkillEditor/UICanvas/";
     private const string Drop = "BattlePlaygroundDropDialog(Clone)/UICanvas/";
 
     /// <summary>
@@ -144,6 +147,37 @@ public class ToolsTests
             }
             Assert.True(ServiceRegistry.Get<BattleService>().WonLastBattle);
             Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
+        }
+    }
+
+    [Fact]
+    public void TheSkillEditorCastsTheChosenSkillOfTheChosenHeroAtItsDummyAndPauses()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            // The skill editor is a scene of its own, opened as the engine opens a scene.
+            SceneManager.LoadScene("SkillEditor");
+            game.Run("wait 1");
+            game.Run("click " + Editor + "HeroSelection/List/HeroEntry(Clone)");
+            game.Run("wait 0.5");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Editor + "SkillSelection/HeroName \"Aldric\"", screen);
+            Assert.Contains(Editor + "SkillSelection/List/SkillEntry(Clone)/Name \"Shield Wall\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith("Boot/TestingInformation"));
+
+            game.Run("click " + Editor + "SkillSelection/List/SkillEntry(Clone)");
+            SkillEditorController editor = SkillEditorController.Instance;
+            Assert.Equal(3, editor.ExecutingSkillId);
+            Assert.Same(editor.TargetAdapter, editor.AttackerAdapter.CurrentTarget);
+            for (int i = 0; i < 20 && editor.IsExecutingSkill; i++)
+            {
+                game.Run("wait 0.5");
+            }
+            Assert.Equal(-1, editor.ExecutingSkillId);
+            Assert.True(editor.TargetAdapter.IsAlive);
+
+            game.Run("click " + Editor + "TimeScale/PauseButton");
+            Assert.Equal(0f, Time.timeScale);
         }
     }
 

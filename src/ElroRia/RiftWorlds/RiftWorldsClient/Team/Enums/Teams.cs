@@ -20,6 +20,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums
         One = Player,
         TurnOwner = Player,
         B = Enemy,
-        Opponent = Enemy
+        Opponent = Enemy,
+        Ally = Player
     }
 }

@@ -6,16 +6,12 @@ using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Skill.ExecutionRul
 using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts;
 using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts.ExternalServices;
-using ElroRia.RiftWorlds.Battlefield.Scripts;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Services;
-using ElroRia.RiftWorlds.Communication.Services.Parameters;
 using ElroRia.RiftWorlds.Communication.Signals;
-using ElroRia.RiftWorlds.Communication.Utilities;
 using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.Helpers;
-using ElroRia.RiftWorlds.Helpers.Exceptions;
 using ElroRia.RiftWorlds.Helpers.Helpers;
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.MetaLoop.Common.Statistic;
@@ -181,7 +177,7 @@ namespace ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts
             HeroAdapter heroAdapter = Spawn(team, heroConfigId);
 
             GameObject heroGameObject = HeroGameObjectManager.Instance.GetHeroGameObject(heroAdapter.InGameId);
-            heroGameObject.GetComponent<React.Reactor>().ReactAsset = TargetReactAsset;
+            heroGameObject.GetComponent<global::React.Reactor>().ReactAsset = TargetReactAsset;
             heroAdapter.IsInvincible.SetModifier(GeneralUtilities.ModifiableValues.BattleBoolModifiers.Buff, true);
 
             // Only the ally's view is moved here; Spawn already placed the enemy's view on
