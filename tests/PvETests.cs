@@ -362,7 +362,7 @@ public class PvETests
     /// <summary>
     /// From Home to the battle setup of the first level of the first world.
     /// </summary>
-    private static void OpenFirstLevel(StartedGame game)
+    internal static void OpenFirstLevel(StartedGame game)
     {
         game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
         game.Run("wait 1");
@@ -372,7 +372,7 @@ public class PvETests
         game.Run("wait 1");
     }
 
-    private static void DropHeroes(StartedGame game, int count)
+    internal static void DropHeroes(StartedGame game, int count)
     {
         for (int i = 0; i < count; i++)
         {
@@ -384,7 +384,7 @@ public class PvETests
     /// Runs the game until the screen shows the line (or a line starting with it), at most the seconds
     /// given; the screen then.
     /// </summary>
-    private static string[] WaitFor(StartedGame game, string line, double seconds)
+    internal static string[] WaitFor(StartedGame game, string line, double seconds)
     {
         for (double waited = 0; ; waited += 0.5)
         {

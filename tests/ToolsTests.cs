@@ -8,6 +8,8 @@ using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Cheats;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Cheats;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Model;
@@ -178,6 +180,27 @@ public class ToolsTests
 
             game.Run("click " + Editor + "TimeScale/PauseButton");
             Assert.Equal(0f, Time.timeScale);
+        }
+    }
+
+    [Fact]
+    public void TheDebugConsolesCheatHidesTheFightScreenAndIsKept()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            PvETests.OpenFirstLevel(game);
+            game.Run("click BattleSetupDialog(Clone)/UICanvas/BottomBar/StartButton");
+            game.Run("wait 3");
+            PvETests.DropHeroes(game, 3);
+            game.Run("click DropPhaseDialog(Clone)/UICanvas/PlayButton");
+            game.Run("wait 0.5");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith("FightPhaseDialog(Clone)/UICanvas/"));
+
+            // Nothing in the game's screens sends the cheat: the debug console's cheat does, as here.
+            SignalRegistry<bool>.Get<HideFightPhaseUICheatSignal>().Dispatch(true);
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("FightPhaseDialog(Clone)/"));
+            // Kept, so a fight screen opened anew opens hidden.
+            Assert.True(ModelRegistry.Get<BattleCheatModel>().HideFightPhaseUI);
         }
     }
 

@@ -8,8 +8,10 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Cheats;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Cheats;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Grid;
@@ -31,7 +33,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
     /// placement kept, and from then on it advances the battle's clock every frame. When a hero dies and one side has none left standing,
     /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
     /// or, after the last wave, the player won. A battle stopped (StopBattleSignal) is left at once. Waves set on
-    /// their own (SetWavesSignal) replace the battle's.
+    /// their own (SetWavesSignal) replace the battle's. The cheat hiding the fight's screen
+    /// (HideFightPhaseUICheatSignal) is kept, so the screen of a later wave opens hidden too.
     /// </summary>
     public class BattleService
     {
@@ -45,6 +48,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             SignalRegistry<HeroHealthChangedVO>.Get<HeroDiedSignal>().AddListener(OnHeroDied);
             SignalRegistry.Get<StopBattleSignal>().AddListener(OnBattleStopped);
             SignalRegistry<IReadyOnlyList<IWaveEntity>>.Get<SetWavesSignal>().AddListener(OnSetWaves);
+            SignalRegistry<bool>.Get<HideFightPhaseUICheatSignal>().AddListener(hide => ModelRegistry.Get<BattleCheatModel>().HideFightPhaseUI = hide);
         }
 
         /// <summary>
