@@ -20,6 +20,9 @@ internal static class FreshGame
         SignalRegistry.Reset();
         ExternalDependenciesRegistry.Reset();
         Modularity.Reset();
+        // The heroes' objects are kept by a singleton of the game's own; a new run starts without it.
+        typeof(ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers.HeroGameObjectManager)
+            .GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         ElroRia.RiftWorlds.MetaLoop.Localization.Instance.SetLanguage(ElroRia.RiftWorlds.MetaLoop.Localization.Instance.GetLanguageCodeForIndex(0));
     }
 }

@@ -1,8 +1,6 @@
 namespace ElroRia.RiftWorlds.UI.Tooltips
 {
     using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
-    using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.List;
-    using ElroRia.RiftWorlds.Assets.Scripts.RiftWorldsClient.Helper;
     using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
     using ElroRia.RiftWorlds.RiftWorldsClient.Localization.VOs;
     using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;
