@@ -2,11 +2,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager;
+using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts;
 using ElroRia.RiftWorlds.BattlePlayground.Entities;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Cheats;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Cheats;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Model;
@@ -19,9 +22,14 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using Opencoding.Console;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -30,6 +38,8 @@ using Xunit;
 public class ToolsTests
 {
     private const string Menu = "BattlePlaygroundMenu/UICanvas/";
+    private const string Editor = "SkillEditor/UICanvas/";
+    private const string Drop = "BattlePlaygroundDropDialog(Clone)/UICanvas/";
 
     /// <summary>
     /// Starts the game with no playground setups saved on the device, as a fresh install has it.
@@ -107,6 +117,90 @@ public class ToolsTests
             game.Run("wait 1");
             Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
             Assert.Null(ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Name);
+        }
+    }
+
+    [Fact]
+    public void APlaygroundSetupsLayoutAndHeroesComeBackOnItsDropScreenAndItsBattleIsFoughtWithTheChosenLevel()
+    {
+        using (StartedGame game = StartWithoutSavedSetups())
+        {
+            // A setup saved with an enemy on the far half (column 8 of the 4 + 4 + 4 columns).
+            ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes.Add(new PlaygroundHeroVO { ConfigurationId = 1, StarValue = 1, Level = 1, X = 8, Y = 2 });
+            Save("duel", 1, 2);
+            OpenMenu(game);
+            game.Run("click " + Menu + "ConfigContainer/LoadButton");
+            game.Run("wait 2");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Drop + "LevelSettings/LevelSelector/ConfigNameText \"Narrow pass\"", screen);
+            Assert.Equal("NarrowPass(Clone)", BattleFieldScene.Current.GetCurrentConfiguration().name);
+            Assert.Equal(1, ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroesCount(Teams.Enemy));
+
+            game.Run("click " + Drop + "HeroSettings/LevelSelector/PlusTenButton");
+            game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 " + Drop + "Battlefield");
+            Assert.Contains(Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3/Panel/Level/LevelText \"10\"", game.Run("screen"));
+            PlaygroundHeroVO placed = ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes[1];
+            Assert.Equal(new[] { 3, 10 }, new[] { placed.ConfigurationId, placed.Level });
+
+            game.Run("click " + Drop + "PlayButton");
+            for (int i = 0; i < 60 && ModelRegistry.Get<BattleModel>().Phase != BattlePhases.NON_BATTLE; i++)
+            {
+                game.Run("wait 1");
+            }
+            Assert.Equal(Teams.Player, ServiceRegistry.Get<BattleService>().WonLastBattle);
+            Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
+        }
+    }
+
+    [Fact]
+    public void TheSkillEditorCastsTheChosenSkillOfTheChosenHeroAtItsDummyAndPauses()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            // The skill editor is a scene of its own, opened as the engine opens a scene.
+            SceneManager.LoadScene("SkillEditor");
+            game.Run("wait 1");
+            game.Run("click " + Editor + "HeroSelection/List/HeroEntry(Clone)");
+            game.Run("wait 0.5");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Editor + "SkillSelection/HeroName \"Aldric\"", screen);
+            Assert.Contains(Editor + "SkillSelection/List/SkillEntry(Clone)/Name \"Shield Wall\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith("Boot/TestingInformation"));
+
+            game.Run("click " + Editor + "SkillSelection/List/SkillEntry(Clone)");
+            SkillEditorController editor = SkillEditorController.Instance;
+            Assert.Equal(3, editor.ExecutingSkillId);
+            Assert.Same(editor.TargetAdapter, editor.AttackerAdapter.CurrentTarget);
+            for (int i = 0; i < 20 && editor.IsExecutingSkill; i++)
+            {
+                game.Run("wait 0.5");
+            }
+            Assert.Equal(-1, editor.ExecutingSkillId);
+            Assert.True(editor.TargetAdapter.IsAlive);
+
+            game.Run("click " + Editor + "TimeScale/PauseButton");
+            Assert.Equal(0f, Time.timeScale);
+        }
+    }
+
+    [Fact]
+    public void TheDebugConsolesCheatHidesTheFightScreenAndIsKept()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            PvETests.OpenFirstLevel(game);
+            game.Run("click BattleSetupDialog(Clone)/UICanvas/BottomBar/StartButton");
+            game.Run("wait 3");
+            PvETests.DropHeroes(game, 3);
+            game.Run("click DropPhaseDialog(Clone)/UICanvas/PlayButton");
+            game.Run("wait 0.5");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith("FightPhaseDialog(Clone)/UICanvas/"));
+
+            // Nothing in the game's screens sends the cheat: the debug console's cheat does, as here.
+            SignalRegistry<bool>.Get<HideFightPhaseUICheatSignal>().Dispatch(true);
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("FightPhaseDialog(Clone)/"));
+            // Kept, so a fight screen opened anew opens hidden.
+            Assert.True(ModelRegistry.Get<BattleCheatModel>().HideFightPhaseUI);
         }
     }
 
