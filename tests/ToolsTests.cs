@@ -12,6 +12,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Cheats;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Cheats;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Signals;
+using RiftWorldsServer;
 using ElroRia.RiftWorlds.RiftWorldsClient.Waves.Model;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
@@ -202,6 +205,19 @@ public class ToolsTests
             // Kept, so a fight screen opened anew opens hidden.
             Assert.True(ModelRegistry.Get<BattleCheatModel>().HideFightPhaseUI);
         }
+    }
+
+    [Fact]
+    public void TheFinishTutorialCheatEndsTheRunningTutorialOnTheServer()
+    {
+        using (StartedGame game = new StartedGame("seed-device-4"))
+        {
+            Assert.Contains(game.Run("screen"), line => line.StartsWith("Boot/TutorialManager/"));
+            SignalRegistry<TutorialGroups>.Get<FinishTutorialCheatSignal>().Dispatch(TutorialGroups.InitialTutorial);
+            game.Run("wait 2");
+        }
+        PlayerStore server = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
+        Assert.True(server.Players.First(player => player.DeviceId == "seed-device-4").Profile.TutorialFinished);
     }
 
     [Fact]
