@@ -29,6 +29,7 @@ public sealed class GameHost : IDisposable
         SceneManager.RegisterBuilder("LoadingScene", BuildLoadingScene);
         SceneManager.RegisterBuilder("Home", BuildHome);
         SceneManager.RegisterBuilder("DEV_battle_scene", BuildBattleScene);
+        SceneManager.RegisterBuilder("DEV_battle_player_vs_player", BuildBattleScene);
         System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
         GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));
         SceneManager.LoadScene("LoadingScene");

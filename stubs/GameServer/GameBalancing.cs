@@ -75,6 +75,7 @@ namespace RiftWorldsServer
             }
             balancing.LoadRunes(resourcesDirectory);
             balancing.LoadPvE(resourcesDirectory);
+            balancing.LoadPvP(resourcesDirectory);
             return balancing;
         }
 

@@ -9,7 +9,7 @@ namespace RiftWorldsServer
     /// A player: account id, the device that signs in to it, profile and currencies by type (named as
     /// the client's ResourceTypes), heroes, teams, runes, gacha tickets, the in-game store, the receipts of
     /// the real-money purchases granted, the reward inbox, the points gathered in each event, the running
-    /// prime offers, the rating, the stars won in the PvE battles and the PvE battle started. Sections the server does not change yet (chests, quests, PvP record)
+    /// prime offers, the rating, the stars won in the PvE battles, the PvE battle started and the PvP standing. Sections the server does not change yet (chests, quests)
     /// are kept as they stand in Sections until a request needs them.
     /// </summary>
     public class PlayerRecord
@@ -92,6 +92,12 @@ namespace RiftWorldsServer
         /// The PvE battle started and not ended yet; null when none.
         /// </summary>
         public PvEBattleRecord PvEBattle { get; set; }
+
+        /// <summary>
+        /// The player's PvP standing; null before the player's first match.
+        /// </summary>
+        [JsonPropertyName("pvp")]
+        public PvPRecord PvP { get; set; }
 
         [JsonExtensionData]
         public Dictionary<string, JsonElement> Sections { get; set; }

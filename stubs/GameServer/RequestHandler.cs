@@ -10,7 +10,7 @@ namespace RiftWorldsServer
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
     /// module's, "redeemHeroTicket", "primePopupDisplayed", "gameRated", "ratingPostponed", "startPvEBattle",
-    /// "endPvEBattle"). A request that
+    /// "endPvEBattle", "pvpMatchmaking", "endPvPBattle", "pvpLeaderboard", "pvpRecord"). A request that
     /// changes the player's state saves it. Each returns the answer's data, or throws
     /// RequestRefusedException with the error to send back.
     /// </summary>
@@ -23,6 +23,7 @@ namespace RiftWorldsServer
         private readonly PaymentRequests paymentRequests;
         private readonly GachaRequests gachaRequests;
         private readonly PvERequests pveRequests;
+        private readonly PvPRequests pvpRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
@@ -35,6 +36,7 @@ namespace RiftWorldsServer
             gachaRequests = new GachaRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
             pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
+            pvpRequests = new PvPRequests(store, balancing);
         }
 
         /// <summary>
@@ -96,6 +98,14 @@ namespace RiftWorldsServer
                     return Change(session, type, player => pveRequests.StartBattle(player, data, DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
                 case "endPvEBattle":
                     return Change(session, type, player => pveRequests.EndBattle(player, data, DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
+                case "pvpMatchmaking":
+                    return Change(session, type, pvpRequests.FindOpponent);
+                case "endPvPBattle":
+                    return Change(session, type, player => pvpRequests.EndMatch(player, data));
+                case "pvpLeaderboard":
+                    return Read(session, type, player => pvpRequests.GetLeaderboard(player, data));
+                case "pvpRecord":
+                    return Read(session, type, player => pvpRequests.GetRecord(data));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -171,7 +181,7 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, PvE
-        /// progress, today's dungeon and the sections kept as they stand.
+        /// progress, today's dungeon, the PvP rank and the sections kept as they stand.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -213,6 +223,8 @@ namespace RiftWorldsServer
                 answer["primeTime"] = player.PrimeTime;
                 answer["pveProgress"] = pveRequests.GetProgress(player);
                 answer["dungeon"] = pveRequests.GetDungeon(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                answer["pvpRank"] = pvpRequests.GetRank(player);
+                answer["crownChest"] = Section(player, "crownChest", "{}");
                 return answer;
             }
         }

@@ -1,15 +1,9 @@
-using Com.Elroria.Riftworlds.Protobuf.Data.Leaderboards;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase;
-using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Sound.Player;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Localization;
 using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
-using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Assets;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.MetaLoop.Loading;
-using ElroRia.RiftWorlds.MetaLoop.Menu.Hero;
 using ElroRia.RiftWorlds.MetaLoop.WM;
-using ElroRia.RiftWorlds.RiftWorldsClient.Assets.Helpers.Entity;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Entities;
@@ -17,7 +11,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals.Server;
-using ElroRia.RiftWorlds.RiftWorldsClient.Sound.VOs;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;
 

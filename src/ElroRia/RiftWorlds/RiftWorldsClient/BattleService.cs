@@ -60,9 +60,42 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         /// </summary>
         public void SetUpPvEBattle(IBattleEntity battle, int teamId)
         {
+            SetUpBattle(battle, BattleNatures.AgainstAI, teamId);
+        }
+
+        /// <summary>
+        /// Sets up a battle against another player's team, the battle's one wave, fought with the
+        /// player's team of the id at the battle's location; the placing comes next.
+        /// </summary>
+        public void SetUpPvPBattle(IBattleEntity battle, int teamId)
+        {
+            SetUpBattle(battle, BattleNatures.AgainstPlayer, teamId);
+        }
+
+        /// <summary>
+        /// The stars a won battle earns: three when no hero the player placed fell, two when at least
+        /// half stand, one otherwise.
+        /// </summary>
+        public int CountStars()
+        {
+            int placed = 0;
+            int standing = 0;
+            foreach (IBattleHeroEntity hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>(Teams.Player))
+            {
+                placed++;
+                if (hero.IsAlive)
+                {
+                    standing++;
+                }
+            }
+            return standing == placed ? 3 : standing * 2 >= placed ? 2 : 1;
+        }
+
+        private void SetUpBattle(IBattleEntity battle, BattleNatures nature, int teamId)
+        {
             BattleModel battleModel = ModelRegistry.Get<BattleModel>();
             battleModel.Battle = battle;
-            battleModel.BattleNature = BattleNatures.AgainstAI;
+            battleModel.BattleNature = nature;
             battleModel.PlayerTeamId = teamId;
             battleModel.Phase = BattlePhases.DEPLOY;
 

@@ -34,6 +34,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
         ShopBuyConfirmationPopupDialog,
         ShopChoicePopupDialog,
         ShopRedeemConfirmationPopupDialog,
-        UNIT_UNLOCKED
+        UNIT_UNLOCKED,
+        PvPMatchMaking
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Localization;
 using ElroRia.RiftWorlds.MetaLoop.BattleSetup;
 using ElroRia.RiftWorlds.MetaLoop.Common;
 using ElroRia.RiftWorlds.MetaLoop.Rewards;

@@ -12,7 +12,7 @@ using ElroRia.RiftWorlds.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
-using ChestSpriteProvider = ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase.ChestSpriteProvider;
+using static ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider.AssetsDatabase;
 
 namespace ElroRia.RiftWorlds.MetaLoop.RewardInbox
 {

@@ -35,6 +35,14 @@ namespace ElroRia.RiftWorlds.MetaLoop.Rewards
         }
 
         /// <summary>
+        /// The items of a configured reward the player may win, without actions.
+        /// </summary>
+        public static IList<BaseRewardListItem> CreatePossibleRewardViews(RewardConfigurationVO reward)
+        {
+            return CreateFrom(reward, false);
+        }
+
+        /// <summary>
         /// The item of a reward part the player may win, without actions.
         /// </summary>
         public static BaseRewardListItem CreatePossibleListItem(ABaseRewardEntity reward)

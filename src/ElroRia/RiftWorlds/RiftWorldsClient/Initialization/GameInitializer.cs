@@ -44,6 +44,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Rating.Service;
@@ -153,6 +155,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IWorldConfigurationProvider>(new UnityWorldConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IZoneConfigurationProvider>(new UnityZoneConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPvEWorldConfigurationProvider>(new UnityPvEWorldConfigurationProvider());
+            ExternalDependenciesRegistry.Bind<IPvPConfigurationProvider>(new UnityPvPConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ICameraProvider>(new UnityCameraProvider());
             ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());
@@ -188,6 +191,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ServiceRegistry.Get<GachaService>();
             ServiceRegistry.Get<BattleService>();
             ServiceRegistry.Get<PvEBattleService>();
+            ServiceRegistry.Get<PvPService>();
+            ServiceRegistry.Get<PvPLeaderboardService>();
             ServiceRegistry.Get<ManaService>();
             ServiceRegistry.Get<CameraService>();
             ServiceRegistry.Get<HeroSpawnService>();

@@ -1,5 +1,4 @@
 using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context;
-using ElroRia.RiftWorlds.RiftWorldsClient.PVPBattle.Helpers;
 using ElroRia.RiftWorlds.UI;
 
 namespace ElroRia.RiftWorlds.MetaLoop.BattleResults.Components

@@ -3,7 +3,6 @@ using Core.Localization;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.GeneralUtilities.StateMachine.Linear;
-using ElroRia.RiftWorlds.PvP.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service;

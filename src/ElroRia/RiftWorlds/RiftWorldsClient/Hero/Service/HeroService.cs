@@ -19,6 +19,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
     public class HeroService
     {
         private readonly Dictionary<long, HeroVO> heroes = new Dictionary<long, HeroVO>();
+        private readonly Dictionary<long, Dictionary<long, HeroVO>> otherPlayersHeroes = new Dictionary<long, Dictionary<long, HeroVO>>();
 
         public HeroService()
         {
@@ -69,12 +70,35 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service
         /// The player's heroes of the ids, those the player has, in the ids' order.
         /// </summary>
         /// <summary>
-        /// A hero of a player; the client knows the current player's heroes only, so for another
-        /// player it is null.
+        /// A hero of a player: the current player's, or another player's the server sent (a PvP
+        /// opponent's); null for a hero the client does not know.
         /// </summary>
         public HeroVO GetPlayerHero(long playerId, long heroId)
         {
-            return playerId == ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Id ? GetCurrentPlayerHero(heroId) : null;
+            if (playerId == ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Id)
+            {
+                return GetCurrentPlayerHero(heroId);
+            }
+            Dictionary<long, HeroVO> playerHeroes;
+            HeroVO hero = null;
+            if (otherPlayersHeroes.TryGetValue(playerId, out playerHeroes))
+            {
+                playerHeroes.TryGetValue(heroId, out hero);
+            }
+            return hero;
+        }
+
+        /// <summary>
+        /// Keeps another player's heroes as the server sends them, in place of those known before.
+        /// </summary>
+        public void SetPlayerHeroes(long playerId, IList<HeroVO> playerHeroes)
+        {
+            Dictionary<long, HeroVO> byId = new Dictionary<long, HeroVO>();
+            foreach (HeroVO hero in playerHeroes)
+            {
+                byId[hero.Id] = hero;
+            }
+            otherPlayersHeroes[playerId] = byId;
         }
 
         public InternalList<HeroVO> GetCurrentPlayerHeroes(IEnumerable<long> heroIds)

@@ -24,6 +24,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Models;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
@@ -209,8 +212,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
-        /// tickets, quests, the inbox, the in-game store's news, the running prime offers, the PvE progress
-        /// and today's dungeon.
+        /// tickets, quests, the inbox, the in-game store's news, the running prime offers, the PvE progress,
+        /// the PvP rank, the crown chest and today's dungeon.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -231,6 +234,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<PrimeDayService>().SetPrimeDayInfo(Read<PrimeDayInfoVO>(answer.GetProperty("primeDay")));
             ServiceRegistry.Get<PrimeTimeService>().SetPrimeTimeInfo(Read<PrimeTimeInfoVO>(answer.GetProperty("primeTime")));
             ServiceRegistry.Get<PvEProgressService>().SetProgress(Read<Dictionary<int, PvEBattleProgress>>(answer.GetProperty("pveProgress")));
+            ServiceRegistry.Get<PvPService>().SetRank(Read<PvPRankVO>(answer.GetProperty("pvpRank")));
+            ModelRegistry.Get<ChestModel>().CrownChestInventory = Read<CrownChestInventory>(answer.GetProperty("crownChest"));
 
             JsonElement dungeon = answer.GetProperty("dungeon");
             DungeonProgressModel dungeonModel = ModelRegistry.Get<DungeonProgressModel>();
@@ -280,15 +285,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
-        /// Sends a request and passes the answer's data on; an error answer is logged and ends there.
+        /// Sends a request and passes the answer's data on; an error answer is logged and passed to
+        /// onRefused when given.
         /// </summary>
-        public void Request(string type, object data, Action<JsonElement> onAnswer)
+        public void Request(string type, object data, Action<JsonElement> onAnswer, Action<string> onRefused = null)
         {
             socketService.Send(type, data, response =>
             {
                 if (response.IsError)
                 {
                     Log.Error(LogCategory.Client, "The game server refused " + type + ": " + response.Error);
+                    if (onRefused != null)
+                    {
+                        onRefused(response.Error);
+                    }
                     return;
                 }
 

@@ -8,6 +8,7 @@ using ElroRia.RiftWorlds.Communication.Signals;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
@@ -50,7 +51,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
     /// before each further wave. At the battle's end the server gets its result (won, and the stars: three
     /// when no hero of the player fell, two when at least half stand, one otherwise) and the result screen
     /// opens on the Home scene with what the server granted. From there the next level, the same level
-    /// again or the map follow; quitting a battle leads back to the map.
+    /// again or the map follow; quitting a battle leads back to the map. A PvP battle's end and quitting are PvPService's.
     /// </summary>
     public class PvEBattleService
     {
@@ -103,9 +104,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
 
         private void OnBattleEnded(Teams winner)
         {
+            if (ModelRegistry.Get<BattleModel>().BattleNature != BattleNatures.AgainstAI)
+            {
+                return;
+            }
             IBattleEntity battle = ModelRegistry.Get<BattleModel>().Battle;
             bool won = winner == Teams.Player;
-            int stars = won ? CountStars() : 0;
+            int stars = won ? ServiceRegistry.Get<BattleService>().CountStars() : 0;
             long leaderId = ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeam(ModelRegistry.Get<BattleModel>().PlayerTeamId).LeaderId;
             HeroVO leader = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(leaderId);
 
@@ -173,21 +178,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
             return required > 0 ? (float)hero.Xp / required : 1f;
         }
 
-        private static int CountStars()
-        {
-            int placed = 0;
-            int standing = 0;
-            foreach (IBattleHeroEntity hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>(Teams.Player))
-            {
-                placed++;
-                if (hero.IsAlive)
-                {
-                    standing++;
-                }
-            }
-            return standing == placed ? 3 : standing * 2 >= placed ? 2 : 1;
-        }
-
         private void OpenNextBattle()
         {
             IPvEBattleEntity current = ServiceRegistry.Get<PvEWorldsService>().GetBattle(ModelRegistry.Get<PvEBattleModel>().CurrentBattle.Id);
@@ -203,6 +193,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
 
         private void QuitBattle()
         {
+            if (ModelRegistry.Get<BattleModel>().BattleNature != BattleNatures.AgainstAI)
+            {
+                return;
+            }
             IBattleEntity battle = ModelRegistry.Get<BattleModel>().Battle;
             SignalRegistry.Get<StopBattleSignal>().Dispatch();
             OpenOnHome(DialogNames.PVE_DIALOG, new WorldMapContext(battle));
@@ -211,7 +205,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
         /// <summary>
         /// Loads the Home scene, then opens the dialog there.
         /// </summary>
-        private static void OpenOnHome(DialogNames dialog, TransitionContext context)
+        public static void OpenOnHome(DialogNames dialog, TransitionContext context)
         {
             System.Action onLoaded = null;
             onLoaded = () =>

@@ -1,15 +1,24 @@
 using ElroRia.RiftWorlds.Communication.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Model
 {
     /// <summary>
-    /// The PvP match being played: the opponent and the team it fights with.
+    /// The player's PvP rank, and the PvP match being played: the opponent, the opponent's name, the
+    /// team it fights with and its leader.
     /// </summary>
     public class PvPRuntimeModel : BaseModel
     {
+        public PvPRankVO Rank { get; set; }
+
         public long OpponentId { get; set; }
 
+        public string OpponentName { get; set; }
+
         public TeamVO OpponentTeam { get; set; }
+
+        public HeroVO OpponentLeader { get; set; }
     }
 }

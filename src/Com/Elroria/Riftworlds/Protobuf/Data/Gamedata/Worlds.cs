@@ -12,6 +12,7 @@ namespace Com.Elroria.Riftworlds.Protobuf.Data.Gamedata
         RIFTWORLD_1 = WORLD_1,
         Grassland = WORLD_1,
         World_02 = 2,
-        HIVE = World_02
+        HIVE = World_02,
+        ARENA = 3
     }
 }

@@ -1,0 +1,8 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals.Server
+{
+    public class PvpLeaderboardLoadingErrorSignal : Signal
+    {
+    }
+}
