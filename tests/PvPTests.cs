@@ -1,0 +1,222 @@
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
+using RiftWorldsServer;
+using Xunit;
+
+/// <summary>
+/// PvP from the Home screen: the PvP home with the league and points, matchmaking, the PvP battle and
+/// its result, the leaderboards and their rewards; and the server's rules for matchmaking and a match's
+/// end.
+/// </summary>
+public class PvPTests
+{
+    private const string Lobby = "PvPHomeScreenDialog(Clone)/UICanvas/";
+    private const string MatchUp = "PvPMatchMakingPopupDialog(Clone)/UICanvas/Background/MatchUpPanel/";
+    private const string Drop = "DropPhaseDialog(Clone)/UICanvas/";
+    private const string Result = "BattleResultDialog(Clone)/UICanvas/";
+    private const string Boards = "PvPLeaderboardsDialog(Clone)/UICanvas/";
+    private const string Daily = Boards + "TabControl/TabPanel1/PvPLeaderboardList(Clone)/ScrollRect/Content/";
+
+    [Fact]
+    public void ThePvPHomeShowsThePlayersLeagueAndPoints()
+    {
+        using (StartedGame game = OpenLobby())
+        {
+            string[] screen = game.Run("screen");
+            Assert.Contains(Lobby + "LeagueInfo/LeagueName \"Bronze league\"", screen);
+            Assert.Contains(Lobby + "LeagueInfo/LeagueScore \"480 points\"", screen);
+            Assert.Contains(Lobby + "CrownChestPanel/CounterLabel \"3/10 crowns\"", screen);
+            Assert.Contains("PvPHomeScreenDialog(Clone)/WorldMapContainer/Worlds/PvPIsland(Clone)/NamePlateCanvas/NamePlateImage/NameText \"Arena\"", screen);
+        }
+    }
+
+    [Fact]
+    public void FightFindsTheNearestOpponentAndAWonBattleBringsPointsAPromotionAndTheNewRanking()
+    {
+        using (StartedGame game = OpenLobby())
+        {
+            game.Run("click " + Lobby + "BottomBar/StartButton");
+            game.Run("wait 1");
+            Assert.Contains(MatchUp + "OpponentName \"Brann\"", game.Run("screen"));
+            Assert.Equal(7, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvP_ENERGY).Amount);
+
+            WaitFor(game, Drop + "ManaPanel", 10);
+            for (int i = 0; i < 3; i++)
+            {
+                game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
+            }
+            game.Run("click " + Drop + "PlayButton");
+            game.Run("wait 0.5");
+            game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
+            string[] screen = WaitFor(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"", 40);
+            Assert.Contains(Result + "PvPBottomBar(Clone)/ScoreLabel \"510 points + 30\"", screen);
+            Assert.Equal(430, Saved("seed-device-2").PvP.Points);
+
+            game.Run("click " + Result + "PvPLeaguePromotion(Clone)/OkButton");
+            game.Run("click " + Result + "PvPNavigation(Clone)/NextButton");
+            screen = WaitFor(game, Daily + "ScrollListPvPLeaderboardSilverCell(Clone)/ScoreLabel \"510 points\"", 5);
+            Assert.Contains(Boards + "TabControl/StatsArea/LeagueLabel \"Silver league\"", screen);
+        }
+    }
+
+    [Fact]
+    public void TheLeaderboardsRankThePlayersDailyWeeklyByLeagueAndGloballyAndShowTheRewards()
+    {
+        using (StartedGame game = OpenLobby())
+        {
+            game.Run("click " + Lobby + "BottomBar/LeaderboardButton");
+            game.Run("wait 1");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/PlayerNameLabel \"Cyra\"", screen);
+            Assert.Contains(Daily + "ScrollListPvPLeaderboardBronzeCell(Clone)/ScoreLabel \"450 points\"", screen);
+            Assert.Contains(Boards + "TabControl/StatsArea/MatchesWonLabel \"<color=#75E0FF>Matches won:</color> <color=#FFFFFF>12</color>\"", screen);
+
+            game.Run("click " + Boards + "TabControl/WeeklyTabButton");
+            game.Run("wait 1");
+            Assert.Equal(new[] { "\"Aria\"", "\"Brann\"" }, Names(game.Run("screen"), "TabPanel2/PvPLeaderboardList(Clone)/"));
+            game.Run("click " + Boards + "TabControl/TabPanel2/GlobalButton");
+            game.Run("wait 1");
+            Assert.Equal(new[] { "\"Cyra\"", "\"Aria\"", "\"Brann\"" }, Names(game.Run("screen"), "TabPanel2/PvPLeaderboardList(Clone)/"));
+
+            game.Run("click " + Boards + "TabControl/DailyTabButton");
+            game.Run("click " + Boards + "TabControl/StatsArea/RewardsButton");
+            game.Run("wait 1");
+            screen = game.Run("screen");
+            Assert.Contains(screen, line => line.StartsWith(Boards + "DailyRewards/RewardScroll/Content/HeroGridRow(Clone)#2/PvPDailyRewardCell(Clone)/PlayerBackground "));
+            Assert.DoesNotContain(screen, line => line.StartsWith(Boards + "TabControl/"));
+        }
+    }
+
+    [Fact]
+    public void FightWithoutPvPEnergyIsRefusedWithTheShopsMessage()
+    {
+        using (StartedGame game = OpenLobby())
+        {
+            ServiceRegistry.Get<ResourceService>().SetResource(ResourceTypes.PvP_ENERGY, 0, 0f);
+            game.Run("click " + Lobby + "BottomBar/StartButton");
+            game.Run("wait 1");
+            string[] screen = game.Run("screen");
+            Assert.Contains(screen, line => line.StartsWith("MessageBox") && line.Contains("Not enough"));
+            Assert.DoesNotContain(screen, line => line.StartsWith("PvPMatchMakingPopupDialog"));
+        }
+    }
+
+    [Fact]
+    public void WithNoOpponentNearTheServerRefusesAndThePopupCloses()
+    {
+        File.Delete(GameServer.DefaultStateFile);
+        PlayerStore store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
+        store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice).PvP.Points = 2000;
+        store.Save();
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/PvPButton");
+            game.Run("wait 1");
+            game.Run("click " + Lobby + "BottomBar/StartButton");
+            game.Run("wait 1");
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("PvPMatchMakingPopupDialog"));
+            Assert.Contains(game.Log, line => line.Contains("refused pvpMatchmaking: no opponent within 300 points of 2000"));
+            Assert.Equal(8, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvP_ENERGY).Amount);
+        }
+    }
+
+    [Fact]
+    public void TheServerRefusesMatchmakingBelowTheGateWithoutEnergyOrWithoutAnOpponentNear()
+    {
+        PlayerStore store;
+        PvPRequests requests = Requests(out store);
+        PlayerRecord aria = store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice);
+
+        aria.Profile.Level = 4;
+        Assert.Throws<RequestRefusedException>(() => requests.FindOpponent(aria));
+        aria.Profile.Level = 12;
+        aria.Currencies["PvP_ENERGY"] = 0;
+        Assert.Throws<RequestRefusedException>(() => requests.FindOpponent(aria));
+        aria.Currencies["PvP_ENERGY"] = 1;
+        aria.PvP.Points = 2000;
+        Assert.Throws<RequestRefusedException>(() => requests.FindOpponent(aria));
+        Assert.Equal(1, aria.Currencies["PvP_ENERGY"]);
+    }
+
+    [Fact]
+    public void AMatchsEndMovesBothPlayersPointsAndLeagues()
+    {
+        PlayerStore store;
+        PvPRequests requests = Requests(out store);
+        PlayerRecord aria = store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice);
+        PlayerRecord brann = store.Players.First(player => player.DeviceId == "seed-device-2");
+        aria.PvP.Points = 490;
+        brann.PvP.Points = 510;
+        brann.PvP.League = "Pvp_SILVER";
+
+        requests.FindOpponent(aria);
+        End(requests, aria, true);
+
+        Assert.Equal(new object[] { 520, "Pvp_SILVER", 13, 2 }, new object[] { aria.PvP.Points, aria.PvP.League, aria.PvP.WinCount, aria.PvP.WinStreak });
+        Assert.Equal(new object[] { 490, "Pvp_BRONZE", 5, 0 }, new object[] { brann.PvP.Points, brann.PvP.League, brann.PvP.WinCount, brann.PvP.WinStreak });
+        Assert.Throws<RequestRefusedException>(() => End(requests, aria, true));
+    }
+
+    private static StartedGame OpenLobby()
+    {
+        StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice);
+        game.Run("click HomeScreenDialog(Clone)/UICanvas/PvPButton");
+        game.Run("wait 1");
+        return game;
+    }
+
+    /// <summary>
+    /// The names on a weekly board, in its order.
+    /// </summary>
+    private static string[] Names(string[] screen, string list)
+    {
+        return screen.Where(line => line.StartsWith(Boards + "TabControl/" + list) && line.Contains("/PlayerNameLabel "))
+            .Select(line => line.Substring(line.IndexOf(" ") + 1)).ToArray();
+    }
+
+    /// <summary>
+    /// Runs the game until the screen shows a line starting with the text, at most the seconds given;
+    /// the screen then.
+    /// </summary>
+    private static string[] WaitFor(StartedGame game, string line, double seconds)
+    {
+        for (double waited = 0; ; waited += 0.5)
+        {
+            string[] screen = game.Run("screen");
+            if (screen.Any(shown => shown.StartsWith(line)))
+            {
+                return screen;
+            }
+            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + line);
+            game.Run("wait 0.5");
+        }
+    }
+
+    /// <summary>
+    /// A player as the running server saved it.
+    /// </summary>
+    private static PlayerRecord Saved(string deviceId)
+    {
+        PlayerStore store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
+        return store.Players.First(player => player.DeviceId == deviceId);
+    }
+
+    private static PvPRequests Requests(out PlayerStore store)
+    {
+        store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), Path.Combine(Path.GetTempPath(), "pvp-tests-unsaved.json"));
+        return new PvPRequests(store, GameBalancing.Load(GameBalancing.DefaultResourcesDirectory));
+    }
+
+    private static void End(PvPRequests requests, PlayerRecord player, bool won)
+    {
+        using (JsonDocument request = JsonDocument.Parse("{\"won\": " + (won ? "true" : "false") + "}"))
+        {
+            requests.EndMatch(player, request.RootElement);
+        }
+    }
+}
