@@ -44,13 +44,15 @@ public class PvPTests
             Assert.Contains(MatchUp + "OpponentName \"Brann\"", game.Run("screen"));
             Assert.Equal(7, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvP_ENERGY).Amount);
 
-            WaitFor(game, Drop + "ManaPanel", 10);
+            WaitFor(game, Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
+            game.Run("wait 3");
             for (int i = 0; i < 3; i++)
             {
                 game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
             }
+            Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
             game.Run("click " + Drop + "PlayButton");
-            game.Run("wait 0.5");
+            WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
             game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
             string[] screen = WaitFor(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"", 40);
             Assert.Contains(Result + "PvPBottomBar(Clone)/ScoreLabel \"510 points + 30\"", screen);
@@ -192,7 +194,7 @@ public class PvPTests
             {
                 return screen;
             }
-            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + line);
+            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + line + "\n" + string.Join("\n", screen.Where(shown => !shown.StartsWith("BattleScene")).Take(40)));
             game.Run("wait 0.5");
         }
     }
