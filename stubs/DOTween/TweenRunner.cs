@@ -15,6 +15,8 @@ namespace DG.Tweening
         {
             if (s_Instance == null)
             {
+                // A runner destroyed with the rest of the game (a fresh start) takes its tweens along.
+                s_Tweens.Clear();
                 GameObject host = new GameObject("[DOTween]");
                 s_Instance = host.AddComponent<TweenRunner>();
                 DontDestroyOnLoad(host);
