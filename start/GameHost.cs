@@ -30,6 +30,7 @@ public sealed class GameHost : IDisposable
         SceneManager.RegisterBuilder("Home", BuildHome);
         SceneManager.RegisterBuilder("Menu", BuildMenu);
         SceneManager.RegisterBuilder("DEV_battle_scene", BuildBattleScene);
+        SceneManager.RegisterBuilder("DEV_battle_player_vs_player", BuildBattleScene);
         SceneManager.RegisterBuilder("SkillEditor", BuildSkillEditor);
         System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
         GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));

@@ -77,6 +77,7 @@ namespace RiftWorldsServer
             balancing.LoadRewards(resourcesDirectory);
             balancing.LoadQuests(resourcesDirectory);
             balancing.LoadPvE(resourcesDirectory);
+            balancing.LoadPvP(resourcesDirectory);
             return balancing;
         }
 

@@ -11,8 +11,9 @@ namespace RiftWorldsServer
     /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
     /// module's, "redeemHeroTicket", the inbox's and the chests', "questLog", "collectQuestReward",
     /// "primePopupDisplayed", "gameRated", "ratingPostponed", "tutorialStep", "tutorialFinished",
-    /// "startPvEBattle", "endPvEBattle"). A request that changes the player's state saves it. Each returns
-    /// the answer's data, or throws RequestRefusedException with the error to send back.
+    /// "startPvEBattle", "endPvEBattle", "pvpMatchmaking", "endPvPBattle", "pvpLeaderboard", "pvpRecord"). A
+    /// request that changes the player's state saves it. Each returns the answer's data, or throws
+    /// RequestRefusedException with the error to send back.
     /// </summary>
     public class RequestHandler
     {
@@ -25,6 +26,7 @@ namespace RiftWorldsServer
         private readonly InboxRequests inboxRequests;
         private readonly QuestRequests questRequests;
         private readonly PvERequests pveRequests;
+        private readonly PvPRequests pvpRequests;
 
         public RequestHandler(PlayerStore store, GameBalancing balancing)
         {
@@ -40,6 +42,7 @@ namespace RiftWorldsServer
             ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
             pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
+            pvpRequests = new PvPRequests(store, balancing);
         }
 
         /// <summary>
@@ -130,6 +133,14 @@ namespace RiftWorldsServer
                     return Change(session, type, player => pveRequests.StartBattle(player, data, Now()));
                 case "endPvEBattle":
                     return Change(session, type, player => pveRequests.EndBattle(player, data, Now()));
+                case "pvpMatchmaking":
+                    return Change(session, type, pvpRequests.FindOpponent);
+                case "endPvPBattle":
+                    return Change(session, type, player => pvpRequests.EndMatch(player, data));
+                case "pvpLeaderboard":
+                    return Read(session, type, player => pvpRequests.GetLeaderboard(player, data));
+                case "pvpRecord":
+                    return Read(session, type, player => pvpRequests.GetRecord(data));
                 default:
                     throw new RequestRefusedException("unknown request type " + type);
             }
@@ -205,8 +216,8 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// The signed-in player's profile, currencies, notification badge counts, heroes, teams, runes, quests,
-        /// inbox, chests, in-game store news, prime offers, rating, tutorial progress, PvE progress and today's
-        /// dungeon.
+        /// inbox, chests, in-game store news, prime offers, rating, tutorial progress, PvE progress, today's
+        /// dungeon and the PvP rank.
         /// </summary>
         private object GetPlayerData(ClientSession session)
         {
@@ -251,6 +262,7 @@ namespace RiftWorldsServer
                 answer["tutorial"] = player.Tutorial ?? new TutorialRecord();
                 answer["pveProgress"] = pveRequests.GetProgress(player);
                 answer["dungeon"] = pveRequests.GetDungeon(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                answer["pvpRank"] = pvpRequests.GetRank(player);
                 return answer;
             }
         }

@@ -25,6 +25,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Models;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
@@ -215,7 +218,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         /// <summary>
         /// Hands the rest of the player's data to the services that keep it: heroes, their runes, teams, gacha
         /// tickets, quests, the inbox, the chests, the in-game store's news, the running prime offers, the
-        /// rating's state, the tutorial progress, the PvE progress and today's dungeon.
+        /// rating's state, the tutorial progress, the PvE progress, the PvP rank and today's dungeon.
         /// </summary>
         private static void LoadPlayerState(JsonElement answer)
         {
@@ -235,6 +238,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
             ServiceRegistry.Get<RatingConditionsService>().SetRating(rating.GetProperty("rated").GetBoolean(), rating.GetProperty("lastPostponeTime").GetInt64());
             ServiceRegistry.Get<TutorialService>().SetProgress(answer.GetProperty("tutorial"));
             ServiceRegistry.Get<PvEProgressService>().SetProgress(Read<Dictionary<int, PvEBattleProgress>>(answer.GetProperty("pveProgress")));
+            ServiceRegistry.Get<PvPService>().SetRank(Read<PvPRankVO>(answer.GetProperty("pvpRank")));
 
             JsonElement dungeon = answer.GetProperty("dungeon");
             DungeonProgressModel dungeonModel = ModelRegistry.Get<DungeonProgressModel>();
@@ -322,15 +326,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
-        /// Sends a request and passes the answer's data on; an error answer is logged and ends there.
+        /// Sends a request and passes the answer's data on; an error answer is logged and passed to
+        /// onRefused when given.
         /// </summary>
-        public void Request(string type, object data, Action<JsonElement> onAnswer)
+        public void Request(string type, object data, Action<JsonElement> onAnswer, Action<string> onRefused = null)
         {
             socketService.Send(type, data, response =>
             {
                 if (response.IsError)
                 {
                     Log.Error(LogCategory.Client, "The game server refused " + type + ": " + response.Error);
+                    if (onRefused != null)
+                    {
+                        onRefused(response.Error);
+                    }
                     return;
                 }
 
