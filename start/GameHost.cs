@@ -7,7 +7,11 @@ using System.Globalization;
 using System.Threading;
 using System.IO;
 using ElroRia.RiftWorlds.MetaLoop.HomeScreen;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.Helpers.Network;
+using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using RiftWorldsServer;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -40,7 +44,7 @@ public sealed class GameHost : IDisposable
     }
 
     /// <summary>
-    /// Carries out one command: wait SECONDS, click PATH, drag PATH PATH, screen, quit.
+    /// Carries out one command: wait SECONDS, click PATH, drag PATH PATH, screen, scene NAME, quit.
     /// </summary>
     public void Execute(string line, TextWriter output)
     {
@@ -72,6 +76,18 @@ public sealed class GameHost : IDisposable
                 {
                     output.WriteLine(screenLine);
                 }
+                break;
+            case "scene":
+                SceneNames scene;
+                if (Enum.TryParse(argument, out scene))
+                {
+                    SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(scene, null);
+                }
+                else
+                {
+                    SceneManager.LoadScene(argument);
+                }
+                PlayerLoop.RunFrame();
                 break;
             case "quit":
                 Quit = true;

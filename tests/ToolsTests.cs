@@ -70,12 +70,12 @@ public class ToolsTests
     }
 
     /// <summary>
-    /// Nothing in the game opens the playground's menu scene from the start: its drop screen's Back opens it by
-    /// its name, as here.
+    /// Nothing in the game's screens opens the playground's menu scene: the start's scene command opens it by its
+    /// name, as the drop screen's Back does.
     /// </summary>
     private static void OpenMenu(StartedGame game)
     {
-        SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(SceneNames.Menu, null);
+        game.Run("scene Menu");
         game.Run("wait 1");
     }
 
@@ -160,8 +160,8 @@ public class ToolsTests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            // The skill editor is a scene of its own, opened as the engine opens a scene.
-            SceneManager.LoadScene("SkillEditor");
+            // The skill editor is a scene of its own, which the game does not name: the start opens it as the engine does.
+            game.Run("scene SkillEditor");
             game.Run("wait 1");
             game.Run("click " + Editor + "HeroSelection/List/HeroEntry(Clone)");
             game.Run("wait 0.5");
