@@ -106,7 +106,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
 
         private void OnBattleEnded(Teams winner)
         {
-            if (ModelRegistry.Get<BattleModel>().BattleNature != BattleNatures.AgainstAI || ModelRegistry.Get<PlaygroundModel>().IsInPlayground)
+            if (!IsPvEBattle())
             {
                 return;
             }
@@ -195,13 +195,21 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
 
         private void QuitBattle()
         {
-            if (ModelRegistry.Get<BattleModel>().BattleNature != BattleNatures.AgainstAI || ModelRegistry.Get<PlaygroundModel>().IsInPlayground)
+            if (!IsPvEBattle())
             {
                 return;
             }
             IBattleEntity battle = ModelRegistry.Get<BattleModel>().Battle;
             SignalRegistry.Get<StopBattleSignal>().Dispatch();
             OpenOnHome(DialogNames.PVE_DIALOG, new WorldMapContext(battle));
+        }
+
+        /// <summary>
+        /// Whether the running battle is this service's: one against the game's waves, outside the playground.
+        /// </summary>
+        private static bool IsPvEBattle()
+        {
+            return ModelRegistry.Get<BattleModel>().BattleNature == BattleNatures.AgainstAI && !ModelRegistry.Get<PlaygroundModel>().IsInPlayground;
         }
 
         /// <summary>
