@@ -24,15 +24,12 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
-using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using Opencoding.Console;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
