@@ -34,11 +34,13 @@ public class ShopTests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            OpenShop(game);
-            Assert.Contains(Shop + "ShopItems/GoldPanel/ScrollRect/Content/ShopItemCell(Clone)#2/Description \"Chest of gold\"", game.Run("screen"));
+            OpenShop(game, "GoldTab");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Shop + "ShopItems/GoldPanel/ScrollRect/Content/ShopItemCell(Clone)#2/Description \"Chest of gold\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith(Shop + "ShopItems/") && !line.StartsWith(Shop + "ShopItems/Tabs/") && !line.StartsWith(Shop + "ShopItems/GoldPanel/"));
 
             Buy(game, "GoldPanel/ScrollRect/Content/ShopItemCell(Clone)#2");
-            string[] screen = game.Run("screen");
+            screen = game.Run("screen");
             Assert.Contains(Bar + "SoftCurrency/CurrencyAmountText \"35500\"", screen);
             Assert.Contains(Bar + "HardCurrency/CurrencyAmountText \"620\"", screen);
             Assert.Contains("ShopRedeemConfirmationPopup(Clone)/UICanvas/Background/ContentLabel \"You bought Chest of gold.\"", screen);
@@ -139,7 +141,7 @@ public class ShopTests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            OpenShop(game);
+            OpenShop(game, "GemPacksTab");
             game.Run("click " + Shop + "ShopItems/GemPacksPanel/ScrollRect/Content/PaymentItemCell(Clone)#3/Background/Button");
             game.Run("wait 1");
 
@@ -156,7 +158,7 @@ public class ShopTests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            OpenShop(game);
+            OpenShop(game, "GemPacksTab");
             AppStore.Store.PayNextPurchase();
             game.Run("click " + Shop + "ShopItems/GemPacksPanel/ScrollRect/Content/PaymentItemCell(Clone)#3/Background/Button");
             game.Run("wait 1");
@@ -237,10 +239,14 @@ public class ShopTests
         return receipt;
     }
 
-    private static void OpenShop(StartedGame game)
+    /// <summary>
+    /// Opens the shop on its store tab, then shows the tab named.
+    /// </summary>
+    private static void OpenShop(StartedGame game, string tab = "StoreTab")
     {
         game.Run("click HomeScreenDialog(Clone)/UICanvas/ShopButton");
         game.Run("wait 1");
+        game.Run("click " + Shop + "ShopItems/Tabs/" + tab);
     }
 
     private static void Buy(StartedGame game, string cell)
