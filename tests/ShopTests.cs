@@ -175,13 +175,27 @@ public class ShopTests
     }
 
     [Fact]
-    public void ASummonWithATicketAddsARolledHeroForTheTicketAndItsPrice()
+    public void ASummonWithATicketAddsARolledHeroForTheTicketAndItsPriceAndOneWithoutTheGoldIsRefused()
     {
-        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        File.Delete(GameServer.DefaultStateFile);
+        PlayerStore store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
+        store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice).Currencies["SoftCurrency"] = 500;
+        store.Save();
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
         {
             game.Run("click HomeScreenDialog(Clone)/UICanvas/GachaButton");
             Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)/CountPanel/CountLabel \"2\"", game.Run("screen"));
 
+            // A Rare ticket's summoning costs 1500 gold.
+            game.Run("click " + Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)#2");
+            game.Run("click " + Gacha + "BottomBar/SummoningButton");
+            string[] screen = game.Run("screen");
+            Assert.Contains("MessageBoxPopup(Clone)/UICanvas/Background/TitleText \"Not enough currency\"", screen);
+            Assert.Contains(Gacha + "BottomBar/SummoningButton [image Sprites/MetaLoop/UI/ButtonGreen] [button]", screen);
+            game.Run("click MessageBoxPopup(Clone)/UICanvas/Background/NoButton");
+
+            game.Run("click " + Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)");
             game.Run("click " + Gacha + "BottomBar/SummoningButton");
             game.Run("wait 1");
             game.Run("click " + Gacha + "QuickButton");
@@ -189,10 +203,11 @@ public class ShopTests
 
             HeroVO hero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(10);
             Assert.NotNull(hero);
-            string[] screen = game.Run("screen");
+            screen = game.Run("screen");
             Assert.Contains(Gacha + "PresentationContainer/HeroTitle/HeroName \"" + global::Core.Localization.Localize.Text("hero_name_" + hero.ConfigId) + "\"", screen);
             Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)/CountPanel/CountLabel \"1\"", screen);
-            Assert.Equal(24000, Amount(ResourceTypes.SoftCurrency));
+            Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)#2/CountPanel/CountLabel \"1\"", screen);
+            Assert.Equal(0, Amount(ResourceTypes.SoftCurrency));
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
     }

@@ -12,6 +12,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         PRIME_TIME,
         PaySpin42,
         Chests,
-        BattleSetup
+        BattleSetup,
+        Gacha
     }
 }

@@ -13,6 +13,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using EnhancedUI.EnhancedScroller;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
+using ElroRia.RiftWorlds.RiftWorldsClient;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.VOs;
@@ -187,6 +188,7 @@ namespace ElroRia.RiftWorlds.UI.Dialogs
             // Paired with the removal in UnRegisterCore; the summon result arrives only through
             // this signal.
             SignalRegistry<HeroVO>.Get<RedeemHeroTicketSuccessSignal>().AddListener(OnHeroGachaSuccess);
+            SignalRegistry<ResourceTypes, ShopSources>.Get<ShowNotEnoughCurrencySignal>().AddListener(OnNotEnoughCurrency);
             SetUserInteractionEnabled(true);
         }
 
@@ -223,6 +225,7 @@ namespace ElroRia.RiftWorlds.UI.Dialogs
             base.UnRegisterCore();
 
             SignalRegistry<HeroVO>.Get<RedeemHeroTicketSuccessSignal>().RemoveListener(OnHeroGachaSuccess);
+            SignalRegistry<ResourceTypes, ShopSources>.Get<ShowNotEnoughCurrencySignal>().RemoveListener(OnNotEnoughCurrency);
         }
 
         protected override void InitializeViewFromCore()
@@ -430,8 +433,8 @@ namespace ElroRia.RiftWorlds.UI.Dialogs
                 Log.Info(LogCategory.UI, 5, "No ticket selected");
                 return;
             }
-            // Button and input stay disabled until the success signal arrives. No failure path
-            // re-enables them in this class.
+            // Button and input stay disabled until the success signal arrives, or until a summoning
+            // the player can't pay is refused (OnNotEnoughCurrency).
             summoningButton.SetEnabled(false);
             SetUserInteractionEnabled(false);
             // Remembered so the same ticket type is reselected after returning, if it still
@@ -439,6 +442,12 @@ namespace ElroRia.RiftWorlds.UI.Dialogs
             lastUsedTicketConfigId = selectedTicket.ConfigId;
             Log.Info(LogCategory.UI, 5, "Ticket type used for summoning=" + lastUsedTicketConfigId);
             SignalRegistry<TicketVO>.Get<RedeemHeroTicketSignal>().Dispatch(selectedTicket);
+        }
+
+        private void OnNotEnoughCurrency(ResourceTypes type, ShopSources source)
+        {
+            summoningButton.SetEnabled(true);
+            SetUserInteractionEnabled(true);
         }
 
         private void OnHeroGachaSuccess(HeroVO hero)

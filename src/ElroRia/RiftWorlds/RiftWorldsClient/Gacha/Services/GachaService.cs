@@ -6,6 +6,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services
 {
@@ -13,7 +16,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services
     /// The player's gacha tickets as the server last sent them. From its creation on it sends the
     /// summonings RedeemHeroTicketSignal asks for; the server takes the ticket and its soft currency
     /// price and rolls the hero, which HeroService then holds, and RedeemHeroTicketSuccessSignal is
-    /// raised with it.
+    /// raised with it. A summoning the player can't pay raises ShowNotEnoughCurrencySignal instead.
     /// </summary>
     public class GachaService
     {
@@ -42,6 +45,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Services
 
         private void RedeemHeroTicket(TicketVO ticket)
         {
+            if (!ServiceRegistry.Get<ShopService>().CanCurrentPlayerAffordPurchase(ServiceRegistry.Get<GachaConfigurationService>().GetSummoningPrice(ticket.ConfigId)))
+            {
+                SignalRegistry<ResourceTypes, ShopSources>.Get<ShowNotEnoughCurrencySignal>().Dispatch(ResourceTypes.SoftCurrency, ShopSources.Gacha);
+                return;
+            }
+
             RiftWorldsClientService client = ServiceRegistry.Get<RiftWorldsClientService>();
             Dictionary<string, object> request = new Dictionary<string, object> { { "ticketConfigId", ticket.ConfigId } };
             client.Request("redeemHeroTicket", request, answer =>
