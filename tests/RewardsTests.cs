@@ -131,6 +131,25 @@ public class RewardsTests
             screen = game.Run("screen");
             Assert.Contains(Inbox + "Tabs/ChestTab/Selected [image Sprites/MetaLoop/RewardInbox/TabSelected]", screen);
             Assert.DoesNotContain(screen, line => line.StartsWith("RewardAnimationPopup"));
+
+            // The plain reward popup (the inbox's, the quests', the store's) loses each rune sold and closes with the last.
+            parts = JsonDocument.Parse(@"[{""type"": ""Rune"", ""itemId"": 2, ""amount"": 1, ""rune"": {""runeId"": 2, ""type"": 2, ""setId"": 1, ""stars"": 2, ""primaryEffect"": {""effectType"": ""HIT_POINTS"", ""effectValue"": 80}}},
+                {""type"": ""Rune"", ""itemId"": 3, ""amount"": 1, ""rune"": {""runeId"": 3, ""type"": 3, ""setId"": 2, ""stars"": 3, ""primaryEffect"": {""effectType"": ""DEFENSE"", ""effectValue"": 12}}}]").RootElement;
+            context = new RewardContext(RewardPopupTypes.InboxReward, RiftWorldsClientService.ReadReward(parts), true, null);
+            SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().Dispatch(PopupNames.RewardPopup, context);
+            game.Run("wait 1");
+            int gold = Amount(ResourceTypes.SoftCurrency);
+            for (int left = 1; left >= 0; left--)
+            {
+                game.Run("click " + RewardList + "RewardCell(Clone)/Button");
+                game.Run("wait 1");
+                game.Run("click RuneEquipmentConfirmationPopup(Clone)/UICanvas/PopupContainer/YesButton");
+                game.Run("wait 1");
+                Assert.Equal(left, game.Run("screen").Count(line => line.StartsWith(RewardList) && line.EndsWith("/Button/Text \"Sell\"")));
+            }
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("RewardPopup"));
+            Assert.True(Amount(ResourceTypes.SoftCurrency) > gold);
+            Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
     }
 
