@@ -154,23 +154,39 @@ public class ShopTests
     }
 
     [Fact]
-    public void APaidPurchaseIsGrantedOnceForTheStoresReceiptAndAForgedOneNever()
+    public void APaidPurchaseDuringPrimeTimeGetsItsBonusAndCountsForPrimeDayAndEachReceiptIsGrantedOnceAndAForgedOneNever()
     {
-        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        const string Brann = "seed-device-2";
+        using (StartedGame game = new StartedGame(Brann))
         {
+            game.Run("click PrimeTimeOfferDialog(Clone)/UICanvas/Background/GlobalPrimeShared/CloseButton");
+            game.Run("click PrimeDayOfferDialog(Clone)/UICanvas/Background/GlobalPrimeShared/CloseButton");
             OpenShop(game, "GemPacksTab");
+            string smallPack = Shop + "ShopItems/GemPacksPanel/ScrollRect/Content/PaymentItemCell(Clone)#3/Background/";
+            string[] screen = game.Run("screen");
+            Assert.Contains(smallPack + "OriginalQuantity \"100\"", screen);
+            Assert.Contains(smallPack + "CurrentQuantity \"120\"", screen);
+
             AppStore.Store.PayNextPurchase();
-            game.Run("click " + Shop + "ShopItems/GemPacksPanel/ScrollRect/Content/PaymentItemCell(Clone)#3/Background/Button");
+            game.Run("click " + smallPack + "Button");
             game.Run("wait 1");
-            Assert.Contains(Bar + "HardCurrency/CurrencyAmountText \"920\"", game.Run("screen"));
+            Assert.Contains(Bar + "HardCurrency/CurrencyAmountText \"420\"", game.Run("screen"));
+            // Prime Day's reward comes for each 500 gems bought: 250 + 100 reach none.
+            Assert.Equal(350, Saved(Brann).PrimeDay.BoughtHardCurrency);
+            Assert.Empty(Saved(Brann).Inbox);
 
             string receipt = PaidReceipt();
             Assert.Null(Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_medium", receipt = receipt }));
+            PlayerRecord brann = Saved(Brann);
+            Assert.Equal(new[] { 400, 2 }, new[] { brann.PrimeDay.BoughtHardCurrency, brann.PrimeDay.ReceivedCount });
+            Assert.Equal("prime_label_primeday_title", Assert.Single(brann.Inbox).Sender);
+            Assert.Equal(new[] { "HERO", "HARD_CURRENCY" }, brann.Inbox[0].Rewards.Select(part => part.Type));
+
             Assert.Contains("was granted already", Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_medium", receipt = receipt }));
             Assert.Contains("did not issue", Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_large", receipt = PaidReceipt() }));
             Assert.Contains("did not issue", Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_small", receipt = "order-forged" }));
             Assert.Null(Send(game, "currencies", null));
-            Assert.Equal(1470, Amount(ResourceTypes.HardCurrency));
+            Assert.Equal(300 + 120 + 660, Amount(ResourceTypes.HardCurrency));
         }
     }
 
@@ -257,6 +273,14 @@ public class ShopTests
     /// <summary>
     /// Opens the shop on its store tab, then shows the tab named.
     /// </summary>
+    /// <summary>
+    /// A player as the running server saved it.
+    /// </summary>
+    private static PlayerRecord Saved(string deviceId)
+    {
+        return new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile).Players.First(player => player.DeviceId == deviceId);
+    }
+
     private static void OpenShop(StartedGame game, string tab = "StoreTab")
     {
         game.Run("click HomeScreenDialog(Clone)/UICanvas/ShopButton");

@@ -86,7 +86,7 @@ namespace RiftWorldsServer
                 {
                     if (before < tier.RequiredProgress && tier.RequiredProgress <= after)
                     {
-                        AddToInbox(player, tier.RewardId);
+                        InboxRequests.Add(player, "rewardinbox_sender_event", balancing.GetRewardParts(tier.RewardId));
                     }
                 }
             }
@@ -168,16 +168,6 @@ namespace RiftWorldsServer
             TeamRecord team = player.Teams == null ? null : player.Teams.Find(t => t.TeamType == "Battle");
             HeroRecord leader = team == null || player.Heroes == null ? null : player.Heroes.Find(h => h.Id == team.LeaderId);
             return leader != null ? leader.ConfigId : 0;
-        }
-
-        private void AddToInbox(PlayerRecord player, int rewardId)
-        {
-            if (player.Inbox == null)
-            {
-                player.Inbox = new List<InboxEntryRecord>();
-            }
-            int id = player.Inbox.Count == 0 ? 1 : player.Inbox.Max(entry => entry.Id) + 1;
-            player.Inbox.Add(new InboxEntryRecord { Id = id, Sender = "rewardinbox_sender_event", Rewards = balancing.GetRewardParts(rewardId) });
         }
 
         private static RatingRecord Rating(PlayerRecord player)

@@ -1,6 +1,7 @@
 // Stand-in for the game server: the player's reward inbox.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 
 namespace RiftWorldsServer
@@ -33,6 +34,19 @@ namespace RiftWorldsServer
             }
             player.Inbox.RemoveAll(entry => entry.ExpirationTimestamp != 0 && entry.ExpirationTimestamp <= now);
             return player.Inbox;
+        }
+
+        /// <summary>
+        /// Puts an entry with the reward parts from a sender into the player's inbox.
+        /// </summary>
+        public static void Add(PlayerRecord player, string sender, List<RewardPartRecord> rewards)
+        {
+            if (player.Inbox == null)
+            {
+                player.Inbox = new List<InboxEntryRecord>();
+            }
+            int id = player.Inbox.Count == 0 ? 1 : player.Inbox.Max(entry => entry.Id) + 1;
+            player.Inbox.Add(new InboxEntryRecord { Id = id, Sender = sender, Rewards = rewards });
         }
 
         public object GetInbox(PlayerRecord player, long now)

@@ -17,5 +17,27 @@ namespace RiftWorldsServer
         public int ReceivedCount { get; set; }
 
         public bool PopupDisplayed { get; set; }
+
+        /// <summary>
+        /// Counts the hard currency bought at a time while the offer runs; answers how many of its rewards
+        /// that reaches: one for each required amount bought, the amount it took leaving the count, up to
+        /// the offer's most.
+        /// </summary>
+        public int AddBought(int hardCurrency, GameBalancing.PrimeDay offer, long now)
+        {
+            if (now >= EndTime)
+            {
+                return 0;
+            }
+            BoughtHardCurrency += hardCurrency;
+            int reached = 0;
+            while (BoughtHardCurrency >= offer.RequiredHardCurrencyAmount && ReceivedCount < offer.MaximalBuyAmount)
+            {
+                BoughtHardCurrency -= offer.RequiredHardCurrencyAmount;
+                ReceivedCount++;
+                reached++;
+            }
+            return reached;
+        }
     }
 }

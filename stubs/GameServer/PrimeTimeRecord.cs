@@ -12,5 +12,13 @@ namespace RiftWorldsServer
         public int Bonus { get; set; }
 
         public bool PopupDisplayed { get; set; }
+
+        /// <summary>
+        /// The hard currency bought at a time: the amount with the bonus while the offer runs.
+        /// </summary>
+        public int WithBonus(int hardCurrency, long now)
+        {
+            return now < EndTime ? hardCurrency + hardCurrency * Bonus / 100 : hardCurrency;
+        }
     }
 }

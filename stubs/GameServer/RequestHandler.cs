@@ -94,9 +94,9 @@ namespace RiftWorldsServer
                 case "refreshInGameStore":
                     return Change(session, type, player => shopRequests.RefreshStore(player));
                 case PaymentRequests.PackageList:
-                    return Read(session, type, player => paymentRequests.GetPackages());
+                    return Read(session, type, player => paymentRequests.GetPackages(player, Now()));
                 case PaymentRequests.ValidatePurchase:
-                    return Change(session, type, player => paymentRequests.Validate(player, data));
+                    return Change(session, type, player => paymentRequests.Validate(player, data, Now()));
                 case "redeemHeroTicket":
                     return Change(session, type, player => gachaRequests.RedeemTicket(player, data));
                 case "inbox":

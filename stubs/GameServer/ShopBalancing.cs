@@ -1,6 +1,6 @@
 // Stand-in for the game server: the shop's balancing that the server's rules read, from the game's own
-// configuration assets: the shop packages, the rewards, the in-game store, the real-money packages and the
-// gacha tickets.
+// configuration assets: the shop packages, the rewards, the in-game store, the real-money packages, the
+// Prime Day offers and the gacha tickets.
 using System.Collections.Generic;
 using System.Text.Json;
 
@@ -28,6 +28,8 @@ namespace RiftWorldsServer
         public List<StoreSlot> StoreSlots { get; private set; }
 
         public List<PaymentPackage> PaymentPackages { get; private set; }
+
+        public List<PrimeDay> PrimeDays { get; private set; }
 
         public ShopPackage GetShopPackage(int id)
         {
@@ -73,6 +75,7 @@ namespace RiftWorldsServer
             StoreSlots.Sort((a, b) => a.Slot.CompareTo(b.Slot));
 
             PaymentPackages = ReadAsset(resourcesDirectory, "Configuration/PaymentConfiguration").GetProperty("PaymentData").Deserialize<List<PaymentPackage>>();
+            PrimeDays = ReadAsset(resourcesDirectory, "Configuration/PrimeDayConfiguration").GetProperty("Configurations").Deserialize<List<PrimeDay>>();
 
             foreach (JsonElement ticket in ReadAsset(resourcesDirectory, "Configuration/GachaConfiguration").GetProperty("GachaTickets").EnumerateArray())
             {
@@ -134,6 +137,18 @@ namespace RiftWorldsServer
             public string Tag { get; set; }
             public string StoreId { get; set; }
             public int HardCurrency { get; set; }
+        }
+
+        /// <summary>
+        /// A Prime Day offer: each RequiredHardCurrencyAmount of hard currency bought during it gives the
+        /// reward RewardId, at most MaximalBuyAmount times.
+        /// </summary>
+        public class PrimeDay
+        {
+            public int Id { get; set; }
+            public int RewardId { get; set; }
+            public int RequiredHardCurrencyAmount { get; set; }
+            public int MaximalBuyAmount { get; set; }
         }
 
         /// <summary>
