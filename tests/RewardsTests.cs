@@ -60,6 +60,20 @@ public class RewardsTests
     }
 
     [Fact]
+    public void ALevelOnePlayersInboxOpensOnItsTicketsWithTheChestTabLockedUntilTheChestsLevel()
+    {
+        using (StartedGame game = new StartedGame("seed-device-5"))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/RewardInboxButton");
+            game.Run("wait 1");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Inbox + "Tabs/ChestTab [image Sprites/MetaLoop/RewardInbox/Tab] [button disabled]", screen);
+            Assert.Contains(Inbox + "Tabs/TicketTab/Selected [image Sprites/MetaLoop/RewardInbox/TabSelected]", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith(Inbox + "TabPanel1/"));
+        }
+    }
+
+    [Fact]
     public void AChestUnlocksWithinAMinuteAndOpensWithItsRewardsWhileOpeningOneEarlyWithoutGemsIsRefused()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
