@@ -207,7 +207,8 @@ public class ShopTests
             game.Run("click " + Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)#2");
             game.Run("click " + Gacha + "BottomBar/SummoningButton");
             string[] screen = game.Run("screen");
-            Assert.Contains("MessageBoxPopup(Clone)/UICanvas/Background/TitleText \"Not enough currency\"", screen);
+            // The test keeps the saved settings with the server's state: their language may be any.
+            Assert.Contains(screen, line => line.StartsWith("MessageBoxPopup(Clone)/UICanvas/Background/TitleText "));
             Assert.Contains(Gacha + "BottomBar/SummoningButton [image Sprites/MetaLoop/UI/ButtonGreen] [button]", screen);
             game.Run("click MessageBoxPopup(Clone)/UICanvas/Background/NoButton");
 
@@ -221,6 +222,7 @@ public class ShopTests
             Assert.NotNull(hero);
             screen = game.Run("screen");
             Assert.Contains(Gacha + "PresentationContainer/HeroTitle/HeroName \"" + global::Core.Localization.Localize.Text("hero_name_" + hero.ConfigId) + "\"", screen);
+            Assert.DoesNotContain("hero_description_", screen.Single(line => line.StartsWith(Gacha + "PresentationContainer/DetailsPanel/Description/DescriptionText ")));
             Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)/CountPanel/CountLabel \"1\"", screen);
             Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)#2/CountPanel/CountLabel \"1\"", screen);
             Assert.Equal(0, Amount(ResourceTypes.SoftCurrency));
