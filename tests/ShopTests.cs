@@ -34,11 +34,13 @@ public class ShopTests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            OpenShop(game);
-            Assert.Contains(Shop + "ShopItems/GoldPanel/ScrollRect/Content/ShopItemCell(Clone)#2/Description \"Chest of gold\"", game.Run("screen"));
+            OpenShop(game, "GoldTab");
+            string[] screen = game.Run("screen");
+            Assert.Contains(Shop + "ShopItems/GoldPanel/ScrollRect/Content/ShopItemCell(Clone)#2/Description \"Chest of gold\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith(Shop + "ShopItems/") && !line.StartsWith(Shop + "ShopItems/Tabs/") && !line.StartsWith(Shop + "ShopItems/GoldPanel/"));
 
             Buy(game, "GoldPanel/ScrollRect/Content/ShopItemCell(Clone)#2");
-            string[] screen = game.Run("screen");
+            screen = game.Run("screen");
             Assert.Contains(Bar + "SoftCurrency/CurrencyAmountText \"35500\"", screen);
             Assert.Contains(Bar + "HardCurrency/CurrencyAmountText \"620\"", screen);
             Assert.Contains("ShopRedeemConfirmationPopup(Clone)/UICanvas/Background/ContentLabel \"You bought Chest of gold.\"", screen);
@@ -139,7 +141,7 @@ public class ShopTests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            OpenShop(game);
+            OpenShop(game, "GemPacksTab");
             game.Run("click " + Shop + "ShopItems/GemPacksPanel/ScrollRect/Content/PaymentItemCell(Clone)#3/Background/Button");
             game.Run("wait 1");
 
@@ -152,34 +154,65 @@ public class ShopTests
     }
 
     [Fact]
-    public void APaidPurchaseIsGrantedOnceForTheStoresReceiptAndAForgedOneNever()
+    public void APaidPurchaseDuringPrimeTimeGetsItsBonusAndCountsForPrimeDayAndEachReceiptIsGrantedOnceAndAForgedOneNever()
     {
-        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        const string Brann = "seed-device-2";
+        using (StartedGame game = new StartedGame(Brann))
         {
-            OpenShop(game);
+            game.Run("click PrimeTimeOfferDialog(Clone)/UICanvas/Background/GlobalPrimeShared/CloseButton");
+            game.Run("click PrimeDayOfferDialog(Clone)/UICanvas/Background/GlobalPrimeShared/CloseButton");
+            OpenShop(game, "GemPacksTab");
+            string smallPack = Shop + "ShopItems/GemPacksPanel/ScrollRect/Content/PaymentItemCell(Clone)#3/Background/";
+            string[] screen = game.Run("screen");
+            Assert.Contains(smallPack + "OriginalQuantity \"100\"", screen);
+            Assert.Contains(smallPack + "CurrentQuantity \"120\"", screen);
+
             AppStore.Store.PayNextPurchase();
-            game.Run("click " + Shop + "ShopItems/GemPacksPanel/ScrollRect/Content/PaymentItemCell(Clone)#3/Background/Button");
+            game.Run("click " + smallPack + "Button");
             game.Run("wait 1");
-            Assert.Contains(Bar + "HardCurrency/CurrencyAmountText \"920\"", game.Run("screen"));
+            Assert.Contains(Bar + "HardCurrency/CurrencyAmountText \"420\"", game.Run("screen"));
+            // Prime Day's reward comes for each 500 gems bought: 250 + 100 reach none.
+            Assert.Equal(350, Saved(Brann).PrimeDay.BoughtHardCurrency);
+            Assert.Empty(Saved(Brann).Inbox);
 
             string receipt = PaidReceipt();
             Assert.Null(Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_medium", receipt = receipt }));
+            PlayerRecord brann = Saved(Brann);
+            Assert.Equal(new[] { 400, 2 }, new[] { brann.PrimeDay.BoughtHardCurrency, brann.PrimeDay.ReceivedCount });
+            Assert.Equal("prime_label_primeday_title", Assert.Single(brann.Inbox).Sender);
+            Assert.Equal(new[] { "HERO", "HARD_CURRENCY" }, brann.Inbox[0].Rewards.Select(part => part.Type));
+
             Assert.Contains("was granted already", Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_medium", receipt = receipt }));
             Assert.Contains("did not issue", Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_large", receipt = PaidReceipt() }));
             Assert.Contains("did not issue", Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_small", receipt = "order-forged" }));
             Assert.Null(Send(game, "currencies", null));
-            Assert.Equal(1470, Amount(ResourceTypes.HardCurrency));
+            Assert.Equal(300 + 120 + 660, Amount(ResourceTypes.HardCurrency));
         }
     }
 
     [Fact]
-    public void ASummonWithATicketAddsARolledHeroForTheTicketAndItsPrice()
+    public void ASummonWithATicketAddsARolledHeroForTheTicketAndItsPriceAndOneWithoutTheGoldIsRefused()
     {
-        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        File.Delete(GameServer.DefaultStateFile);
+        PlayerStore store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
+        store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice).Currencies["SoftCurrency"] = 500;
+        store.Save();
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
         {
             game.Run("click HomeScreenDialog(Clone)/UICanvas/GachaButton");
             Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)/CountPanel/CountLabel \"2\"", game.Run("screen"));
 
+            // A Rare ticket's summoning costs 1500 gold.
+            game.Run("click " + Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)#2");
+            game.Run("click " + Gacha + "BottomBar/SummoningButton");
+            string[] screen = game.Run("screen");
+            // The test keeps the saved settings with the server's state: their language may be any.
+            Assert.Contains(screen, line => line.StartsWith("MessageBoxPopup(Clone)/UICanvas/Background/TitleText "));
+            Assert.Contains(Gacha + "BottomBar/SummoningButton [image Sprites/MetaLoop/UI/ButtonGreen] [button]", screen);
+            game.Run("click MessageBoxPopup(Clone)/UICanvas/Background/NoButton");
+
+            game.Run("click " + Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)");
             game.Run("click " + Gacha + "BottomBar/SummoningButton");
             game.Run("wait 1");
             game.Run("click " + Gacha + "QuickButton");
@@ -187,10 +220,12 @@ public class ShopTests
 
             HeroVO hero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(10);
             Assert.NotNull(hero);
-            string[] screen = game.Run("screen");
+            screen = game.Run("screen");
             Assert.Contains(Gacha + "PresentationContainer/HeroTitle/HeroName \"" + global::Core.Localization.Localize.Text("hero_name_" + hero.ConfigId) + "\"", screen);
+            Assert.DoesNotContain("hero_description_", screen.Single(line => line.StartsWith(Gacha + "PresentationContainer/DetailsPanel/Description/DescriptionText ")));
             Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)/CountPanel/CountLabel \"1\"", screen);
-            Assert.Equal(24000, Amount(ResourceTypes.SoftCurrency));
+            Assert.Contains(Gacha + "GachaItems/ScrollRect/Content/GachaItemCell(Clone)#2/CountPanel/CountLabel \"1\"", screen);
+            Assert.Equal(0, Amount(ResourceTypes.SoftCurrency));
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
     }
@@ -237,10 +272,22 @@ public class ShopTests
         return receipt;
     }
 
-    private static void OpenShop(StartedGame game)
+    /// <summary>
+    /// Opens the shop on its store tab, then shows the tab named.
+    /// </summary>
+    /// <summary>
+    /// A player as the running server saved it.
+    /// </summary>
+    private static PlayerRecord Saved(string deviceId)
+    {
+        return new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile).Players.First(player => player.DeviceId == deviceId);
+    }
+
+    private static void OpenShop(StartedGame game, string tab = "StoreTab")
     {
         game.Run("click HomeScreenDialog(Clone)/UICanvas/ShopButton");
         game.Run("wait 1");
+        game.Run("click " + Shop + "ShopItems/Tabs/" + tab);
     }
 
     private static void Buy(StartedGame game, string cell)
