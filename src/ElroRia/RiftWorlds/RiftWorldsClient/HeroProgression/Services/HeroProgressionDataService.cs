@@ -29,10 +29,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services
             return Provider.GetRequiredXp(starValue, level);
         }
 
+        /// <summary>
+        /// Whether the player's hero of an id is at the most level its star value allows; false for an id
+        /// the player has no hero of (another player's hero, as a PvP opponent's leader).
+        /// </summary>
         public bool IsHeroAtMaxLevel(long heroId)
         {
             HeroVO hero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(heroId);
-            return hero.Level >= GetMaxLevelForStarValue(hero.StarValue);
+            return hero != null && hero.Level >= GetMaxLevelForStarValue(hero.StarValue);
         }
 
         private static IHeroProgressionConfigurationProvider Provider
