@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
@@ -211,14 +212,15 @@ public class PvPTests
     private static PvPRequests Requests(out PlayerStore store)
     {
         store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), Path.Combine(Path.GetTempPath(), "pvp-tests-unsaved.json"));
-        return new PvPRequests(store, GameBalancing.Load(GameBalancing.DefaultResourcesDirectory));
+        GameBalancing balancing = GameBalancing.Load(GameBalancing.DefaultResourcesDirectory);
+        return new PvPRequests(store, balancing, new ChestRequests(balancing, new Random()), new Random());
     }
 
     private static void End(PvPRequests requests, PlayerRecord player, bool won)
     {
-        using (JsonDocument request = JsonDocument.Parse("{\"won\": " + (won ? "true" : "false") + "}"))
+        using (JsonDocument request = JsonDocument.Parse("{\"won\": " + (won ? "true" : "false") + ", \"heroesDefeated\": 0}"))
         {
-            requests.EndMatch(player, request.RootElement);
+            requests.EndMatch(player, request.RootElement, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
         }
     }
 }

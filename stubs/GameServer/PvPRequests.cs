@@ -13,10 +13,12 @@ namespace RiftWorldsServer
     /// the other players whose PvP team has heroes and whose points lie within the matchmaking range of
     /// the player's, the one nearest the player's points. A match's end applies its result to both
     /// players: the winner gains the points of a win, the loser loses those of a loss (down to none),
-    /// and each one's league follows the points. The boards rank the players with a standing by points:
-    /// the daily and the weekly global board all of them, the weekly league board those of the player's
-    /// league. A player without a standing has no league and -1 points until the first match, which
-    /// starts from none. The caller holds the store's SyncRoot.
+    /// and each one's league follows the points. The player gets a crown point for each of the
+    /// opponent's heroes defeated (none while the crown chest cools down), and for a win a chest of the
+    /// slots' chests into a free slot (none when the slots are full). The boards rank the players with a
+    /// standing by points: the daily and the weekly global board all of them, the weekly league board
+    /// those of the player's league. A player without a standing has no league and -1 points until the
+    /// first match, which starts from none. The caller holds the store's SyncRoot.
     /// </summary>
     public class PvPRequests
     {
@@ -27,11 +29,15 @@ namespace RiftWorldsServer
 
         private readonly PlayerStore store;
         private readonly GameBalancing balancing;
+        private readonly ChestRequests chestRequests;
+        private readonly Random random;
 
-        public PvPRequests(PlayerStore store, GameBalancing balancing)
+        public PvPRequests(PlayerStore store, GameBalancing balancing, ChestRequests chestRequests, Random random)
         {
             this.store = store;
             this.balancing = balancing;
+            this.chestRequests = chestRequests;
+            this.random = random;
         }
 
         /// <summary>
@@ -87,12 +93,14 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// Ends the match started with its result and applies it to both players. Answers with the
-        /// player's rank before and after.
+        /// Ends the match started with its result and the opponent's heroes defeated, and applies it to
+        /// both players. Answers with the player's rank before and after, the chest won (null for none)
+        /// and the player's chests.
         /// </summary>
-        public object EndMatch(PlayerRecord player, JsonElement data)
+        public object EndMatch(PlayerRecord player, JsonElement data, long now)
         {
             bool won = data.GetProperty("won").GetBoolean();
+            int heroesDefeated = data.GetProperty("heroesDefeated").GetInt32();
             PvPRecord standing = player.PvP;
             if (standing == null || standing.OpponentId == 0)
             {
@@ -110,7 +118,23 @@ namespace RiftWorldsServer
                 PvPRecord record = Standing(ranked);
                 record.HighestRank = record.HighestRank == 0 ? place : Math.Min(record.HighestRank, place);
             }
-            return new Dictionary<string, object> { { "oldRank", oldRank }, { "newRank", Rank(player, 0) } };
+
+            CrownChestRecord crown = chestRequests.Chests(player, now).CrownChest;
+            crown.DeltaCrownPoints = crown.CooldownEndTime == 0 ? heroesDefeated : 0;
+            crown.CrownPoints += crown.DeltaCrownPoints;
+            ChestRecord chest = null;
+            if (won)
+            {
+                List<int> chests = balancing.GetSlotChestIds();
+                chest = ChestRequests.AddChest(player, balancing, chests[random.Next(chests.Count)]);
+            }
+            return new Dictionary<string, object>
+            {
+                { "oldRank", oldRank },
+                { "newRank", Rank(player, 0) },
+                { "chest", chest },
+                { "chests", chestRequests.Chests(player, now) }
+            };
         }
 
         /// <summary>

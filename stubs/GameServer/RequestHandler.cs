@@ -42,7 +42,7 @@ namespace RiftWorldsServer
             ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
             pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
-            pvpRequests = new PvPRequests(store, balancing);
+            pvpRequests = new PvPRequests(store, balancing, ChestRequests, random);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace RiftWorldsServer
                 case "pvpMatchmaking":
                     return Change(session, type, pvpRequests.FindOpponent);
                 case "endPvPBattle":
-                    return Change(session, type, player => pvpRequests.EndMatch(player, data));
+                    return Change(session, type, player => pvpRequests.EndMatch(player, data, Now()));
                 case "pvpLeaderboard":
                     return Read(session, type, player => pvpRequests.GetLeaderboard(player, data));
                 case "pvpRecord":

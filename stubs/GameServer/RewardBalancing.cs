@@ -22,6 +22,14 @@ namespace RiftWorldsServer
             return Find(chests, id, "chest");
         }
 
+        /// <summary>
+        /// The chests that come into the slots: those of the configuration other than the free and crown chests.
+        /// </summary>
+        public List<int> GetSlotChestIds()
+        {
+            return new List<int>(chests.Keys).FindAll(id => id != Chests.FreeChestId && id != Chests.CrownChestId);
+        }
+
         public RuneDrop GetRuneDrop(int id)
         {
             return Find(runeDrops, id, "rune drop");

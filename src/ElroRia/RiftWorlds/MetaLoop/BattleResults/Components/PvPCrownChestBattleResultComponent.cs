@@ -1,15 +1,11 @@
 using System;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers;
 using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources.Provider;
-using ElroRia.RiftWorlds.Audio.Helpers;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.StateMachine.Linear;
-using ElroRia.RiftWorlds.Helpers.UI.Assets.Scripts;
 using ElroRia.RiftWorlds.MetaLoop.RewardInbox.Chests;
-using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.AudioHelpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context;
-using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Models;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;
 using ElroRia.RiftWorlds.UI;

@@ -28,8 +28,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Services
     /// Chest{,Free,Crown}InventoryUpdatedSignal; an opened chest's reward raises ChestCollectedSignal and
     /// opens the Reward popup. Opening a chest that has not unlocked costs its hard currency price: one the
     /// player can't pay raises ShowNotEnoughCurrencySignal, and ChestCollectedSignal with nothing so the
-    /// opening popup lets go. Every second the inventory signals are raised again for the countdowns, and
-    /// the inventory is asked for anew once a countdown has run out.
+    /// opening popup lets go. Every second the inventory signals are raised again for the countdowns (the
+    /// crown chest's while it cools down), and the inventory is asked for anew once a countdown has run out.
     /// </summary>
     public class ChestService
     {
@@ -132,15 +132,22 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Services
                 RequestInventory();
                 return;
             }
-            DispatchInventory();
+            DispatchInventory(model.CrownChestInventory.IsCrownChestOnCooldown);
         }
 
-        private static void DispatchInventory()
+        /// <summary>
+        /// Raises the inventory signals; the crown chest's unless left out (a tick would set a crown
+        /// panel's count-up back to its start).
+        /// </summary>
+        private static void DispatchInventory(bool withCrownChest = true)
         {
             ChestModel model = ModelRegistry.Get<ChestModel>();
             SignalRegistry<ChestInventory>.Get<ChestInventoryUpdatedSignal>().Dispatch(model.ChestInventory);
             SignalRegistry<FreeChestInventory>.Get<FreeChestInventoryUpdatedSignal>().Dispatch(model.FreeChestInventory);
-            SignalRegistry<CrownChestInventory>.Get<CrownChestInventoryUpdatedSignal>().Dispatch(model.CrownChestInventory);
+            if (withCrownChest)
+            {
+                SignalRegistry<CrownChestInventory>.Get<CrownChestInventoryUpdatedSignal>().Dispatch(model.CrownChestInventory);
+            }
         }
     }
 }

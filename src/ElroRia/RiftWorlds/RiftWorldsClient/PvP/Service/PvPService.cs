@@ -1,15 +1,21 @@
 using System.Collections.Generic;
+using System.Text.Json;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals.Flow;
 using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Entities;
+using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
@@ -25,6 +31,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
@@ -40,9 +47,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
     /// player has the PvP energy a match costs; the popup asks for its data (PvPMatchmakingDataRequestSignal),
     /// upon which the server picks an opponent near the player's points and spends the energy. Once
     /// found, both leaders show for a moment, then the battle is fought with the player's PvP team
-    /// against the opponent's team as one wave, at the PvP location. At its end the server applies the
-    /// result to both players' points and leagues, and the result screen opens on the Home scene with
-    /// the player's rank before and after.
+    /// against the opponent's team as one wave, at the PvP location. At its end, or when the player quits
+    /// it (lost), the server applies the result to both players' points and leagues, gives a crown point
+    /// for each of the opponent's heroes defeated and a won match's chest; the result screen opens on the
+    /// Home scene with the player's rank before and after, the heroes defeated and the chest, and a quit
+    /// match returns to the PvP home.
     /// </summary>
     public class PvPService
     {
@@ -130,24 +139,24 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
                 model.OpponentId = answer.GetProperty("opponentId").GetInt64();
                 model.OpponentName = answer.GetProperty("opponentName").GetString();
                 model.OpponentTeam = RiftWorldsClientService.Read<TeamVO>(answer.GetProperty("opponentTeam"));
-                List<HeroVO> heroes = RiftWorldsClientService.Read<List<HeroVO>>(answer.GetProperty("opponentHeroes"));
-                ServiceRegistry.Get<HeroService>().SetPlayerHeroes(model.OpponentId, heroes);
+                model.OpponentHeroes = RiftWorldsClientService.Read<List<HeroVO>>(answer.GetProperty("opponentHeroes"));
+                ServiceRegistry.Get<HeroService>().SetPlayerHeroes(model.OpponentId, model.OpponentHeroes);
                 model.OpponentLeader = ServiceRegistry.Get<HeroService>().GetPlayerHero(model.OpponentId, model.OpponentTeam.LeaderId);
 
                 stateUpdated.Dispatch(PvPMatchStates.Found);
-                TimedActionHelper.GameActionIn(() => StartBattle(heroes), MatchUpSeconds);
+                TimedActionHelper.GameActionIn(StartBattle, MatchUpSeconds);
             }, error => stateUpdated.Dispatch(PvPMatchStates.Aborted));
         }
 
         /// <summary>
         /// Sets up the battle against the opponent's team, its heroes as they are, and loads its scene.
         /// </summary>
-        private static void StartBattle(List<HeroVO> opponentHeroes)
+        private static void StartBattle()
         {
             PvPConfigurationVO configuration = ExternalDependenciesRegistry.Get<IPvPConfigurationProvider>().GetPvPConfiguration();
             PvPRuntimeModel model = ModelRegistry.Get<PvPRuntimeModel>();
             List<BattleUnitConfigurationVO> units = new List<BattleUnitConfigurationVO>();
-            foreach (HeroVO hero in opponentHeroes)
+            foreach (HeroVO hero in model.OpponentHeroes)
             {
                 units.Add(new BattleUnitConfigurationVO { ConfigurationId = hero.ConfigId, StarLevel = hero.StarValue, Level = hero.Level });
             }
@@ -167,40 +176,67 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
 
         private void OnBattleEnded(Teams winner)
         {
-            if (ModelRegistry.Get<BattleModel>().BattleNature != BattleNatures.AgainstPlayer)
+            if (ModelRegistry.Get<BattleModel>().BattleNature == BattleNatures.AgainstPlayer)
             {
-                return;
+                EndMatch(winner == Teams.Player, false);
             }
-            bool won = winner == Teams.Player;
+        }
+
+        private void QuitBattle()
+        {
+            if (ModelRegistry.Get<BattleModel>().BattleNature == BattleNatures.AgainstPlayer)
+            {
+                EndMatch(false, true);
+            }
+        }
+
+        /// <summary>
+        /// Has the server end the match, won or lost, with the opponent's heroes defeated in it; then leaves
+        /// the battle for the result screen, or for the PvP home when the player quit.
+        /// </summary>
+        private void EndMatch(bool won, bool quit)
+        {
             int stars = won ? ServiceRegistry.Get<BattleService>().CountStars() : 0;
             HeroVO leader = GetPlayerLeader();
+            PvPRuntimeModel model = ModelRegistry.Get<PvPRuntimeModel>();
+            List<HeroVO> heroesDefeated = new List<HeroVO>();
+            // The opponent's heroes came into the battle in the order of the wave made of them.
+            InternalList<IBattleHeroEntity> enemies = ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>(Teams.Enemy);
+            for (int i = 0; i < enemies.Count; i++)
+            {
+                if (!enemies[i].IsAlive)
+                {
+                    heroesDefeated.Add(model.OpponentHeroes[i]);
+                }
+            }
 
             RiftWorldsClientService client = ServiceRegistry.Get<RiftWorldsClientService>();
-            Dictionary<string, object> request = new Dictionary<string, object> { { "won", won } };
+            Dictionary<string, object> request = new Dictionary<string, object> { { "won", won }, { "heroesDefeated", heroesDefeated.Count } };
             client.Request("endPvPBattle", request, answer =>
             {
                 PvPRankVO oldRank = RiftWorldsClientService.Read<PvPRankVO>(answer.GetProperty("oldRank"));
                 PvPRankVO newRank = RiftWorldsClientService.Read<PvPRankVO>(answer.GetProperty("newRank"));
                 SetRank(newRank);
-                PvPRuntimeModel model = ModelRegistry.Get<PvPRuntimeModel>();
                 model.OpponentTeam = null;
                 model.OpponentLeader = null;
+                ServiceRegistry.Get<ChestService>().SetInventory(answer.GetProperty("chests"));
                 SignalRegistry.Get<PvPProgressDataReceivedSignal>().Dispatch();
-
-                PvPResultScreenContext context = new PvPResultScreenContext(won, stars, null, leader, oldRank, newRank);
                 SignalRegistry.Get<StopBattleSignal>().Dispatch();
+                if (quit)
+                {
+                    PvEBattleService.OpenOnHome(DialogNames.PVP_LOBBY, new TransitionContext(true));
+                    return;
+                }
+
+                RewardVO reward = new RewardVO();
+                JsonElement chest = answer.GetProperty("chest");
+                if (chest.ValueKind != JsonValueKind.Null)
+                {
+                    reward.Chests.Add(RiftWorldsClientService.Read<ChestEntity>(chest));
+                }
+                PvPResultScreenContext context = new PvPResultScreenContext(won, stars, reward, leader, oldRank, newRank, heroesDefeated.ToReadOnly());
                 PvEBattleService.OpenOnHome(DialogNames.BattleResult, context);
             });
-        }
-
-        private void QuitBattle()
-        {
-            if (ModelRegistry.Get<BattleModel>().BattleNature != BattleNatures.AgainstPlayer)
-            {
-                return;
-            }
-            SignalRegistry.Get<StopBattleSignal>().Dispatch();
-            PvEBattleService.OpenOnHome(DialogNames.PVP_LOBBY, new TransitionContext(true));
         }
     }
 }
