@@ -213,14 +213,19 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
         }
 
         /// <summary>
-        /// Loads the Home scene, then opens the dialog there.
+        /// Loads the Home scene, then opens the dialog there, over the one given beneath it (which back
+        /// returns to).
         /// </summary>
-        public static void OpenOnHome(DialogNames dialog, TransitionContext context)
+        public static void OpenOnHome(DialogNames dialog, TransitionContext context, DialogNames beneath = DialogNames.None)
         {
             System.Action onLoaded = null;
             onLoaded = () =>
             {
                 SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().RemoveListener(onLoaded);
+                if (beneath != DialogNames.None)
+                {
+                    SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(beneath, new TransitionContext());
+                }
                 SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(dialog, context);
             };
             SignalRegistry.Get<SceneAsynchronouslyLoadedSignal>().AddListener(onLoaded);

@@ -50,8 +50,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
     /// against the opponent's team as one wave, at the PvP location. At its end, or when the player quits
     /// it (lost), the server applies the result to both players' points and leagues, gives a crown point
     /// for each of the opponent's heroes defeated and a won match's chest; the result screen opens on the
-    /// Home scene with the player's rank before and after, the heroes defeated and the chest, and a quit
-    /// match returns to the PvP home.
+    /// Home scene over the PvP home with the player's rank before and after, the heroes defeated and the
+    /// chest, and a quit match returns to the PvP home.
     /// </summary>
     public class PvPService
     {
@@ -192,7 +192,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
 
         /// <summary>
         /// Has the server end the match, won or lost, with the opponent's heroes defeated in it; then leaves
-        /// the battle for the result screen, or for the PvP home when the player quit.
+        /// the battle for the PvP home, with the result screen over it unless the player quit.
         /// </summary>
         private void EndMatch(bool won, bool quit)
         {
@@ -235,7 +235,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
                     reward.Chests.Add(RiftWorldsClientService.Read<ChestEntity>(chest));
                 }
                 PvPResultScreenContext context = new PvPResultScreenContext(won, stars, reward, leader, oldRank, newRank, heroesDefeated.ToReadOnly());
-                PvEBattleService.OpenOnHome(DialogNames.BattleResult, context);
+                PvEBattleService.OpenOnHome(DialogNames.BattleResult, context, DialogNames.PVP_LOBBY);
             });
         }
     }

@@ -27,8 +27,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
 {
     /// <summary>
     /// The window manager. It opens dialogs and popups by name from their prefabs, keeps the stack of open
-    /// dialogs (back closes the top one and opens the one below again), and changes scenes, preloading what
-    /// a scene needs (ScenePreloader) before it loads. Input is blocked
+    /// dialogs (back closes the top one and opens the one below again, past a battle's result), and changes
+    /// scenes, preloading what a scene needs (ScenePreloader) before it loads. Input is blocked
     /// while a view opens; the view lifts the block once it shows the player's data.
     /// </summary>
     public class UIManager : MonoBehaviour
@@ -125,13 +125,19 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
 
         private void CloseDialog()
         {
-            if (dialogStack.Count < 2)
+            int below = dialogStack.Count - 2;
+            if (below > 0 && dialogStack[below].BaseDialog.DialogName == DialogNames.BattleResult)
+            {
+                // A battle's result is shown once: back passes it for the dialog it was opened over.
+                below--;
+            }
+            if (below < 0)
             {
                 Log.Warning(LogCategory.UI, 2, "No dialog to go back to from " + (CurrentDialog != null ? CurrentDialog.DialogName.ToString() : "none"));
                 return;
             }
             BlockInput();
-            CloseDialogsAbove(dialogStack.Count - 2);
+            CloseDialogsAbove(below);
             CurrentDialog.Open();
         }
 

@@ -11,7 +11,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context
     /// </summary>
     public class ResultScreenContext : TransitionContext
     {
-        public ResultScreenContext(BattleNatures battleType, bool hasPlayerWon, int stars, RewardVO reward, HeroVO leaderHero) : base(true)
+        public ResultScreenContext(BattleNatures battleType, bool hasPlayerWon, int stars, RewardVO reward, HeroVO leaderHero)
         {
             BattleType = battleType;
             HasPlayerWon = hasPlayerWon;
