@@ -21,6 +21,9 @@ public class PvPTests
     private const string Result = "BattleResultDialog(Clone)/UICanvas/";
     private const string Boards = "PvPLeaderboardsDialog(Clone)/UICanvas/";
     private const string Daily = Boards + "TabControl/TabPanel1/PvPLeaderboardList(Clone)/ScrollRect/Content/";
+    private const string Crowns = Result + "PvPCrownChest(Clone)/CrownChestPanel/";
+    private const string Chest = Result + "PvPChestReward(Clone)/";
+    private const string Pause = "BattlePauseMenuPopup(Clone)/UICanvas/Background/";
 
     [Fact]
     public void ThePvPHomeShowsThePlayersLeagueAndPoints()
@@ -36,7 +39,7 @@ public class PvPTests
     }
 
     [Fact]
-    public void FightFindsTheNearestOpponentAndAWonBattleBringsPointsAPromotionAndTheNewRanking()
+    public void WonMatchesBringPointsAPromotionCrownsForTheHeroesDefeatedAChestEventPointsAndTheDailyBoardThenLeadBackToThePvPHome()
     {
         using (StartedGame game = OpenLobby())
         {
@@ -45,37 +48,97 @@ public class PvPTests
             Assert.Contains(MatchUp + "OpponentName \"Brann\"", game.Run("screen"));
             Assert.Equal(7, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvP_ENERGY).Amount);
 
-            WaitFor(game, Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
-            game.Run("wait 3");
-            for (int i = 0; i < 3; i++)
-            {
-                game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
-            }
-            Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
-            game.Run("click " + Drop + "PlayButton");
-            WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
-            game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
-            string[] screen = WaitFor(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"", 40);
+            string[] screen = WinMatch(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"");
             Assert.Contains(Result + "PvPBottomBar(Clone)/ScoreLabel \"510 points + 30\"", screen);
+            Assert.Contains(Crowns + "CounterLabel \"Crowns 12/10\"", screen);
+            Assert.Contains(Crowns + "ProgressBar/BgBar/Label \"10/10\"", screen);
             Assert.Equal(430, Saved("seed-device-2").PvP.Points);
+            PlayerRecord aria = Saved(StartedGame.SeasonedPlayerDevice);
+            Assert.NotNull(aria.Chests.Slots[3]);
+            Assert.Equal(250, aria.EventPoints[2]);
 
             game.Run("click " + Result + "PvPLeaguePromotion(Clone)/OkButton");
+            game.Run("wait 0.5");
+            Assert.Equal(2, game.Run("screen").Count(line => line.StartsWith(Result + "PvPCrownChest(Clone)/Overlay/Heroes/DeadHeroIcon(Clone)")));
+            WaitFor(game, Chest + "BigChest ", 3);
+            game.Run("wait 1.5");
+            screen = game.Run("screen");
+            Assert.Contains(Crowns + "CollectButton/Text \"Open\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith(Crowns + "ProgressBar"));
+            Assert.DoesNotContain(screen, line => line.StartsWith(Chest + "ChestPosition/SlotsFull"));
+
             game.Run("click " + Result + "PvPNavigation(Clone)/NextButton");
-            screen = WaitFor(game, Daily + "ScrollListPvPLeaderboardSilverCell(Clone)/ScoreLabel \"510 points\"", 5);
+            screen = WaitFor(game, Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/ScoreLabel \"30 points\"", 5);
             Assert.Contains(Boards + "TabControl/StatsArea/LeagueLabel \"Silver league\"", screen);
+            game.Run("click " + Boards + "BackButton(Clone)");
+            game.Run("wait 1");
+            Assert.Contains(Lobby + "LeagueInfo/LeagueScore \"510 points\"", game.Run("screen"));
+            game.Run("click " + Lobby + "HomeButton(Clone)");
+            game.Run("wait 1");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith("HomeScreenDialog(Clone)/UICanvas/PvPButton "));
+        }
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/PvPButton");
+            game.Run("wait 1");
+            game.Run("click " + Lobby + "BottomBar/StartButton");
+            WinMatch(game, Chest + "ChestPosition/SlotsFull/Text \"Chest slots full\"");
+            Assert.Equal(350, Saved(StartedGame.SeasonedPlayerDevice).EventPoints[2]);
+            game.Run("click " + Result + "PvPNavigation(Clone)/NextButton");
+            WaitFor(game, Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/ScoreLabel \"60 points\"", 5);
         }
     }
 
     [Fact]
-    public void TheLeaderboardsRankThePlayersDailyWeeklyByLeagueAndGloballyAndShowTheRewards()
+    public void AnotherPlayerFindsAnOpponentWhoseLeaderIdTheirHeroesLackAndQuittingEndsTheMatchLostOnTheServer()
     {
-        using (StartedGame game = OpenLobby())
+        using (StartedGame game = new StartedGame("seed-device-2"))
         {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/PvPButton");
+            game.Run("wait 1");
+            game.Run("click " + Lobby + "BottomBar/StartButton");
+            game.Run("wait 1");
+            Assert.Contains(MatchUp + "OpponentBackground/OppenentLeaderCell/HeroImage [image Sprites/Heroes/Icons/6]", game.Run("screen"));
+
+            WaitFor(game, Drop + "OptionsButton", 10);
+            game.Run("click " + Drop + "OptionsButton");
+            game.Run("wait 0.5");
+            game.Run("click " + Pause + "ButtonBar/QuitBattleButton");
+            string[] screen = WaitFor(game, Lobby + "LeagueInfo/LeagueScore \"430 points\"", 5);
+            Assert.Contains(Lobby + "CurrencyBars(Clone)/CurrencyBarPvPLong/PvP_ENERGY/CurrencyAmountText \"4\"", screen);
+            PlayerRecord brann = Saved("seed-device-2");
+            Assert.Equal(new object[] { 430, 0L }, new object[] { brann.PvP.Points, brann.PvP.OpponentId });
+            Assert.Equal(510, Saved(StartedGame.SeasonedPlayerDevice).PvP.Points);
+        }
+    }
+
+    [Fact]
+    public void TheLeaderboardsRankThePlayersByTheDaysPointsWeeklyByLeagueAndGloballyAndShowTheRewards()
+    {
+        File.Delete(GameServer.DefaultStateFile);
+        PlayerStore store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
+        long today = DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400;
+        PvPRecord aria = store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice).PvP;
+        PvPRecord brann = store.Players.First(player => player.DeviceId == "seed-device-2").PvP;
+        PvPRecord cyra = store.Players.First(player => player.DeviceId == "seed-device-3").PvP;
+        aria.Day = brann.Day = today;
+        aria.DayPoints = 30;
+        brann.DayPoints = 60;
+        cyra.Day = today - 1;
+        cyra.DayPoints = 90;
+        store.Save();
+
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
+        {
+            game.Run("click HomeScreenDialog(Clone)/UICanvas/PvPButton");
+            game.Run("wait 1");
             game.Run("click " + Lobby + "BottomBar/LeaderboardButton");
             game.Run("wait 1");
             string[] screen = game.Run("screen");
-            Assert.Contains(Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/PlayerNameLabel \"Cyra\"", screen);
-            Assert.Contains(Daily + "ScrollListPvPLeaderboardBronzeCell(Clone)/ScoreLabel \"450 points\"", screen);
+            Assert.Contains(Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/PlayerNameLabel \"Brann\"", screen);
+            Assert.Contains(Daily + "ScrollListPvPLeaderboardSilverCell(Clone)/ScoreLabel \"30 points\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith(Daily) && line.EndsWith("\"Cyra\""));
             Assert.Contains(Boards + "TabControl/StatsArea/MatchesWonLabel \"<color=#75E0FF>Matches won:</color> <color=#FFFFFF>12</color>\"", screen);
 
             game.Run("click " + Boards + "TabControl/WeeklyTabButton");
@@ -165,6 +228,25 @@ public class PvPTests
         Assert.Throws<RequestRefusedException>(() => End(requests, aria, true));
     }
 
+    /// <summary>
+    /// Fights the match found with three heroes, twice as fast, until its won result shows the line; the
+    /// screen then.
+    /// </summary>
+    private static string[] WinMatch(StartedGame game, string line)
+    {
+        WaitFor(game, Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
+        game.Run("wait 3");
+        for (int i = 0; i < 3; i++)
+        {
+            game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
+        }
+        Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
+        game.Run("click " + Drop + "PlayButton");
+        WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
+        game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
+        return WaitFor(game, line, 40);
+    }
+
     private static StartedGame OpenLobby()
     {
         StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice);
@@ -213,7 +295,7 @@ public class PvPTests
     {
         store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), Path.Combine(Path.GetTempPath(), "pvp-tests-unsaved.json"));
         GameBalancing balancing = GameBalancing.Load(GameBalancing.DefaultResourcesDirectory);
-        return new PvPRequests(store, balancing, new ChestRequests(balancing, new Random()), new Random());
+        return new PvPRequests(store, balancing, new ChestRequests(balancing, new Random()), new EventRequests(store, balancing), new Random());
     }
 
     private static void End(PvPRequests requests, PlayerRecord player, bool won)

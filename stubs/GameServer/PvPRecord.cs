@@ -3,8 +3,9 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// A player's PvP standing: the league (the client's PvPLeagues name) and points, the matches won,
-    /// the wins in a row now and at best, the best place reached on the global board, and the opponent
-    /// of the match started and not ended yet (0 when none).
+    /// the wins in a row now and at best, the best place reached on the global board, the opponent of
+    /// the match started and not ended yet (0 when none), and the points won on the day (days since
+    /// 1970, UTC) of the last match won.
     /// </summary>
     public class PvPRecord
     {
@@ -21,5 +22,9 @@ namespace RiftWorldsServer
         public int HighestRank { get; set; }
 
         public long OpponentId { get; set; }
+
+        public long Day { get; set; }
+
+        public int DayPoints { get; set; }
     }
 }

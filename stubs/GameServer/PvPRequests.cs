@@ -15,10 +15,11 @@ namespace RiftWorldsServer
     /// players: the winner gains the points of a win, the loser loses those of a loss (down to none),
     /// and each one's league follows the points. The player gets a crown point for each of the
     /// opponent's heroes defeated (none while the crown chest cools down), and for a win a chest of the
-    /// slots' chests into a free slot (none when the slots are full). The boards rank the players with a
-    /// standing by points: the daily and the weekly global board all of them, the weekly league board
-    /// those of the player's league. A player without a standing has no league and -1 points until the
-    /// first match, which starts from none. The caller holds the store's SyncRoot.
+    /// slots' chests into a free slot (none when the slots are full) and the point events' points. The
+    /// boards rank the players with a standing: the weekly global board all of them by points, the weekly
+    /// league board those of the player's league, the daily board those who won points that day by those
+    /// points. A player without a standing has no league and -1 points until the first match, which
+    /// starts from none. The caller holds the store's SyncRoot.
     /// </summary>
     public class PvPRequests
     {
@@ -27,16 +28,27 @@ namespace RiftWorldsServer
         /// </summary>
         private const int LeagueBoard = 3;
 
+        /// <summary>
+        /// The client's PvPLeaderBoardType value of the daily board.
+        /// </summary>
+        private const int DailyBoard = 1;
+
+        private const long SecondsPerDay = 86400;
+
+        public const string BattleWonCondition = "PVP_BATTLE_WON";
+
         private readonly PlayerStore store;
         private readonly GameBalancing balancing;
         private readonly ChestRequests chestRequests;
+        private readonly EventRequests eventRequests;
         private readonly Random random;
 
-        public PvPRequests(PlayerStore store, GameBalancing balancing, ChestRequests chestRequests, Random random)
+        public PvPRequests(PlayerStore store, GameBalancing balancing, ChestRequests chestRequests, EventRequests eventRequests, Random random)
         {
             this.store = store;
             this.balancing = balancing;
             this.chestRequests = chestRequests;
+            this.eventRequests = eventRequests;
             this.random = random;
         }
 
@@ -45,7 +57,7 @@ namespace RiftWorldsServer
         /// </summary>
         public Dictionary<string, object> GetRank(PlayerRecord player)
         {
-            return Rank(player, 0);
+            return Rank(player, 0, Points);
         }
 
         /// <summary>
@@ -109,12 +121,12 @@ namespace RiftWorldsServer
             PlayerRecord opponent = store.Players.First(p => p.Id == standing.OpponentId);
             standing.OpponentId = 0;
 
-            Dictionary<string, object> oldRank = Rank(player, 0);
-            ApplyResult(player, won);
-            ApplyResult(opponent, !won);
+            Dictionary<string, object> oldRank = Rank(player, 0, Points);
+            ApplyResult(player, won, now);
+            ApplyResult(opponent, !won, now);
             foreach (PlayerRecord ranked in new[] { player, opponent })
             {
-                int place = Ranked().IndexOf(ranked) + 1;
+                int place = Ranked(Points).IndexOf(ranked) + 1;
                 PvPRecord record = Standing(ranked);
                 record.HighestRank = record.HighestRank == 0 ? place : Math.Min(record.HighestRank, place);
             }
@@ -127,11 +139,12 @@ namespace RiftWorldsServer
             {
                 List<int> chests = balancing.GetSlotChestIds();
                 chest = ChestRequests.AddChest(player, balancing, chests[random.Next(chests.Count)]);
+                eventRequests.AddPoints(player, BattleWonCondition, now);
             }
             return new Dictionary<string, object>
             {
                 { "oldRank", oldRank },
-                { "newRank", Rank(player, 0) },
+                { "newRank", Rank(player, 0, Points) },
                 { "chest", chest },
                 { "chests", chestRequests.Chests(player, now) }
             };
@@ -141,15 +154,16 @@ namespace RiftWorldsServer
         /// A board by the client's PvPLeaderBoardType value: its ranks, the player's rank on it and the
         /// player's record.
         /// </summary>
-        public object GetLeaderboard(PlayerRecord player, JsonElement data)
+        public object GetLeaderboard(PlayerRecord player, JsonElement data, long now)
         {
             int board = data.GetProperty("board").GetInt32();
             string league = board == LeagueBoard ? League(Points(player)) : null;
-            List<PlayerRecord> ranked = Ranked().Where(p => league == null || p.PvP.League == league).ToList();
+            Func<PlayerRecord, int> points = board == DailyBoard ? (Func<PlayerRecord, int>)(p => PointsWonOn(p, now / SecondsPerDay)) : Points;
+            List<PlayerRecord> ranked = Ranked(points).Where(p => (league == null || p.PvP.League == league) && (board != DailyBoard || points(p) > 0)).ToList();
             return new Dictionary<string, object>
             {
-                { "ranks", ranked.Select(p => Rank(p, ranked.IndexOf(p) + 1)).ToList() },
-                { "playerRank", Rank(player, ranked.IndexOf(player) + 1) },
+                { "ranks", ranked.Select(p => Rank(p, ranked.IndexOf(p) + 1, points)).ToList() },
+                { "playerRank", Rank(player, ranked.IndexOf(player) + 1, points) },
                 { "record", Record(player) }
             };
         }
@@ -168,9 +182,14 @@ namespace RiftWorldsServer
             return Record(player);
         }
 
-        private void ApplyResult(PlayerRecord player, bool won)
+        private void ApplyResult(PlayerRecord player, bool won, long now)
         {
             PvPRecord record = Standing(player);
+            if (won)
+            {
+                record.DayPoints = PointsWonOn(player, now / SecondsPerDay) + balancing.PvPPointsForWin;
+                record.Day = now / SecondsPerDay;
+            }
             record.Points = won ? record.Points + balancing.PvPPointsForWin : Math.Max(0, record.Points - balancing.PvPPointsForLoss);
             record.League = League(record.Points);
             record.WinCount += won ? 1 : 0;
@@ -187,11 +206,11 @@ namespace RiftWorldsServer
         }
 
         /// <summary>
-        /// The players with a standing, by points, the most first.
+        /// The players with a standing, by the points given, the most first.
         /// </summary>
-        private List<PlayerRecord> Ranked()
+        private List<PlayerRecord> Ranked(Func<PlayerRecord, int> points)
         {
-            return store.Players.Where(p => p.PvP != null).OrderByDescending(p => p.PvP.Points).ThenBy(p => p.Id).ToList();
+            return store.Players.Where(p => p.PvP != null).OrderByDescending(points).ThenBy(p => p.Id).ToList();
         }
 
         private static PvPRecord Standing(PlayerRecord player)
@@ -208,15 +227,24 @@ namespace RiftWorldsServer
             return player.PvP == null ? 0 : player.PvP.Points;
         }
 
+        /// <summary>
+        /// The points a player won on a day (days since 1970, UTC).
+        /// </summary>
+        private static int PointsWonOn(PlayerRecord player, long day)
+        {
+            return player.PvP == null || player.PvP.Day != day ? 0 : player.PvP.DayPoints;
+        }
+
         private static TeamRecord PvPTeam(PlayerRecord player)
         {
             return player.Teams == null ? null : player.Teams.FirstOrDefault(t => t.TeamType == "PvP" && t.HeroIds.Count > 0);
         }
 
         /// <summary>
-        /// A player's rank as the client reads it (PvPRankVO), at a place on a board (0 for none).
+        /// A player's rank as the client reads it (PvPRankVO), at a place on a board (0 for none) with the
+        /// board's points.
         /// </summary>
-        private static Dictionary<string, object> Rank(PlayerRecord player, int place)
+        private static Dictionary<string, object> Rank(PlayerRecord player, int place, Func<PlayerRecord, int> points)
         {
             TeamRecord team = PvPTeam(player);
             HeroRecord leader = team == null ? null : player.Heroes.FirstOrDefault(h => h.Id == team.LeaderId);
@@ -227,7 +255,7 @@ namespace RiftWorldsServer
                 { "leaderHeroConfigId", leader == null ? 0 : leader.ConfigId },
                 { "rank", place },
                 { "league", player.PvP == null ? "_NULL" : player.PvP.League },
-                { "amount", player.PvP == null ? -1 : player.PvP.Points }
+                { "amount", player.PvP == null ? -1 : points(player) }
             };
         }
 

@@ -42,7 +42,7 @@ namespace RiftWorldsServer
             ChestRequests = new ChestRequests(balancing, random);
             EventRequests = new EventRequests(store, balancing);
             pveRequests = new PvERequests(balancing, heroRequests, EventRequests, random);
-            pvpRequests = new PvPRequests(store, balancing, ChestRequests, random);
+            pvpRequests = new PvPRequests(store, balancing, ChestRequests, EventRequests, random);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace RiftWorldsServer
                 case "endPvPBattle":
                     return Change(session, type, player => pvpRequests.EndMatch(player, data, Now()));
                 case "pvpLeaderboard":
-                    return Read(session, type, player => pvpRequests.GetLeaderboard(player, data));
+                    return Read(session, type, player => pvpRequests.GetLeaderboard(player, data, Now()));
                 case "pvpRecord":
                     return Read(session, type, player => pvpRequests.GetRecord(data));
                 default:
