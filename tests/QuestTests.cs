@@ -65,6 +65,12 @@ public class QuestTests
             game.Run("click " + Guide + "StartButton");
             game.Run("wait 1");
             Assert.Contains(game.Run("screen"), line => line.StartsWith("HeroDetailsDialog(Clone)/UICanvas/PanelContainer/TabButtons/RunesTab"));
+
+            // The guide has led the player on: the input its banner blocked for the slide-out is back.
+            game.Run("click HeroDetailsDialog(Clone)/UICanvas/BackButton(Clone)");
+            game.Run("wait 1");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith(Guide + "StartButton"));
+            Assert.DoesNotContain(game.Log, line => line.Contains("input is blocked"));
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception") || line.StartsWith("Error"));
         }
     }

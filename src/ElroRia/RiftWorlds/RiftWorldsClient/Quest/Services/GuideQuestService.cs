@@ -5,12 +5,14 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Helpers.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services
 {
     /// <summary>
     /// Guides the player to where a quest can be worked on, through the resolver the bound
-    /// IQuestGuideResolverProvider gives for the quest's condition.
+    /// IQuestGuideResolverProvider gives for the quest's condition. Once the player is led on, the input
+    /// the guide quest banner blocked for its slide-out (BlockingSources.Quest) is released.
     /// </summary>
     public class GuideQuestService
     {
@@ -26,6 +28,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services
             {
                 resolver.Guide(ServiceRegistry.Get<QuestConfigurationService>().GetQuest(questId));
             }
+            SignalRegistry<bool, BlockingSources>.Get<SetInteractiveSignal>().Dispatch(true, BlockingSources.Quest);
         }
 
         private static IQuestGuideResolver GetResolver(int questId)
