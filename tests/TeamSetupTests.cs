@@ -66,7 +66,16 @@ public class TeamSetupTests
             game.Run("wait 1");
 
             Assert.Contains(game.Log, line => line.Contains("The game server refused commitTeams: team 1 needs at least one hero"));
-            Assert.Empty(HeroConfigs(game.Run("screen"), Team));
+            string[] screen = game.Run("screen");
+            Assert.Contains(MessageBox + "MainPanel/MessageText \"A team needs at least one hero.\"", screen);
+            Assert.Empty(HeroConfigs(screen, Team));
+
+            // The screen goes on: a hero put back, Home saves the team and leaves.
+            game.Run("click " + MessageBox + "OkButton");
+            game.Run("drag " + Cell(game.Run("screen"), Collection, 2) + " " + Team);
+            game.Run("click " + Dialog + "HomeButton(Clone)");
+            game.Run("wait 1");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith("HomeScreenDialog(Clone)/UICanvas/HeroesButton"));
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
     }

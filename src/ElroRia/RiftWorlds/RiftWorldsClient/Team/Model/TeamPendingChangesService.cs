@@ -1,12 +1,17 @@
 using System.Collections.Generic;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Model
 {
@@ -15,7 +20,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Model
     /// that AssignHeroToTeamSignal and RemoveHeroFromTeamSignal change. A team holds at most MaxTeamSize
     /// heroes, no two of one hero configuration. CommitTeamChangesSignal sends the changed teams to the
     /// server; once it has saved them, TeamService holds them and CommitTeamChangesSuccessSignal is raised.
-    /// It listens from its creation on.
+    /// Changes the server refuses (a battle team left without heroes) stay pending, and a message box
+    /// tells the player. It listens from its creation on.
     /// </summary>
     public class TeamPendingChangesService
     {
@@ -117,6 +123,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Model
                 pendingTeams.Clear();
                 ServiceRegistry.Get<TeamService>().SetTeams(RiftWorldsClientService.Read<List<TeamVO>>(answer.GetProperty("teams")));
                 SignalRegistry.Get<CommitTeamChangesSuccessSignal>().Dispatch();
+            }, error =>
+            {
+                MessageBoxContext message = new MessageBoxContext(MessageBoxTypes.OK, MessageBoxAppearances.Red, "popup_error", "teamsetup_error_teamempty");
+                SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().Dispatch(PopupNames.MessageBox, message);
             });
         }
     }
