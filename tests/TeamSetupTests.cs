@@ -80,9 +80,26 @@ public class TeamSetupTests
         }
     }
 
-    private static StartedGame OpenRoster(bool keepServerState)
+    [Fact]
+    public void ALevelOnePlayersRunesAndUpgradeTellTheLevelThatUnlocksThem()
     {
-        StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState);
+        using (StartedGame game = OpenRoster(false, "seed-device-5"))
+        {
+            game.Run("click " + Dialog + "BottomBar/RunesButton");
+            game.Run("wait 0.5");
+            Assert.Contains(MessageBox + "MainPanel/MessageText \"Unlocks at level 3\"", game.Run("screen"));
+            game.Run("click " + MessageBox + "OkButton");
+            game.Run("click " + Dialog + "BottomBar/UpgradeButton");
+            game.Run("wait 0.5");
+            string[] screen = game.Run("screen");
+            Assert.Contains(MessageBox + "MainPanel/MessageText \"Unlocks at level 2\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith("HeroDetailsDialog(Clone)") || line.StartsWith("HeroUpgradeDialog(Clone)"));
+        }
+    }
+
+    private static StartedGame OpenRoster(bool keepServerState, string device = StartedGame.SeasonedPlayerDevice)
+    {
+        StartedGame game = new StartedGame(device, keepServerState);
         game.Run("click HomeScreenDialog(Clone)/UICanvas/HeroesButton");
         game.Run("wait 1");
         return game;
