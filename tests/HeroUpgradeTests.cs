@@ -73,7 +73,11 @@ public class HeroUpgradeTests
             game.Run("wait 0.5");
             // Now 3 1 2 6, then 4 9: hero 9 (1 star) is the one food hero a 1-star hero evolves with.
             game.Run("drag " + SecondRow + "HeroUpgradeListCell(Clone)#2 " + Slots + "GlobalReceiver");
-            Assert.Contains(Slots + "InfoController/EvolveButton/EvolveAmountText \"5000\"", game.Run("screen"));
+            // A second food hero finds no shown slot free: hero 4 stays in the collection.
+            game.Run("drag " + SecondRow + "HeroUpgradeListCell(Clone) " + Slots + "GlobalReceiver");
+            screen = game.Run("screen");
+            Assert.Contains(Slots + "InfoController/EvolveButton/EvolveAmountText \"5000\"", screen);
+            Assert.Contains(SecondRow + "HeroUpgradeListCell(Clone)/ButtonPanel/HeroImage [image Sprites/Heroes/Icons/4]", screen);
 
             game.Run("click " + Slots + "InfoController/EvolveButton");
             game.Run("wait 3");
@@ -81,6 +85,7 @@ public class HeroUpgradeTests
             Assert.Equal(2, heroes.GetCurrentPlayerHero(5).StarValue);
             Assert.Equal(1, heroes.GetCurrentPlayerHero(5).Level);
             Assert.Null(heroes.GetCurrentPlayerHero(9));
+            Assert.NotNull(heroes.GetCurrentPlayerHero(4));
             Assert.Contains(Dialog + "CurrencyBars(Clone)/CurrencyBarSCShort/SoftCurrency/CurrencyAmountText \"18860\"", screen);
             Assert.Contains("HeroEvolvedPopup(Clone)/UICanvas/ValuesContainer/LevelContainer/Values/GainedValueContainer/GainedValue \"5\"", screen);
             Assert.Equal(2, screen.Count(line => line.Contains("/NextStars/StarComponantBig(Clone)") && line.EndsWith("/Star [image Sprites/MetaLoop/HeroUpgrade/star]")));

@@ -174,16 +174,18 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services
         }
 
         /// <summary>
-        /// Puts the hero into the slot (the first free one for -1), out of any other slot.
+        /// Puts the hero into the slot (the first free one for -1), out of any other slot. An evolution
+        /// shows as many slots as the hero has stars and takes food into those alone.
         /// </summary>
         private void AddFoodHero(long heroId, int slot)
         {
             long[] food = Model.FoodHeroes;
+            int slots = IsCurrentUpgradeAnEvolution() ? CurrentHero.StarValue : food.Length;
             if (slot < 0)
             {
-                slot = System.Array.IndexOf(food, -1L);
+                slot = System.Array.IndexOf(food, -1L, 0, slots);
             }
-            if (slot < 0 || slot >= food.Length || !CanUseHeroAsFood(heroId))
+            if (slot < 0 || slot >= slots || !CanUseHeroAsFood(heroId))
             {
                 return;
             }
