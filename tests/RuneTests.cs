@@ -119,6 +119,9 @@ public class RuneTests
             Assert.Contains(PowerUp + "RuneNameText \"Vitality Pentagon +3\"", screen);
             Assert.Contains(PowerUp + "MaxlevelText \"Maximum level\"", screen);
             Assert.Contains(PlayerRune + "RuneInfoPanel/SecondaryEffects/SecondaryEffect1 \"Resistance +3\"", screen);
+            // The rune's popup behind reads the rune as it is now: at its maximum, it offers no power-up.
+            Assert.Contains(PlayerRune + "ButtonBar/MaxlevelText \"Maximum level\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith(PlayerRune + "ButtonBar/PowerUpButton"));
             Assert.Equal(820 - 20, Amount(ResourceTypes.HardCurrency));
         }
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))

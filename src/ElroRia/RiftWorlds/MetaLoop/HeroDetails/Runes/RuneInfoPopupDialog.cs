@@ -180,6 +180,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
 
         private void OnPowerUpActionFinished()
         {
+            // The service holds the rune as the power-up's answer sent it.
+            this.runeVo = ServiceRegistry.Get<RuneService>().GetRuneFromId(this.runeVo.RuneId);
             this.UpdateView();
             if (this.OnPowerUpFinishedAction != null)
             {
