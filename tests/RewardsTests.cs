@@ -45,7 +45,10 @@ public class RewardsTests
 
             game.Run("click RewardInboxDialog(Clone)/UICanvas/BackButton(Clone)");
             game.Run("click HomeScreenDialog(Clone)/UICanvas/HeroesButton");
-            Assert.Contains("TeamSetupDialog(Clone)/UICanvas/HeroCollection/HeroCollectionTitleText \"Collection (<color=#00DEFF>10</color>)\"", game.Run("screen"));
+            screen = game.Run("screen");
+            Assert.Contains("TeamSetupDialog(Clone)/UICanvas/HeroCollection/HeroCollectionTitleText \"Collection (<color=#00DEFF>10</color>)\"", screen);
+            // The collected rune is new, beside the player's two.
+            Assert.Contains("TeamSetupDialog(Clone)/UICanvas/BottomBar/RunesButton/NotificationTag/Text \"3\"", screen);
             game.Run("click TeamSetupDialog(Clone)/UICanvas/BottomBar/RunesButton");
             game.Run("wait 1");
             Assert.Contains("HeroDetailsDialog(Clone)/UICanvas/PanelContainer/TabPanels/PlayerRuneInventoryPanel/RuneContentContainer/RuneSetListPanel/ScrollRect/Content/RuneSetCell(Clone)#2/CountText \"4\"", game.Run("screen"));

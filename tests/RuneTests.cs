@@ -10,6 +10,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Helpers.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
@@ -48,6 +50,12 @@ public class RuneTests
             Assert.Contains(Sets + "RuneSetCell(Clone)#2/CountText \"3\"", screen);
             game.Run("click " + Inventory + "RuneSortPanel/ShapeButton");
             Assert.Contains(Inventory + "RuneContentContainer/RuneShapeListPanel/ScrollRect/Content/RuneShapeCell(Clone)/CountText \"2\"", game.Run("screen"));
+
+            // Two Guardian runes are new: the circles seen, the hexagon is left; the Guardian set seen, none.
+            Assert.Equal(2, NewRunes());
+            game.Run("click " + Inventory + "RuneContentContainer/RuneShapeListPanel/ScrollRect/Content/RuneShapeCell(Clone)");
+            game.Run("wait 0.2");
+            Assert.Equal(1, NewRunes());
             game.Run("click " + Inventory + "RuneSortPanel/AllButton");
             game.Run("click " + Inventory + "RuneSortPanel/Content/SortingButtonDirection");
             Assert.Contains(Grid + "RuneCell(Clone)/RuneStarLevelComponent/RuneComponent/IconSetImage [image Sprites/Runes/Sets/2]", game.Run("screen"));
@@ -55,6 +63,8 @@ public class RuneTests
             // Runes now sort by shape from the last: the Guardian hexagon, square and circle.
             game.Run("click " + Inventory + "RuneSortPanel/SetButton");
             game.Run("click " + Sets + "RuneSetCell(Clone)#2");
+            game.Run("wait 0.2");
+            Assert.Equal(0, NewRunes());
             game.Run("drag " + Grid + "RuneCell(Clone) " + Slots + "EquipRuneButton5");
             game.Run("wait 1");
             game.Run("click " + Confirmation + "YesButton");
@@ -82,6 +92,7 @@ public class RuneTests
             Assert.Contains(Slots + "EquipRuneButton5/RuneStarLevelComponent/LevelText \"+3\"", screen);
             Assert.DoesNotContain(Slots + "EquipRuneButton2/RuneStarLevelComponent/StarsImage [image Sprites/Heroes/Stars/1]", screen);
             Assert.Contains(Sets + "RuneSetCell(Clone)#2/CountText \"2\"", screen);
+            Assert.Equal(0, NewRunes());
             Assert.Equal(24500 + 1080, Amount(ResourceTypes.SoftCurrency));
             Assert.Equal(820 - 10, Amount(ResourceTypes.HardCurrency));
             game.Run("click " + Canvas + "PanelContainer/TabButtons/HeroTab");
@@ -232,6 +243,14 @@ public class RuneTests
         SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.Quests_HeroDetails, context);
         game.Run("wait 1");
         return game.Run("screen");
+    }
+
+    /// <summary>
+    /// The rune badge's count: the player's runes not seen yet.
+    /// </summary>
+    private static int NewRunes()
+    {
+        return ServiceRegistry.Get<NotificationTagService>().GetValueForTag(Tags.BattleLoop_EquipRune);
     }
 
     private static int Amount(ResourceTypes type)

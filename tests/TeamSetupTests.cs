@@ -24,6 +24,7 @@ public class TeamSetupTests
             Assert.Equal(new[] { 3, 2, 4, 1 }, HeroConfigs(screen, Team));
             Assert.Equal(new[] { 6, 5, 4, 1, 5 }, HeroConfigs(screen, Collection));
             Assert.Contains(Dialog + "TeamSelection/LeaderSkillText/LS_description \"All heroes gain 15% attack\"", screen);
+            Assert.Contains(Dialog + "BottomBar/RunesButton/NotificationTag/Text \"2\"", screen);
 
             game.Run("drag " + Cell(screen, Collection, 5) + " " + Team);
             List<KeyValuePair<DialogNames, TransitionContext>> opened = new List<KeyValuePair<DialogNames, TransitionContext>>();

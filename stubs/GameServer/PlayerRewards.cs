@@ -104,6 +104,7 @@ namespace RiftWorldsServer
                     }
                     part.Rune.RuneId = player.Runes.Count == 0 ? 1 : player.Runes.Max(rune => rune.RuneId) + 1;
                     part.Rune.HeroId = -1;
+                    part.Rune.IsNew = true;
                     player.Runes.Add(part.Rune);
                 }
                 else

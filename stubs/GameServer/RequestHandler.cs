@@ -8,7 +8,7 @@ namespace RiftWorldsServer
     /// <summary>
     /// Answers one request of a session: "versionCheck", then "login", then "playerData" and the requests
     /// of the player's screens ("events", "commitTeams", "heroFavorite", "heroUpgrade", "runeEquip",
-    /// "runeUnequip", "runeSell", "runePowerup", "currencies", the shop's, the in-game store's, the payment
+    /// "runeUnequip", "runeSell", "runePowerup", "runesSeen", "currencies", the shop's, the in-game store's, the payment
     /// module's, "redeemHeroTicket", the inbox's and the chests', "questLog", "collectQuestReward",
     /// "primePopupDisplayed", "gameRated", "ratingPostponed", "tutorialStep", "tutorialFinished",
     /// "startPvEBattle", "endPvEBattle", "pvpMatchmaking", "endPvPBattle", "pvpLeaderboard", "pvpRecord"). A
@@ -81,6 +81,8 @@ namespace RiftWorldsServer
                     return Change(session, type, player => runeRequests.Sell(player, data));
                 case "runePowerup":
                     return Change(session, type, player => runeRequests.PowerUp(player, data));
+                case "runesSeen":
+                    return Change(session, type, player => runeRequests.Seen(player, data));
                 case "currencies":
                     return Read(session, type, player => player.Currencies);
                 case "buyShopPackage":

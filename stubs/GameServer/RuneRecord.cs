@@ -5,7 +5,8 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// A rune: its id, shape (1 to 6, one for each of a hero's rune slots), set, stars and level, its
-    /// effects, and the hero that wears it (-1 for none).
+    /// effects, the hero that wears it (-1 for none) and whether it is new: given to the player and not
+    /// seen yet.
     /// </summary>
     public class RuneRecord
     {
@@ -26,6 +27,8 @@ namespace RiftWorldsServer
         public List<RuneEffectRecord> SecondaryEffects { get; set; } = new List<RuneEffectRecord>();
 
         public long HeroId { get; set; } = -1;
+
+        public bool IsNew { get; set; }
     }
 
     /// <summary>

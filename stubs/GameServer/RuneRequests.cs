@@ -8,7 +8,7 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Equips, unequips, sells and powers up the signed-in player's runes by the game's rune balancing;
-    /// the quests count each. Each answers with the player's runes and currencies after the change. The
+    /// the quests count each. It also marks the new runes the player has seen. Each answers with the player's runes and currencies after the change. The
     /// caller holds the store's SyncRoot.
     /// </summary>
     public class RuneRequests
@@ -117,6 +117,22 @@ namespace RiftWorldsServer
             Dictionary<string, object> answer = Answer(player);
             answer["succeeded"] = succeeded;
             return answer;
+        }
+
+        /// <summary>
+        /// The runes the player has seen (their ids) are new no more.
+        /// </summary>
+        public object Seen(PlayerRecord player, JsonElement data)
+        {
+            foreach (JsonElement runeId in data.GetProperty("runeIds").EnumerateArray())
+            {
+                RuneRecord rune = player.Runes.Find(r => r.RuneId == runeId.GetInt32());
+                if (rune != null)
+                {
+                    rune.IsNew = false;
+                }
+            }
+            return Answer(player);
         }
 
         private void RaiseLevel(RuneRecord rune)

@@ -1,8 +1,7 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums
 {
     /// <summary>
-    /// The notification badges the server counts: new heroes, gacha rewards, runes to equip and hero
-    /// skills to look at.
+    /// The notification badges: new heroes, gacha rewards, new runes to equip and hero skills to look at.
     /// </summary>
     public enum Tags
     {

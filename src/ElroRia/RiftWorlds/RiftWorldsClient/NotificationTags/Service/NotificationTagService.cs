@@ -6,7 +6,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Signals;
 namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Service
 {
     /// <summary>
-    /// The counts of the notification badges as the server sent them; a tag it has not sent counts 0.
+    /// The counts of the notification badges as the server sent them, and the rune badge RuneService counts
+    /// from the runes the server marks new; a tag not set counts 0.
     /// </summary>
     public class NotificationTagService
     {

@@ -6,6 +6,9 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services.External.api;
@@ -24,7 +27,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
     /// and each hero's EquippedRunes holds its six slots by shape. From its creation on it sends the
     /// equips, unequips, sales and power-ups the rune signals ask for and raises their response signals
     /// with what the server answered; an unequip the player can't pay raises ShowNotEnoughCurrencySignal
-    /// instead.
+    /// instead. The runes of a set or shape the player opens (the ResetRuneNotificationCount signals) are
+    /// sent to the server as seen; the rune badge (Tags.BattleLoop_EquipRune) counts the new runes.
     /// </summary>
     public class RuneService
     {
@@ -38,19 +42,25 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
             SignalRegistry<int, int>.Get<RuneSellSignal>().AddListener((runeId, battleId) => Send("runeSell", -1, runeId, false, answer =>
                 SignalRegistry<int>.Get<RuneSellResponseSignal>().Dispatch(runeId)));
             SignalRegistry<int, long, bool>.Get<RunePowerupRequestSignal>().AddListener(PowerUp);
+            SignalRegistry<int, IList<RuneVO>>.Get<ResetRuneNotificationCountForSetSignal>().AddListener(MarkSeen);
+            SignalRegistry<int, IList<RuneVO>>.Get<ResetRuneNotificationCountForTypeSignal>().AddListener(MarkSeen);
         }
 
         /// <summary>
-        /// Keeps the runes the server sent and hands each hero its equipped ones.
+        /// Keeps the runes the server sent, hands each hero its equipped ones and counts the new ones on the
+        /// rune badge.
         /// </summary>
         public void SetRunes(IList<RuneVO> newRunes)
         {
             runes.Clear();
+            int newCount = 0;
             foreach (RuneVO rune in newRunes)
             {
                 runes[rune.RuneId] = rune;
+                newCount += rune.IsNew ? 1 : 0;
             }
             RefreshEquippedRunes();
+            ServiceRegistry.Get<NotificationTagService>().SetValueForTag(Tags.BattleLoop_EquipRune, newCount);
         }
 
         /// <summary>
@@ -172,6 +182,21 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
         {
             Send("runePowerup", heroId, runeId, guaranteed, answer =>
                 SignalRegistry<bool, RuneVO>.Get<RunePowerupResponseSignal>().Dispatch(lastPowerupSucceeded, answer));
+        }
+
+        /// <summary>
+        /// Tells the server the player has seen the runes of the set or shape (its id is not needed).
+        /// </summary>
+        private void MarkSeen(int setOrShape, IList<RuneVO> seen)
+        {
+            List<int> runeIds = new List<int>();
+            foreach (RuneVO rune in seen)
+            {
+                runeIds.Add(rune.RuneId);
+            }
+            Dictionary<string, object> request = new Dictionary<string, object> { { "runeIds", runeIds } };
+            ServiceRegistry.Get<RiftWorldsClientService>().Request("runesSeen", request, answer =>
+                SetRunes(RiftWorldsClientService.Read<List<RuneVO>>(answer.GetProperty("runes"))));
         }
 
         private bool lastPowerupSucceeded;

@@ -4,8 +4,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs
 {
     /// <summary>
     /// One of the player's runes as the server keeps it: its id, shape (its RuneTypes value), set, stars
-    /// and level, its effects, and the hero it is equipped to (-1 for none). Its rarity is the number of
-    /// its secondary effects.
+    /// and level, its effects, the hero it is equipped to (-1 for none) and whether it is new (not seen by
+    /// the player yet). Its rarity is the number of its secondary effects.
     /// </summary>
     public class RuneVO
     {
@@ -18,5 +18,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs
         public RuneEffectVO InnateEffect;
         public List<RuneEffectVO> SecondaryEffects = new List<RuneEffectVO>();
         public long HeroId = -1;
+        public bool IsNew;
     }
 }
