@@ -2,7 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
+using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.MetaLoop.Quest;
+using ElroRia.RiftWorlds.MetaLoop.Quest.ListController;
+using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using RiftWorldsServer;
+using GameObject = UnityEngine.GameObject;
 using Xunit;
 
 public class QuestTests
@@ -16,9 +22,16 @@ public class QuestTests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
+            // Home holds the guide quests' notification bar, the log its guide quest list and its bottom bar.
+            GameObject.Find("HomeScreenDialog(Clone)/UICanvas/GuideQuestNotificationBar").GetComponent<GuideQuestNotificationBar>().UpdateView("Next: win 3 battles");
+            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/GuideQuestNotificationBar/Label \"Next: win 3 battles\"", game.Run("screen"));
             game.Run("click HomeScreenDialog(Clone)/UICanvas/QuestButton");
             game.Run("wait 1");
+            GameObject.Find("QuestLogDialog(Clone)/UICanvas/BottomBar").GetComponent<QuestLogBottomBar>().UpdateView(ModelRegistry.Get<QuestModel>().GetQuestsOfType(QuestTypes.QUEST_TYPE_DAILY).First());
             string[] screen = game.Run("screen");
+            Assert.Contains(Log + "BottomBar/NameLabel \"Victorious\"", screen);
+            Assert.True(GameObject.Find("QuestLogDialog(Clone)/UICanvas/GuideQuests").GetComponent<GuideQuestListController>().isActiveAndEnabled);
+            Assert.DoesNotContain(screen, line => line.StartsWith(Log + "GuideQuests/NoDataAvailableLabel"));
             Assert.Contains(Log + "TabControl/Tabs/MonthlyTab/NotificationTag/Text \"1\"", screen);
             Assert.Contains(Daily + "/DescriptionLabel \"Win 3 battles\"", screen);
             Assert.Contains(Daily + "#2/StatusView/Label \"0/1\"", screen);
