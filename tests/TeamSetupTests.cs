@@ -24,6 +24,7 @@ public class TeamSetupTests
             Assert.Equal(new[] { 3, 2, 4, 1 }, HeroConfigs(screen, Team));
             Assert.Equal(new[] { 6, 5, 4, 1, 5 }, HeroConfigs(screen, Collection));
             Assert.Contains(Dialog + "TeamSelection/LeaderSkillText/LS_description \"All heroes gain 15% attack\"", screen);
+            Assert.Contains(Dialog + "BottomBar/RunesButton/NotificationTag/Text \"2\"", screen);
 
             game.Run("drag " + Cell(screen, Collection, 5) + " " + Team);
             List<KeyValuePair<DialogNames, TransitionContext>> opened = new List<KeyValuePair<DialogNames, TransitionContext>>();
@@ -66,14 +67,40 @@ public class TeamSetupTests
             game.Run("wait 1");
 
             Assert.Contains(game.Log, line => line.Contains("The game server refused commitTeams: team 1 needs at least one hero"));
-            Assert.Empty(HeroConfigs(game.Run("screen"), Team));
+            string[] screen = game.Run("screen");
+            Assert.Contains(MessageBox + "MainPanel/MessageText \"A team needs at least one hero.\"", screen);
+            Assert.Empty(HeroConfigs(screen, Team));
+
+            // The screen goes on: a hero put back, Home saves the team and leaves.
+            game.Run("click " + MessageBox + "OkButton");
+            game.Run("drag " + Cell(game.Run("screen"), Collection, 2) + " " + Team);
+            game.Run("click " + Dialog + "HomeButton(Clone)");
+            game.Run("wait 1");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith("HomeScreenDialog(Clone)/UICanvas/HeroesButton"));
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
     }
 
-    private static StartedGame OpenRoster(bool keepServerState)
+    [Fact]
+    public void ALevelOnePlayersRunesAndUpgradeTellTheLevelThatUnlocksThem()
     {
-        StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState);
+        using (StartedGame game = OpenRoster(false, "seed-device-5"))
+        {
+            game.Run("click " + Dialog + "BottomBar/RunesButton");
+            game.Run("wait 0.5");
+            Assert.Contains(MessageBox + "MainPanel/MessageText \"Unlocks at level 3\"", game.Run("screen"));
+            game.Run("click " + MessageBox + "OkButton");
+            game.Run("click " + Dialog + "BottomBar/UpgradeButton");
+            game.Run("wait 0.5");
+            string[] screen = game.Run("screen");
+            Assert.Contains(MessageBox + "MainPanel/MessageText \"Unlocks at level 2\"", screen);
+            Assert.DoesNotContain(screen, line => line.StartsWith("HeroDetailsDialog(Clone)") || line.StartsWith("HeroUpgradeDialog(Clone)"));
+        }
+    }
+
+    private static StartedGame OpenRoster(bool keepServerState, string device = StartedGame.SeasonedPlayerDevice)
+    {
+        StartedGame game = new StartedGame(device, keepServerState);
         game.Run("click HomeScreenDialog(Clone)/UICanvas/HeroesButton");
         game.Run("wait 1");
         return game;
