@@ -105,6 +105,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         {
             BattleModel battleModel = ModelRegistry.Get<BattleModel>();
             battleModel.Battle = battle;
+            battleModel.BattleWorld = battle.Location.World;
             battleModel.BattleNature = nature;
             battleModel.PlayerTeamId = teamId;
             battleModel.Phase = BattlePhases.DEPLOY;

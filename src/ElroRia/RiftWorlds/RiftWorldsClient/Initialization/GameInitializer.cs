@@ -107,6 +107,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             GameLocalization.Instance.SetLanguage(ServiceRegistry.Get<SettingsService>().GetLanguageSetting());
             StartTracking();
             MusicManager.Instance.Initialize();
+            AmbienceManager.Instance.Initialize();
             client = ServiceRegistry.Get<RiftWorldsClientService>();
             SpawnDevelopmentPrefabs();
         }

@@ -13,6 +13,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
     {
         public IBattleEntity Battle { get; set; }
 
+        public IWorldEntity BattleWorld { get; set; }
+
         public BattleNatures BattleNature { get; set; }
 
         public int PlayerTeamId { get; set; }

@@ -198,6 +198,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
         {
             IBattleLocationEntity location = ServiceRegistry.Get<BattleLocationService>().GetLocation(ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.LocationId);
             BattleModel battleModel = ModelRegistry.Get<BattleModel>();
+            battleModel.BattleWorld = location.World;
             battleModel.BattleNature = BattleNatures.AgainstAI;
             battleModel.Phase = BattlePhases.DEPLOY;
             ServiceRegistry.Get<BattlefieldConfigurationService>().CurrentLocation = location;
