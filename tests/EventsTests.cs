@@ -6,7 +6,6 @@ using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rating;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.VOs;
@@ -167,7 +166,7 @@ public class EventsTests
             string[] screen = game.Run("screen");
             Assert.Contains(Settings + "MusicToggle [slider 0]", screen);
             Assert.Contains(Settings + "SoundEffectToggle [slider 1]", screen);
-            Assert.Empty(PlayingMusic());
+            Assert.Empty(Playing("MusicManager"));
         }
     }
 
@@ -253,16 +252,31 @@ public class EventsTests
     }
 
     [Fact]
-    public void TheMusicChangesFromHomeToBattle()
+    public void TheMusicAndTheWorldsAmbienceFollowTheScreensFromHomeThroughABattleAndBack()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            Assert.Equal(new[] { "audio/music/meta" }, PlayingMusic());
+            Assert.Equal(new[] { "audio/music/meta" }, Playing("MusicManager"));
+            PvETests.OpenFirstLevel(game);
+            Assert.Equal(new[] { "audio/music/meta" }, Playing("MusicManager"));
+            Assert.Empty(Playing("AmbienceManager"));
 
-            SignalRegistry.Get<BattleStartSuccessSignal>().Dispatch();
-            game.Run("wait 2");
+            // The battle's scene is its battle point, with its world's ambience, until the fight starts.
+            game.Run("click BattleSetupDialog(Clone)/UICanvas/BottomBar/StartButton");
+            game.Run("wait 3");
+            Assert.Equal(new[] { "audio/ambience/world_01" }, Playing("AmbienceManager"));
+            game.Run("drag DropPhaseDialog(Clone)/UICanvas/HeroBar/HeroesScroll/Content/HeroCell(Clone)#4 DropPhaseDialog(Clone)/UICanvas/Battlefield");
+            game.Run("click DropPhaseDialog(Clone)/UICanvas/PlayButton");
+            game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
+            game.Run("wait 1.5");
+            Assert.Equal(new[] { "audio/music/battle" }, Playing("MusicManager"));
+            Assert.Empty(Playing("AmbienceManager"));
 
-            Assert.Equal(new[] { "audio/music/battle" }, PlayingMusic());
+            PvETests.WaitFor(game, "BattleResultDialog(Clone)/UICanvas/LoserHeroDisplay(Clone)/DefeatLabel", 20);
+            game.Run("wait 1");
+            Assert.Equal(new[] { "audio/music/meta" }, Playing("MusicManager"));
+            Assert.Empty(Playing("AmbienceManager"));
+            Assert.Contains(game.Log, line => line.EndsWith("AmbientTrack stops audio/ambience/world_01"));
         }
     }
 
@@ -304,8 +318,8 @@ public class EventsTests
         return (Dictionary<string, object>)((List<object>)((Dictionary<string, object>)answer)["events"])[index];
     }
 
-    private static string[] PlayingMusic()
+    private static string[] Playing(string manager)
     {
-        return GameObject.Find("MusicManager").GetComponentsInChildren<AudioSource>().Where(source => source.isPlaying).Select(source => source.clip.name).ToArray();
+        return GameObject.Find(manager).GetComponentsInChildren<AudioSource>().Where(source => source.isPlaying).Select(source => source.clip.name).ToArray();
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: AudioSource. Nothing sounds; the source keeps its clip and settings, and
 // plays in the sense that isPlaying stays true from Play until the clip's length has passed at its pitch
-// (for ever when it loops) or Stop. Audio runs on unscaled time, as the engine's does.
+// (for ever when it loops) or Stop. Audio runs on unscaled time, as the engine's does. Each clip started and
+// each playing clip stopped is logged, so the log tells what would be heard.
 namespace UnityEngine
 {
     public sealed class AudioSource : Behaviour
@@ -74,10 +75,18 @@ namespace UnityEngine
         {
             m_Playing = m_Clip != null;
             m_PlayStartedAt = Time.unscaledTime;
+            if (m_Playing)
+            {
+                Debug.Log("Audio: " + name + " plays " + m_Clip.name);
+            }
         }
 
         public void Stop()
         {
+            if (isPlaying)
+            {
+                Debug.Log("Audio: " + name + " stops " + m_Clip.name);
+            }
             m_Playing = false;
         }
 

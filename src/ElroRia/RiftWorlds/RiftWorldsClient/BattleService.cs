@@ -3,6 +3,8 @@ using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
@@ -34,7 +36,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
     /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
     /// or, after the last wave, the player won. A battle stopped (StopBattleSignal) is left at once. Waves set on
     /// their own (SetWavesSignal) replace the battle's. The cheat hiding the fight's screen
-    /// (HideFightPhaseUICheatSignal) is kept, so the screen of a later wave opens hidden too.
+    /// (HideFightPhaseUICheatSignal) is kept, so the screen of a later wave opens hidden too. The application
+    /// is in battle while a fight runs, and back on the battle point once it is over.
     /// </summary>
     public class BattleService
     {
@@ -188,6 +191,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         private void OnBattleStarted()
         {
             ModelRegistry.Get<BattleModel>().Phase = BattlePhases.FIGHT;
+            ModelRegistry.Get<ApplicationStateModel>().SetApplicationState(ApplicationStates.BATTLE);
             SignalRegistry.Get<SaveGridSetupSignal>().Dispatch();
             if (battleClock == null)
             {
@@ -214,6 +218,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
                 if (waveModel.CurrentWaveNumber < waveModel.WaveCount)
                 {
                     battleModel.Phase = BattlePhases.DEPLOY;
+                    ModelRegistry.Get<ApplicationStateModel>().SetApplicationState(ApplicationStates.BATTLE_POINT);
                     SignalRegistry.Get<TransitToNextWaveSignal>().Dispatch();
                     float delay = ExternalDependenciesRegistry.Get<IBattleSystemConfigurationProvider>().GetNextWaveDelay();
                     ServiceRegistry.Get<TimedActionService>().Add(new GameTimedAction(() => SignalRegistry.Get<StartNextWaveSignal>().Dispatch(), delay));
@@ -230,6 +235,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             ModelRegistry.Get<BattleModel>().Phase = BattlePhases.NON_BATTLE;
             ServiceRegistry.Get<TimedActionService>().Remove(battleClock);
             battleClock = null;
+            ModelRegistry.Get<ApplicationStateModel>().SetApplicationState(ApplicationStates.BATTLE_POINT);
         }
 
         private void OnSetWaves(IReadyOnlyList<IWaveEntity> waves)
@@ -246,9 +252,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
 
         private void EndBattle(Teams winningTeam)
         {
-            ModelRegistry.Get<BattleModel>().Phase = BattlePhases.NON_BATTLE;
-            ServiceRegistry.Get<TimedActionService>().Remove(battleClock);
-            battleClock = null;
+            OnBattleStopped();
             WonLastBattle = winningTeam;
             SignalRegistry<Teams>.Get<BattleEndSignal>().Dispatch(winningTeam);
         }

@@ -12,6 +12,7 @@ using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup;
@@ -207,6 +208,11 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
             if (scene == SceneNames.Home)
             {
                 ModelRegistry.Get<ApplicationStateModel>().SetApplicationState(ApplicationStates.HOME);
+            }
+            else if (ModelRegistry.Get<BattleModel>().IsInBattle)
+            {
+                // A battle's scene is its battle point until the fight starts.
+                ModelRegistry.Get<ApplicationStateModel>().SetApplicationState(ApplicationStates.BATTLE_POINT);
             }
             // The scene takes input once it is in, unless a dialog it opens blocks it again.
             SignalRegistry<bool, BlockingSources>.Get<SetInteractiveSignal>().Dispatch(true, BlockingSources.Dialog);
