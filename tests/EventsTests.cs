@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rating;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
@@ -228,6 +229,12 @@ public class EventsTests
             game.Run("drag " + Home + "PanningArea HomeScreenDialog(Clone)/HeroController/CreditsTapPoint");
             game.Run("wait 2");
             Assert.Contains("CreditsDialog(Clone)/UICanvas/CreditsContainer/CreditsScrollable/CreditsText \"Rift Worlds\\nA game by its team\\nThank you for playing!\"", game.Run("screen"));
+
+            // The parade of heroes: each is born, stands idle for a while and makes way for the next.
+            AsyncHeroModel parade = GameObject.Find("CreditsDialog(Clone)").GetComponentInChildren<AsyncHeroModel>();
+            int firstHero = parade.HeroConfigId;
+            game.Run("wait 3");
+            Assert.NotEqual(firstHero, parade.HeroConfigId);
 
             game.Run("click CreditsDialog(Clone)/UICanvas/ExitButton");
             game.Run("wait 1");

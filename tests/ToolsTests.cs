@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.AnimationSystem.Helpers;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager;
 using ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts;
 using ElroRia.RiftWorlds.BattlePlayground.Entities;
@@ -153,7 +155,7 @@ public class ToolsTests
     }
 
     [Fact]
-    public void TheSkillEditorCastsTheChosenSkillOfTheChosenHeroAtItsDummyAndPauses()
+    public void TheSkillEditorCastsTheChosenSkillOfTheChosenHeroAtItsDummyKillsTheHeroToBeBornAgainAndPauses()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
@@ -177,6 +179,14 @@ public class ToolsTests
             }
             Assert.Equal(-1, editor.ExecutingSkillId);
             Assert.True(editor.TargetAdapter.IsAlive);
+
+            // Kill plays the hero's death, and once it has played the hero is born again.
+            List<HeroAnimationStates> states = new List<HeroAnimationStates>();
+            HeroGameObjectManager.Instance.GetHeroConfigurator(editor.AttackerAdapter.InGameId).AnimatorEventDispatcher.OnAnimationStateChanged += states.Add;
+            game.Run("click " + Editor + "SkillSelection/KillButton");
+            game.Run("wait 1.5");
+            Assert.Equal(HeroAnimationStates.Death, states[0]);
+            Assert.Contains(HeroAnimationStates.Birth, states.Skip(1));
 
             game.Run("click " + Editor + "TimeScale/PauseButton");
             Assert.Equal(0f, Time.timeScale);

@@ -124,16 +124,6 @@ namespace UnityEngine
         }
     }
 
-    public class RuntimeAnimatorController : Object
-    {
-        [SerializeField] private AnimationClip[] m_AnimationClips = new AnimationClip[0];
-
-        public virtual AnimationClip[] animationClips
-        {
-            get { return m_AnimationClips; }
-        }
-    }
-
     public class AnimationClipPair
     {
         public AnimationClip originalClip;

@@ -3,7 +3,8 @@
 //   A prefab: {"name": ..., "active": true, "layer": 0, "tag": ..., "components": [{"$type": ..., "field": value}],
 //             "children": [...]}.
 //   A reference to another asset or prefab: {"$asset": "Resources path"}; to an object inside the same prefab:
-//   {"$path": "child/path"} ("" is the prefab's root).
+//   {"$path": "child/path"} ("" is the prefab's root). A ScriptableObject held inside the asset (as a controller
+//   holds its states' behaviours) is written in place: {"$type": "Namespace.Type", "field": value, ...}.
 // Fields follow the engine's rules (public or [SerializeField]); engine components also take their public
 // properties (a Text's "text", a RectTransform's "sizeDelta"). Enums are written by name, vectors and colours
 // as arrays of numbers, dictionaries as objects keyed by their keys.
@@ -304,6 +305,12 @@ namespace UnityEngine
         private static Object Reference(JsonElement element, Type type, Context context)
         {
             JsonElement path;
+            if (element.TryGetProperty("$type", out path) && typeof(ScriptableObject).IsAssignableFrom(type))
+            {
+                Object inner = (Object)Activator.CreateInstance(ResolveType(path.GetString(), context.File), true);
+                Populate(inner, element, context);
+                return inner;
+            }
             if (element.TryGetProperty("$asset", out path))
             {
                 Object asset = Resources.Load(path.GetString(), type);

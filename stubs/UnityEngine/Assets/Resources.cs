@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: Resources. Assets are plain files under the Resources folder beside the
-// program: <path>.json for ScriptableObjects and prefabs, <path>.txt for text assets. Art (sprites, textures,
-// materials, audio and animation clips, animator controllers) is a blank placeholder named by its path.
+// program: <path>.json for ScriptableObjects, animator controllers and prefabs, <path>.txt for text assets. Art
+// (sprites, textures, materials, audio and animation clips) is a blank placeholder named by its path.
 // Paths are case-insensitive, as the engine's are; each path loads to one shared object.
 using System;
 using System.Collections.Generic;
@@ -90,7 +90,7 @@ namespace UnityEngine
         {
             return typeof(Sprite).IsAssignableFrom(type) || typeof(Texture).IsAssignableFrom(type)
                 || typeof(Material).IsAssignableFrom(type) || typeof(AudioClip).IsAssignableFrom(type)
-                || typeof(AnimationClip).IsAssignableFrom(type) || typeof(RuntimeAnimatorController).IsAssignableFrom(type);
+                || typeof(AnimationClip).IsAssignableFrom(type);
         }
 
         private static Object Placeholder(string path, string key, Type type)

@@ -1,22 +1,11 @@
 // Stand-in for the Unity engine: Animator and AnimatorCullingMode. Nothing is posed or blended. The animator
-// keeps its parameters by name hash, its speed and controller, and a plain state machine on its base layer:
-// Play and CrossFade switch the state at once, time runs through it, and it calls the state's
-// StateMachineBehaviours and clip events.
-//
-// The engine reads states, parameters and clip events from the animator controller asset. Controllers are blank
-// placeholders on this host, so a prefab declares them on its Animator instead:
-//   {"$type": "UnityEngine.Animator",
-//    "m_Parameters": [{"name": "Moving", "type": "Bool"}, {"name": "AttackSpeed", "type": "Float", "defaultFloat": 1}],
-//    "m_States": [{"name": "Idle", "length": 1, "loop": true},
-//                 {"name": "PreAttack", "length": 0.5, "speedParameter": "AttackSpeed", "next": "PostAttack",
-//                  "behaviours": [{"$asset": "Animation/PreAttackEvents"}],
-//                  "events": [{"time": 0.8, "function": "DispatchEvent", "stringParameter": "Hit"}]},
-//                 {"name": "GetHit", "length": 0.3, "trigger": "GetHit", "next": "Idle"}]}
-// The first state is the default one. A state that does not loop moves on to "next" when its time is up; a
-// state with a "trigger" is entered from any state when that trigger is set. Its behaviours are assets,
-// copied once per animator as the engine does. Clip events call the named method on every script of the
-// animator's object, with the string parameter when the method takes one. An animator that declares no
-// states takes any state hash it is told to play.
+// keeps its parameters by name hash, its speed and controller, and plays the states of its controller's base
+// layer (see RuntimeAnimatorController): Play switches the state at once and CrossFade over its fade, time runs
+// through a state for its clip's length (the override controller's clip where one replaces it), and it calls
+// the state's StateMachineBehaviours and clip events. The behaviours are copied once per animator, as the
+// engine does. Clip events call the named method on every script of the animator's object, with the string
+// parameter when the method takes one. An animator whose controller declares no states takes any state hash it
+// is told to play.
 //
 // Every active animator advances once a frame by Time.deltaTime, as the engine does after Update, when the
 // player loop calls Animator.UpdateAll; Animator.Update(deltaTime) advances one at once.
@@ -24,6 +13,8 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine.Experimental.Director;
+using ClipEvent = UnityEngine.RuntimeAnimatorController.ClipEvent;
+using State = UnityEngine.RuntimeAnimatorController.State;
 
 namespace UnityEngine
 {
@@ -36,62 +27,30 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        [Serializable]
-        private sealed class ClipEvent
-        {
-            public float time = 0f;
-            public string function = "";
-            public string stringParameter = "";
-        }
-
-        [Serializable]
-        private sealed class State
-        {
-            public string name = "";
-            public float length = 1f;
-            public bool loop;
-            public float speed = 1f;
-            public string speedParameter = "";
-            public string next = "";
-            public string trigger = "";
-            public StateMachineBehaviour[] behaviours = new StateMachineBehaviour[0];
-            public ClipEvent[] events = new ClipEvent[0];
-
-            [NonSerialized] internal StateMachineBehaviour[] instances;
-            [NonSerialized] internal bool hashed;
-            [NonSerialized] internal int hash;
-
-            internal int Hash
-            {
-                get
-                {
-                    if (!hashed)
-                    {
-                        hash = StringToHash(name);
-                        hashed = true;
-                    }
-                    return hash;
-                }
-            }
-        }
-
         private static readonly uint[] s_CrcTable = BuildCrcTable();
         private static readonly List<Animator> s_Animators = new List<Animator>();
+        private static readonly List<State> s_NoStates = new List<State>();
 
         [SerializeField] private RuntimeAnimatorController m_Controller;
         [SerializeField] private float m_Speed = 1f;
         [SerializeField] private AnimatorCullingMode m_CullingMode = AnimatorCullingMode.AlwaysAnimate;
-        [SerializeField] private AnimatorControllerParameter[] m_Parameters = new AnimatorControllerParameter[0];
-        [SerializeField] private List<State> m_States = new List<State>();
 
         private readonly Dictionary<int, float> m_Floats = new Dictionary<int, float>();
         private readonly Dictionary<int, int> m_Ints = new Dictionary<int, int>();
         private readonly Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
+        // This animator's copies of the states' behaviours.
+        private readonly Dictionary<State, StateMachineBehaviour[]> m_Instances = new Dictionary<State, StateMachineBehaviour[]>();
         private State m_Current;
         // Seconds into the current state (scaled by the speeds), and where its clip events were last fired.
         private float m_Time;
         private float m_EventCursor;
         private bool m_EventCursorInclusive;
+        // The state a cross-fade leaves, its time and the seconds of the fade still to run; the fade the next
+        // state entered starts.
+        private State m_Fading;
+        private float m_FadingTime;
+        private float m_FadeLeft;
+        private float m_NextFade;
         private bool m_Initialized;
 
         public Animator()
@@ -131,7 +90,7 @@ namespace UnityEngine
         // The declared parameters, a fresh array on each call as the engine gives.
         public AnimatorControllerParameter[] parameters
         {
-            get { return m_Parameters == null ? new AnimatorControllerParameter[0] : (AnimatorControllerParameter[])m_Parameters.Clone(); }
+            get { return Source() == null ? new AnimatorControllerParameter[0] : (AnimatorControllerParameter[])Source().m_Parameters.Clone(); }
         }
 
         public void SetFloat(string name, float value)
@@ -243,7 +202,7 @@ namespace UnityEngine
             if (m_Current == null)
             {
                 // Before its first update the animator stands at the start of its default state.
-                return !m_Initialized && m_States != null && m_States.Count > 0 ? new AnimatorStateInfo(m_States[0].Hash, 0f) : new AnimatorStateInfo(0, 0f);
+                return !m_Initialized && States.Count > 0 ? new AnimatorStateInfo(States[0].Hash, 0f) : new AnimatorStateInfo(0, 0f);
             }
             return CurrentInfo();
         }
@@ -262,10 +221,10 @@ namespace UnityEngine
                 return;
             }
             bool keepTime = float.IsNegativeInfinity(normalizedTime);
-            if (m_Current == null && !m_Initialized && m_States != null && m_States.Count > 0 && m_States[0].Hash == stateNameHash)
+            if (m_Current == null && !m_Initialized && States.Count > 0 && States[0].Hash == stateNameHash)
             {
                 m_Initialized = true;
-                Enter(m_States[0], keepTime ? 0f : normalizedTime);
+                Enter(States[0], keepTime ? 0f : normalizedTime);
                 return;
             }
             if (m_Current != null && m_Current.Hash == stateNameHash)
@@ -285,7 +244,7 @@ namespace UnityEngine
             State target = FindState(stateNameHash);
             if (target == null)
             {
-                if (m_States != null && m_States.Count > 0)
+                if (States.Count > 0)
                 {
                     Debug.LogWarning("Animator.GotoState: State could not be found (hash " + stateNameHash + ") on '" + name + "'");
                     return;
@@ -296,10 +255,13 @@ namespace UnityEngine
             Enter(target, keepTime ? 0f : normalizedTime);
         }
 
-        // No blending here: a cross-fade switches to the state at once, as Play does.
+        // Nothing is blended, but the state left plays on through the fade (a share of the new state's length)
+        // and is left when it has run, as the engine's transition does.
         public void CrossFade(int stateNameHash, float transitionDuration)
         {
+            m_NextFade = transitionDuration;
             Play(stateNameHash, -1);
+            m_NextFade = 0f;
         }
 
         // Advances the animator by the given seconds at once (0 applies what was set, such as a new controller).
@@ -326,14 +288,29 @@ namespace UnityEngine
             if (!m_Initialized)
             {
                 m_Initialized = true;
-                if (m_Current == null && m_States != null && m_States.Count > 0)
+                if (m_Current == null && States.Count > 0)
                 {
-                    Enter(m_States[0], 0f);
+                    Enter(States[0], 0f);
                 }
             }
             if (TakeTriggeredState())
             {
                 return;
+            }
+            State fading = m_Fading;
+            if (fading != null)
+            {
+                m_FadingTime += deltaTime * m_Speed * StateSpeed(fading);
+                m_FadeLeft -= deltaTime * m_Speed;
+                AnimatorStateInfo fadingInfo = new AnimatorStateInfo(fading.Hash, m_FadingTime / Length(fading));
+                foreach (StateMachineBehaviour behaviour in Instances(fading))
+                {
+                    Call(() => behaviour.OnStateUpdate(this, fadingInfo, 0, default(AnimatorControllerPlayable)));
+                }
+                if (m_Fading == fading && m_FadeLeft <= 0f)
+                {
+                    EndFade();
+                }
             }
             State state = m_Current;
             if (state == null)
@@ -369,11 +346,7 @@ namespace UnityEngine
         // A state entered by a trigger takes it, from any state.
         private bool TakeTriggeredState()
         {
-            if (m_States == null)
-            {
-                return false;
-            }
-            foreach (State state in m_States)
+            foreach (State state in States)
             {
                 bool set;
                 if (!string.IsNullOrEmpty(state.trigger) && m_Bools.TryGetValue(StringToHash(state.trigger), out set) && set)
@@ -388,14 +361,17 @@ namespace UnityEngine
 
         private void Enter(State target, float normalizedTime)
         {
+            EndFade();
             State previous = m_Current;
-            if (previous != null)
+            if (previous != null && m_NextFade > 0f)
             {
-                AnimatorStateInfo previousInfo = CurrentInfo();
-                foreach (StateMachineBehaviour behaviour in Instances(previous))
-                {
-                    Call(() => behaviour.OnStateExit(this, previousInfo, 0, default(AnimatorControllerPlayable)));
-                }
+                m_Fading = previous;
+                m_FadingTime = m_Time;
+                m_FadeLeft = m_NextFade * Length(target);
+            }
+            else if (previous != null)
+            {
+                Leave(previous, CurrentInfo());
             }
             m_Current = target;
             m_Time = normalizedTime * Length(target);
@@ -408,6 +384,25 @@ namespace UnityEngine
             }
         }
 
+        // A cross-fade still running ends at once: the state it leaves is left.
+        private void EndFade()
+        {
+            State fading = m_Fading;
+            if (fading != null)
+            {
+                m_Fading = null;
+                Leave(fading, new AnimatorStateInfo(fading.Hash, m_FadingTime / Length(fading)));
+            }
+        }
+
+        private void Leave(State state, AnimatorStateInfo info)
+        {
+            foreach (StateMachineBehaviour behaviour in Instances(state))
+            {
+                Call(() => behaviour.OnStateExit(this, info, 0, default(AnimatorControllerPlayable)));
+            }
+        }
+
         private AnimatorStateInfo CurrentInfo()
         {
             return new AnimatorStateInfo(m_Current.Hash, m_Time / Length(m_Current));
@@ -415,14 +410,11 @@ namespace UnityEngine
 
         private State FindState(int hash)
         {
-            if (m_States != null)
+            foreach (State state in States)
             {
-                foreach (State state in m_States)
+                if (state.Hash == hash)
                 {
-                    if (state.Hash == hash)
-                    {
-                        return state;
-                    }
+                    return state;
                 }
             }
             return null;
@@ -430,9 +422,9 @@ namespace UnityEngine
 
         private AnimatorControllerParameter Declared(int id)
         {
-            if (m_Parameters != null)
+            if (Source() != null)
             {
-                foreach (AnimatorControllerParameter parameter in m_Parameters)
+                foreach (AnimatorControllerParameter parameter in Source().m_Parameters)
                 {
                     if (parameter != null && parameter.nameHash == id)
                     {
@@ -443,9 +435,28 @@ namespace UnityEngine
             return null;
         }
 
-        private static float Length(State state)
+        // The controller whose states play: the one an override controller overrides.
+        private RuntimeAnimatorController Source()
         {
-            return Mathf.Max(state.length, 0.0001f);
+            RuntimeAnimatorController controller = m_Controller;
+            while (controller is AnimatorOverrideController)
+            {
+                controller = ((AnimatorOverrideController)controller).runtimeAnimatorController;
+            }
+            return controller;
+        }
+
+        private List<State> States
+        {
+            get { return Source() != null ? Source().m_States : s_NoStates; }
+        }
+
+        // A state plays for its clip's length, the override controller's clip where one replaces it.
+        private float Length(State state)
+        {
+            AnimatorOverrideController overrides = m_Controller as AnimatorOverrideController;
+            AnimationClip clip = overrides != null && state.clip != null && overrides[state.clip] != null ? overrides[state.clip] : state.clip;
+            return Mathf.Max(clip != null ? clip.length : 1f, 0.0001f);
         }
 
         private float StateSpeed(State state)
@@ -456,7 +467,8 @@ namespace UnityEngine
         // Each animator works on its own copies of the state's behaviours.
         private StateMachineBehaviour[] Instances(State state)
         {
-            if (state.instances == null)
+            StateMachineBehaviour[] instances;
+            if (!m_Instances.TryGetValue(state, out instances))
             {
                 List<StateMachineBehaviour> copies = new List<StateMachineBehaviour>();
                 foreach (StateMachineBehaviour behaviour in state.behaviours ?? new StateMachineBehaviour[0])
@@ -466,9 +478,10 @@ namespace UnityEngine
                         copies.Add(Instantiate(behaviour));
                     }
                 }
-                state.instances = copies.ToArray();
+                instances = copies.ToArray();
+                m_Instances[state] = instances;
             }
-            return state.instances;
+            return instances;
         }
 
         // Fires the clip events the state's time passed since the last step, once per loop for a looping state.
