@@ -259,7 +259,7 @@ public class EventsTests
     }
 
     [Fact]
-    public void TheMusicAndTheWorldsAmbienceFollowTheScreensFromHomeThroughABattleAndBack()
+    public void TheMusicTheWorldsAmbienceAndTheFightsSoundsFollowTheScreensFromHomeThroughABattleAndBack()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
@@ -284,6 +284,11 @@ public class EventsTests
             Assert.Equal(new[] { "audio/music/meta" }, Playing("MusicManager"));
             Assert.Empty(Playing("AmbienceManager"));
             Assert.Contains(game.Log, line => line.EndsWith("AmbientTrack stops audio/ambience/world_01"));
+            // The fight's sounds, at the heroes' attacks, skills and deaths.
+            foreach (string sound in new[] { "attack", "skill", "death" })
+            {
+                Assert.Contains(game.Log, line => line.Contains(" plays audio/battle/" + sound));
+            }
         }
     }
 

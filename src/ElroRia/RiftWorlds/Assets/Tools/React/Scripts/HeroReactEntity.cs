@@ -43,10 +43,16 @@ namespace ElroRia.RiftWorlds.Assets.Tools.React.Scripts
             get { return gameObject; }
         }
 
+        /// <summary>
+        /// Takes the hero, and the triggers of its configuration and every hero's, which its animations and
+        /// the battle fire.
+        /// </summary>
         public void Init(HeroAdapter hero)
         {
             Hero = hero;
             Level = hero.Stats.Level;
+            TriggerHelper.AddTriggerComponents(gameObject, TriggerCollectionDataStore.GetHeroTriggers(hero.ConfigurationId));
+            TriggerHelper.AddDefaultHeroTriggers(gameObject);
         }
     }
 }
