@@ -45,8 +45,8 @@ namespace UnityEngine
         private float m_Time;
         private float m_EventCursor;
         private bool m_EventCursorInclusive;
-        // The state a cross-fade leaves, its time and the seconds of the fade still to run; the fade the next
-        // state entered starts.
+        // The state a cross-fade leaves, its time and the seconds of the fade still to run; and the fade (a share
+        // of its length) that the state entered next starts with.
         private State m_Fading;
         private float m_FadingTime;
         private float m_FadeLeft;
