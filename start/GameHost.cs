@@ -2,6 +2,7 @@
 // each scene holds (there are no scene files), starts the game server's stand-in at the address the game's
 // setting names, loads the first scene and carries out the commands of standard input.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
@@ -36,7 +37,7 @@ public sealed class GameHost : IDisposable
         SceneManager.RegisterBuilder("DEV_battle_scene", BuildBattleScene);
         SceneManager.RegisterBuilder("DEV_battle_player_vs_player", BuildBattleScene);
         SceneManager.RegisterBuilder("SkillEditor", BuildSkillEditor);
-        System.Collections.Generic.KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
+        KeyValuePair<string, int> address = new UnityServerEndpointProvider().GetGameAddress();
         GameHost host = new GameHost(GameServer.Start(address.Key, address.Value));
         SceneManager.LoadScene("LoadingScene");
         PlayerLoop.RunFrame();
@@ -44,13 +45,18 @@ public sealed class GameHost : IDisposable
     }
 
     /// <summary>
-    /// Carries out one command: wait SECONDS, click PATH, drag PATH PATH, screen, scene NAME, quit.
+    /// Carries out one command: wait SECONDS, click PATH, drag PATH PATH..., slide PATH VALUE, type PATH TEXT,
+    /// pick PATH OPTION, press PATH, release, screen, scene NAME, quit. An argument that holds spaces is written
+    /// in double quotes, save the last of click, press, type and pick, which is the rest of the line.
     /// </summary>
     public void Execute(string line, TextWriter output)
     {
         string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
         string argument = words.Length > 1 ? words[1].Trim() : "";
-        switch (words.Length > 0 ? words[0] : "")
+        string command = words.Length > 0 ? words[0] : "";
+        string rest = argument;
+        string path = Next(ref rest);
+        switch (command)
         {
             case "":
                 break;
@@ -58,17 +64,55 @@ public sealed class GameHost : IDisposable
                 Wait(float.Parse(argument, CultureInfo.InvariantCulture));
                 break;
             case "click":
-                EngineInput.Click(argument);
+                EngineInput.Click(Unquote(argument));
+                PlayerLoop.RunFrame();
+                break;
+            case "press":
+                EngineInput.Hold(Unquote(argument));
+                break;
+            case "release":
+                EngineInput.Release();
                 PlayerLoop.RunFrame();
                 break;
             case "drag":
-                string[] paths = argument.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                if (paths.Length != 2)
+                List<string> paths = new List<string> { path };
+                while (rest.Length > 0)
+                {
+                    paths.Add(Next(ref rest));
+                }
+                if (paths.Count < 2)
                 {
                     output.WriteLine("drag needs two paths");
                     break;
                 }
-                EngineInput.Drag(paths[0], paths[1]);
+                EngineInput.Drag(paths.ToArray());
+                PlayerLoop.RunFrame();
+                break;
+            case "slide":
+                float value;
+                if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                {
+                    output.WriteLine("slide needs a path and a number");
+                    break;
+                }
+                EngineInput.Slide(path, value);
+                PlayerLoop.RunFrame();
+                break;
+            case "type":
+            case "pick":
+                if (rest.Length == 0)
+                {
+                    output.WriteLine(command + " needs a path and a text");
+                    break;
+                }
+                if (command == "type")
+                {
+                    EngineInput.Type(path, Unquote(rest));
+                }
+                else
+                {
+                    EngineInput.Pick(path, Unquote(rest));
+                }
                 PlayerLoop.RunFrame();
                 break;
             case "screen":
@@ -96,6 +140,24 @@ public sealed class GameHost : IDisposable
                 output.WriteLine("unknown command: " + line.Trim());
                 break;
         }
+    }
+
+    // Takes the first argument off the arguments: up to the next space, or, in double quotes, up to the closing one.
+    private static string Next(ref string arguments)
+    {
+        int end = arguments.StartsWith("\"") ? arguments.IndexOf('"', 1) + 1 : arguments.IndexOf(' ');
+        if (end <= 0)
+        {
+            end = arguments.Length;
+        }
+        string first = Unquote(arguments.Substring(0, end));
+        arguments = arguments.Substring(end).Trim();
+        return first;
+    }
+
+    private static string Unquote(string argument)
+    {
+        return argument.Length >= 2 && argument.StartsWith("\"") && argument.EndsWith("\"") ? argument.Substring(1, argument.Length - 2) : argument;
     }
 
     /// <summary>
@@ -150,10 +212,10 @@ public sealed class GameHost : IDisposable
     }
 
     // The battle scene: the battlefield with its locations, the mediator that opens the battle's screens and
-    // builds the heroes' objects, and the camera rig.
+    // builds the heroes' objects, and the camera rig, whose active camera is the scene's camera.
     private static void BuildBattleScene()
     {
-        BuildSceneBasics();
+        new GameObject("EventSystem", typeof(EventSystem));
         UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scenes/Battle/BattleScene")).name = "BattleScene";
     }
 

@@ -20,14 +20,20 @@
 // Quoted text escapes \ as \\, " as \", and line breaks and tabs as \n, \r and \t.
 //
 // Click(path) taps the object: pointer down (to the first handler up its parents), up, then click when the
-// pressed object is also the click handler, as the engine's touch input does. Drag(from, to) presses on the
-// first object, moves the pointer to the second in a few steps, one frame apart (begin drag and drag to the
-// drag handler found up the first object's parents), and releases over the second object (pointer up, then
-// drop up the second object's parents, then end drag). The screen position of an object is the centre of its
-// rectangle (UI) or its position through Camera.main (other objects). An object outside any canvas is hit
-// through its colliders, as the physics raycaster does: a tap on one whose colliders are all disabled is
-// refused. While the host's pointer is on an object, EventSystem.RaycastAll reports that object. Input is refused while the scene has an EventSystem
-// and none of them is active and enabled (the game blocks input that way); a scene with none takes input.
+// pressed object is also the click handler, as the engine's touch input does. Drag(from, ..., to) presses on
+// the first object, moves the pointer to each next one in turn in a few steps, one frame apart (begin drag
+// and drag to the drag handler found up the first object's parents), and releases over the last object
+// (pointer up, then drop up the last object's parents, then end drag); the objects it moves over or releases
+// over may be hidden ones (a free grid cell), which only name a point. Hold(path) presses as a tap does and
+// keeps the pointer down across frames until Release(), which lifts it as a tap does (pointer up, then
+// click). Slide, Type and Pick press on a Slider, InputField or Dropdown, set it as the engine's control does
+// on that input (the value; the field's text replaced by the typed characters, each through its validation,
+// then the edit ended; the option of that text), firing its own events, and lift the pointer. The screen
+// position of an object is the centre of its rectangle (UI) or its position through Camera.main (other
+// objects). An object outside any canvas is hit through its colliders, as the physics raycaster does: a tap
+// on one whose colliders are all disabled is refused. While the host's pointer is on an object,
+// EventSystem.RaycastAll reports that object. Input is refused while the scene has an EventSystem and none of
+// them is active and enabled (the game blocks input that way); a scene with none takes input.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -39,8 +45,13 @@ namespace UnityEngine
 {
     public static class EngineInput
     {
-        // Pointer moves between pressing on the first object and releasing over the second.
+        // Pointer moves from each object of a drag to the next.
         private const int DragSteps = 3;
+
+        // The press Hold keeps down until Release: its pointer, the object pressed on and the command's words.
+        private static PointerEventData held;
+        private static GameObject heldTarget;
+        private static string heldWhat;
 
         public static string[] Screen()
         {
@@ -54,26 +65,33 @@ namespace UnityEngine
 
         public static bool Click(string path)
         {
-            GameObject target = Find(path);
-            if (target == null)
+            return Hold("click " + path, path) && Release();
+        }
+
+        /// <summary>
+        /// Puts the pointer down on the object and keeps it there, across frames, until Release.
+        /// </summary>
+        public static bool Hold(string path)
+        {
+            return Hold("press " + path, path);
+        }
+
+        /// <summary>
+        /// Lifts the held pointer: pointer up, then click when the pressed object is also the click handler.
+        /// </summary>
+        public static bool Release()
+        {
+            if (held == null)
             {
-                return Refuse("click " + path + ": no active object at that path");
+                return Refuse("release: no press is held");
             }
-            if (InputBlocked())
-            {
-                return Refuse("click " + path + ": input is blocked (the scene's EventSystem is inactive or disabled)");
-            }
-            GameObject handler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
-            if (handler != null && !UnderCanvas(handler.transform) && CollidersOff(handler))
-            {
-                return Refuse("click " + path + ": " + handler.name + " can't be hit, its colliders are disabled");
-            }
-            PointerEventData data = Press(target);
+            PointerEventData data = held;
+            held = null;
             try
             {
                 GameObject pressed = data.pointerPress;
                 ExecuteEvents.Execute(pressed, data, ExecuteEvents.pointerUpHandler);
-                GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+                GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(heldTarget);
                 if (pressed != null && pressed == clickHandler)
                 {
                     ExecuteEvents.Execute(pressed, data, ExecuteEvents.pointerClickHandler);
@@ -82,11 +100,11 @@ namespace UnityEngine
                 data.pointerPress = null;
                 if (pressed == null)
                 {
-                    return Refuse("click " + path + ": nothing there or above it handles a tap");
+                    return Refuse(heldWhat + ": nothing there or above it handles a tap");
                 }
                 if (clickHandler != null && !Interactable(clickHandler))
                 {
-                    return Refuse("click " + path + ": " + clickHandler.name + " is not interactable");
+                    return Refuse(heldWhat + ": " + clickHandler.name + " is not interactable");
                 }
                 return true;
             }
@@ -96,21 +114,115 @@ namespace UnityEngine
             }
         }
 
-        public static bool Drag(string fromPath, string toPath)
+        /// <summary>
+        /// Moves the slider to the value, as a drag of its handle does: pointer down, the value, pointer up.
+        /// </summary>
+        public static bool Slide(string path, float value)
         {
-            GameObject from = Find(fromPath);
-            GameObject to = Find(toPath);
-            string what = "drag " + fromPath + " " + toPath + ": ";
-            if (from == null || to == null)
+            return Operate<Slider>("slide " + path, path, slider =>
             {
-                return Refuse(what + "no active object at " + (from == null ? fromPath : toPath));
+                slider.value = value;
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// Types the text into the input field in place of its own: tapped, each character typed, the edit ended.
+        /// </summary>
+        public static bool Type(string path, string text)
+        {
+            return Operate<InputField>("type " + path, path, field =>
+            {
+                field.Type(text);
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// Picks the dropdown's option of that text, as a tap on it in the dropdown's open list does.
+        /// </summary>
+        public static bool Pick(string path, string option)
+        {
+            return Operate<Dropdown>("pick " + path, path, dropdown =>
+            {
+                int index = dropdown.options.FindIndex(candidate => candidate != null && candidate.text == option);
+                if (index < 0)
+                {
+                    return Refuse("pick " + path + ": no option \"" + option + "\"");
+                }
+                dropdown.value = index;
+                return true;
+            });
+        }
+
+        private static bool Hold(string what, string path)
+        {
+            if (held != null)
+            {
+                return Refuse(what + ": a press is held; release it first");
+            }
+            GameObject target = Find(path);
+            if (target == null)
+            {
+                return Refuse(what + ": no active object at that path");
+            }
+            if (InputBlocked())
+            {
+                return Refuse(what + ": input is blocked (the scene's EventSystem is inactive or disabled)");
+            }
+            GameObject handler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+            if (handler != null && !UnderCanvas(handler.transform) && CollidersOff(handler))
+            {
+                return Refuse(what + ": " + handler.name + " can't be hit, its colliders are disabled");
+            }
+            held = Press(target);
+            heldTarget = target;
+            heldWhat = what;
+            return true;
+        }
+
+        // Puts the pointer down on the control at the path, acts on it and lifts the pointer.
+        private static bool Operate<T>(string what, string path, System.Func<T, bool> act) where T : Selectable
+        {
+            GameObject target = Find(path);
+            T control = target != null ? target.GetComponent<T>() : null;
+            if (control == null || !control.isActiveAndEnabled)
+            {
+                return Refuse(what + ": no active " + typeof(T).Name + " at that path");
+            }
+            if (!control.IsInteractable())
+            {
+                return Refuse(what + ": " + target.name + " is not interactable");
+            }
+            if (!Hold(what, path))
+            {
+                return false;
+            }
+            bool done = act(control);
+            Release();
+            return done;
+        }
+
+        public static bool Drag(params string[] paths)
+        {
+            string what = "drag " + string.Join(" ", paths) + ": ";
+            GameObject[] points = new GameObject[paths.Length];
+            Vector2[] positions = new Vector2[paths.Length];
+            for (int i = 0; i < paths.Length; i++)
+            {
+                points[i] = Find(paths[i]) ?? (i > 0 ? Find(paths[i], true) : null);
+                if (points[i] == null)
+                {
+                    return Refuse(what + "no active object at " + paths[i]);
+                }
+                positions[i] = ScreenPosition(points[i]);
             }
             if (InputBlocked())
             {
                 return Refuse(what + "input is blocked (the scene's EventSystem is inactive or disabled)");
             }
-            Vector2 start = ScreenPosition(from);
-            Vector2 end = ScreenPosition(to);
+            GameObject from = points[0];
+            GameObject to = points[points.Length - 1];
             PointerEventData data = Press(from);
             try
             {
@@ -118,21 +230,22 @@ namespace UnityEngine
                 if (data.pointerDrag == null)
                 {
                     ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
-                    return Refuse(what + "nothing at " + fromPath + " or above it handles a drag");
+                    return Refuse(what + "nothing at " + paths[0] + " or above it handles a drag");
                 }
-                for (int step = 1; step <= DragSteps; step++)
+                for (int step = 1; step <= (points.Length - 1) * DragSteps; step++)
                 {
                     PlayerLoop.RunFrame();
                     if (InputBlocked())
                     {
                         return Refuse(what + "input was blocked during the drag; the rest of it is lost");
                     }
-                    Vector2 next = Vector2.Lerp(start, end, step / (float)DragSteps);
+                    int leg = (step - 1) / DragSteps;
+                    Vector2 next = Vector2.Lerp(positions[leg], positions[leg + 1], (step - leg * DragSteps) / (float)DragSteps);
                     data.delta = next - data.position;
                     data.position = next;
-                    if (step == DragSteps)
+                    if (step % DragSteps == 0)
                     {
-                        PointAt(data, to);
+                        PointAt(data, points[leg + 1]);
                     }
                     if (!data.dragging)
                     {
@@ -280,14 +393,14 @@ namespace UnityEngine
             return canvas != null && canvas.enabled;
         }
 
-        // The active object at the path, or null.
-        private static GameObject Find(string path)
+        // The active object at the path (or, hidden too, any object there), or null.
+        private static GameObject Find(string path, bool hidden = false)
         {
             Transform current = null;
             foreach (string segment in path.Trim().Trim('/').Split('/'))
             {
                 Transform next = null;
-                foreach (KeyValuePair<string, Transform> child in Named(current))
+                foreach (KeyValuePair<string, Transform> child in Named(current, hidden))
                 {
                     if (child.Key == segment)
                     {
@@ -304,8 +417,8 @@ namespace UnityEngine
             return current != null ? current.gameObject : null;
         }
 
-        // The active children of parent (the scene's active roots for null), each with its path segment.
-        private static List<KeyValuePair<string, Transform>> Named(Transform parent)
+        // The active children of parent (the scene's active roots for null; hidden: all of them), each with its path segment.
+        private static List<KeyValuePair<string, Transform>> Named(Transform parent, bool hidden = false)
         {
             List<Transform> children = new List<Transform>();
             if (parent == null)
@@ -326,7 +439,7 @@ namespace UnityEngine
             Dictionary<string, int> seen = new Dictionary<string, int>();
             foreach (Transform child in children)
             {
-                if (!child.gameObject.activeInHierarchy)
+                if (!child.gameObject.activeInHierarchy && !hidden)
                 {
                     continue;
                 }

@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine: InputField, an editable text. Setting text fires onValueChanged when it
 // changes and updates the label: textComponent shows the text (as asterisks for a password), and the
-// placeholder shows only while the text is empty. onValidateInput is the game's filter for typed characters.
+// placeholder shows only while the text is empty. onValidateInput is the game's filter for typed characters:
+// Type (the host's keyboard) types each character through it, a '\0' from it dropping the character, and
+// ends the edit (onEndEdit).
 using System;
 using UnityEngine.Events;
 
@@ -97,6 +99,20 @@ namespace UnityEngine.UI
         {
             get { return m_OnValidateInput; }
             set { m_OnValidateInput = value; }
+        }
+
+        internal void Type(string typed)
+        {
+            text = "";
+            foreach (char character in typed)
+            {
+                char added = m_OnValidateInput != null ? m_OnValidateInput(m_Text, m_Text.Length, character) : character;
+                if (added != '\0')
+                {
+                    text = m_Text + added;
+                }
+            }
+            m_OnEndEdit.Invoke(m_Text);
         }
 
         protected override void OnEnable()
