@@ -25,9 +25,6 @@ namespace ElroRia.RiftWorlds.Tools.BattlePlayground.Components
 
 			levelSelect.Initialize();
 			starSelect.Initialize();
-			// Registers itself on Awake. Register may also be called from outside, which adds the
-			// star and level handlers again.
-			Register();
 		}
 
 		protected override void OnDisable()
