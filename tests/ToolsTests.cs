@@ -24,10 +24,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.Playground.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using Opencoding.Console;
 using UnityEngine;
 using Xunit;
@@ -40,6 +38,7 @@ public class ToolsTests
     private const string Menu = "BattlePlaygroundMenu/UICanvas/";
     private const string Editor = "SkillEditor/UICanvas/";
     private const string Drop = "BattlePlaygroundDropDialog(Clone)/UICanvas/";
+    private const string Grid = "BattleScene/BattleField/Locations/Location0/GridMediator/Grid/";
 
     /// <summary>
     /// Starts the game with no playground setups saved on the device, as a fresh install has it.
@@ -121,35 +120,75 @@ public class ToolsTests
     }
 
     [Fact]
-    public void APlaygroundSetupsLayoutAndHeroesComeBackOnItsDropScreenAndItsBattleIsFoughtWithTheChosenLevel()
+    public void ANewPlaygroundSetupIsSavedUnderItsTypedNameAndItsFightsEndAndQuitLeadBackToItsDropScreen()
     {
         using (StartedGame game = StartWithoutSavedSetups())
         {
-            // A setup saved with an enemy on the far half (column 8 of the 4 + 4 + 4 columns).
-            ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes.Add(new PlaygroundHeroVO { ConfigurationId = 1, StarValue = 1, Level = 1, X = 8, Y = 2 });
-            Save("duel", 1, 2);
+            Save("ambush", 1, 1);
             OpenMenu(game);
-            game.Run("click " + Menu + "ConfigContainer/LoadButton");
-            game.Run("wait 2");
-            string[] screen = game.Run("screen");
-            Assert.Contains(Drop + "LevelSettings/LevelSelector/ConfigNameText \"Narrow pass\"", screen);
-            Assert.Equal("NarrowPass(Clone)", BattleFieldScene.Current.GetCurrentConfiguration().name);
-            Assert.Equal(1, ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroesCount(Teams.Enemy));
+            game.Run("click " + Menu + "Levels/Content/LocationButton(Clone)");
+            game.Run("wait 1");
 
-            game.Run("click " + Drop + "HeroSettings/LevelSelector/PlusTenButton");
-            game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 " + Drop + "Battlefield");
-            Assert.Contains(Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3/Panel/Level/LevelText \"10\"", game.Run("screen"));
-            PlaygroundHeroVO placed = ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes[1];
-            Assert.Equal(new[] { 3, 10 }, new[] { placed.ConfigurationId, placed.Level });
+            // Star value 3 on its slider, level 5 in four steps of one, the second layout, and a hero on a
+            // chosen cell of each half: the far half's by way of the battlefield, as the bar scrolls on a
+            // sideways drag.
+            game.Run("slide " + Drop + "HeroSettings/StarSelector/Slider 3");
+            for (int i = 0; i < 4; i++)
+            {
+                game.Run("click " + Drop + "HeroSettings/LevelSelector/PlusButton");
+            }
+            game.Run("click " + Drop + "LevelSettings/LevelSelector/NextButton");
+            game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#5 \"" + Grid + "Player/X:1 Y:2\"");
+            game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#6 " + Drop + "Battlefield \"" + Grid + "Enemy/X:9 Y:0\"");
+            game.Run("type " + Drop + "NameInput river duel");
+            game.Run("click " + Drop + "SaveButton");
+            Assert.Contains(Drop + "HeroSettings/LevelSelector/LevelText \"5\"", game.Run("screen"));
+            Assert.Equal(new[] { "ambush", "river duel" }, ServiceRegistry.Get<PlaygroundService>().GetSavedConfigurations());
+            Assert.Equal(new[] { "1 3 5 1 2", "5 3 5 9 0" }, Placed());
 
+            // Fought to its end, then back on its drop screen with its setup.
             game.Run("click " + Drop + "PlayButton");
-            for (int i = 0; i < 60 && ModelRegistry.Get<BattleModel>().Phase != BattlePhases.NON_BATTLE; i++)
+            for (int i = 0; i < 60 && !game.Run("screen").Contains(Drop + "NameInput [image Sprites/Playground/NameInput] [input \"river duel\"]"); i++)
             {
                 game.Run("wait 1");
             }
-            Assert.Equal(Teams.Player, ServiceRegistry.Get<BattleService>().WonLastBattle);
-            Assert.Equal(SceneNames.DEV_battle_scene, UIManager.Instance.CurrentSceneState);
+            Assert.Equal(new[] { 1, 1 }, new[] { SpawnedCount(Teams.Player), SpawnedCount(Teams.Enemy) });
+            Assert.Equal(new[] { "1 3 5 1 2", "5 3 5 9 0" }, Placed());
+
+            // Quit from the fight's pause menu: back on the drop screen, the game running again.
+            game.Run("click " + Drop + "PlayButton");
+            game.Run("wait 2");
+            game.Run("click FightPhaseDialog(Clone)/UICanvas/OptionsButton");
+            game.Run("click BattlePauseMenuPopup(Clone)/UICanvas/Background/ButtonBar/QuitBattleButton");
+            game.Run("wait 1");
+            string[] screen = game.Run("screen");
+            Assert.DoesNotContain(screen, line => line.StartsWith("BattlePauseMenuPopup") || line.StartsWith("FightPhaseDialog"));
+            Assert.Contains(Drop + "PlayButton [image Sprites/Playground/PlayButton] [button]", screen);
+            Assert.False(ExternalDependenciesRegistry.Get<ITimeScaleProvider>().IsPaused());
+            Assert.Equal(new[] { 1, 1 }, new[] { SpawnedCount(Teams.Player), SpawnedCount(Teams.Enemy) });
+
+            // Back to the menu, where the second saved setup is picked and loaded.
+            game.Run("click " + Drop + "BackButton(Clone)");
+            game.Run("wait 1");
+            game.Run("pick " + Menu + "ConfigContainer/ConfigurationDropdown river duel");
+            game.Run("click " + Menu + "ConfigContainer/LoadButton");
+            game.Run("wait 1");
+            Assert.Contains(Drop + "LevelSettings/LevelSelector/ConfigNameText \"Narrow pass\"", game.Run("screen"));
+            Assert.Equal("NarrowPass(Clone)", BattleFieldScene.Current.GetCurrentConfiguration().name);
+            Assert.Equal(new[] { "1 3 5 1 2", "5 3 5 9 0" }, Placed());
+            Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception"));
         }
+    }
+
+    // The heroes the current setup keeps: configuration, star value, level and cell.
+    private static IEnumerable<string> Placed()
+    {
+        return ModelRegistry.Get<PlaygroundModel>().CurrentConfiguration.Heroes.Select(hero => hero.ConfigurationId + " " + hero.StarValue + " " + hero.Level + " " + hero.X + " " + hero.Y);
+    }
+
+    private static int SpawnedCount(Teams team)
+    {
+        return ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroesCount(team);
     }
 
     [Fact]
@@ -160,10 +199,15 @@ public class ToolsTests
             // The skill editor is a scene of its own, which the game does not name: the start opens it as the engine does.
             game.Run("scene SkillEditor");
             game.Run("wait 1");
+            // A hero found by a part of its name, in any case, and a skill cast at half speed.
+            game.Run("type " + Editor + "HeroSelection/HeroName bRy");
+            Assert.Equal(new[] { Editor + "HeroSelection/List/HeroEntry(Clone)/Name \"Brynn\"" }, game.Run("screen").Where(line => line.EndsWith("\"") && line.Contains("/HeroEntry(")));
             game.Run("click " + Editor + "HeroSelection/List/HeroEntry(Clone)");
+            game.Run("slide " + Editor + "TimeScale/Slider 0.5");
             game.Run("wait 0.5");
             string[] screen = game.Run("screen");
-            Assert.Contains(Editor + "SkillSelection/HeroName \"Aldric\"", screen);
+            Assert.Contains(Editor + "SkillSelection/HeroName \"Brynn\"", screen);
+            Assert.Contains(Editor + "TimeScale/Value \"0.5\"", screen);
             Assert.Contains(Editor + "SkillSelection/List/SkillEntry(Clone)/Name \"Shield Wall\"", screen);
             Assert.DoesNotContain(screen, line => line.StartsWith("Boot/TestingInformation"));
 
@@ -171,7 +215,8 @@ public class ToolsTests
             SkillEditorController editor = SkillEditorController.Instance;
             Assert.Equal(3, editor.ExecutingSkillId);
             Assert.Same(editor.TargetAdapter, editor.AttackerAdapter.CurrentTarget);
-            for (int i = 0; i < 20 && editor.IsExecutingSkill; i++)
+            Assert.Equal(0.5f, Time.timeScale);
+            for (int i = 0; i < 40 && editor.IsExecutingSkill; i++)
             {
                 game.Run("wait 0.5");
             }

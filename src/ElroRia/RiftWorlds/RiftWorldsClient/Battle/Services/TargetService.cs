@@ -40,7 +40,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
         public List<ITarget> GetTargetsInCircle(IAttacker owner, RVector3 position, float radius, bool affectsAllies, bool affectsEnemies, bool includeAgentRadius)
         {
             HeroSpawnService heroSpawnService = ServiceRegistry.Get<HeroSpawnService>();
-            Teams ownTeam = heroSpawnService.GetHero<HeroAdapter>(owner.InGameId).Team;
+            Teams ownTeam = owner.Team;
             List<ITarget> targets = new List<ITarget>();
             foreach (HeroAdapter candidate in heroSpawnService.GetSpawnedHeroes<HeroAdapter>())
             {

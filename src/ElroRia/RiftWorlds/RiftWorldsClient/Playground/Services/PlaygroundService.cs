@@ -24,6 +24,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
@@ -34,7 +35,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
     /// playground once its menu opens; a playground battle is set up at the setup's location and that
     /// location's battle scene is opened. It keeps the star value and level its heroes are set to, and the
     /// heroes placed in the setup, which are placed again when its drop screen opens; the battlefield takes
-    /// the setup's layout when the level is rebuilt. Quitting a playground battle stops it.
+    /// the setup's layout when the level is rebuilt. A playground fight's end, or quitting it, stops the battle and
+    /// leads back to its drop screen with the setup; quitting from the drop screen (its Back) stops it.
     /// </summary>
     public class PlaygroundService
     {
@@ -51,6 +53,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
             SignalRegistry.Get<RebuildLevelSignal>().AddListener(OnRebuildLevel);
             SignalRegistry.Get<EnteredPlaygroundBattleSignal>().AddListener(OnEnteredPlaygroundBattle);
             SignalRegistry.Get<QuitBattleSignal>().AddListener(OnQuitBattle);
+            SignalRegistry<Teams>.Get<BattleEndSuccessSignal>().AddListener(winner => OnQuitBattle());
         }
 
         /// <summary>
@@ -181,7 +184,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Services
         {
             if (ModelRegistry.Get<PlaygroundModel>().IsInPlayground)
             {
+                bool fought = ModelRegistry.Get<BattleModel>().Phase != BattlePhases.DEPLOY;
                 SignalRegistry.Get<StopBattleSignal>().Dispatch();
+                if (fought)
+                {
+                    OnStartPlaygroundBattle();
+                }
             }
         }
 
