@@ -26,6 +26,7 @@ public class EventsTests
     private const string Panel = Events + "TabControl/TabPanelContainer/PointEventPanel(Clone)/";
     private const string ProgressTiers = Panel + "ProgressBar/ProgressRewardTierList/ScrollRect/Content/";
     private const string Settings = "SettingsDialog(Clone)/UICanvas/Background/";
+    private const string Feedback = "RatingPopup(Clone)/UICanvas/Container/SendFeedBackContainer/";
     private const string BrannDevice = "seed-device-2";
 
     [Fact]
@@ -48,13 +49,15 @@ public class EventsTests
     }
 
     [Fact]
-    public void TappingARewardShowsItsTooltipUntilReleased()
+    public void HoldingARewardShowsItsTooltipUntilReleased()
     {
         using (StartedGame game = OpenEvents(StartedGame.SeasonedPlayerDevice, false))
         {
-            game.Run("click " + ProgressTiers + "PointEventProgressRewardTierCell(Clone)/Reward/RewardsList/ScrollRect/Content/RewardCell(Clone)/IconRewardComponent(Clone)");
+            game.Run("press " + ProgressTiers + "PointEventProgressRewardTierCell(Clone)/Reward/RewardsList/ScrollRect/Content/RewardCell(Clone)/IconRewardComponent(Clone)");
+            game.Run("wait 1");
             Assert.Contains(Events + "PossibleSCTooltip(Clone) [image Sprites/Tooltips/PossibleSCTooltip]", game.Run("screen"));
 
+            game.Run("release");
             game.Run("wait 1");
             Assert.DoesNotContain(game.Run("screen"), line => line.Contains("PossibleSCTooltip"));
         }
@@ -202,10 +205,21 @@ public class EventsTests
     }
 
     [Fact]
-    public void RatingTheGameOpensTheStoreAndTheServerKeepsIt()
+    public void FeedbackTypedInTheRatingPopupIsSentAndRatingTheGameOpensTheStoreAndTheServerKeepsIt()
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
+            // Send stays off until feedback is typed; the field takes plain characters only, so the accent is dropped.
+            SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().Dispatch(PopupNames.Rating, new RatingContext("quest"));
+            game.Run("wait 1");
+            game.Run("click RatingPopup(Clone)/UICanvas/Container/AskForRatingContainer/DislikeGameButton");
+            game.Run("click " + Feedback + "SendFeadBackButton");
+            game.Run("type " + Feedback + "FeadBackInputField More heroes, café!");
+            game.Run("click " + Feedback + "SendFeadBackButton");
+            game.Run("wait 1");
+            Assert.Equal(new[] { "Tracking feedback: More heroes, caf!" }, game.Log.Where(line => line.Contains("Tracking feedback")).Select(line => line.Substring(line.IndexOf("Tracking"))));
+            Assert.Contains(game.Run("screen"), line => line.StartsWith("MessageBoxPopup"));
+
             SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().Dispatch(PopupNames.Rating, new RatingContext("quest"));
             game.Run("wait 1");
             game.Run("click RatingPopup(Clone)/UICanvas/Container/AskForRatingContainer/RateGameButton");
