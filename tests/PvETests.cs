@@ -155,21 +155,33 @@ public class PvETests
             game.Run("click " + Result + "PvENavigation(Clone)/Buttons/ButtonNext");
             game.Run("wait 2");
             Assert.Contains(Setup + "TitleBar(Clone)/Title \"Thornwood Pass\"", game.Run("screen"));
+
+            // The next battle's screens show it alone: the whole hero bar, no wave panel for its one
+            // wave, and one result.
+            game.Run("click " + Setup + "BottomBar/StartButton");
+            game.Run("wait 3");
+            screen = game.Run("screen");
+            Assert.Equal(4, screen.Count(line => line.StartsWith(DropHero) && line.EndsWith(" [button] [drag]")));
+            Assert.DoesNotContain(screen, line => line.StartsWith(Drop + "WavePanel/"));
+            DropHeroes(game, 3);
+            game.Run("click " + Drop + "PlayButton");
+            screen = WaitFor(game, Result + "PvERewards(Clone)/Background/CloseButton", 20);
+            Assert.Single(screen, line => line.EndsWith("/VictoryLabel \"Victory!\""));
+            Assert.Single(screen, line => line.Contains("/ButtonNext "));
         }
 
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
         {
             string[] screen = game.Run("screen");
-            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/HeroInfoBox/ProgressBar/BgBar/Label \"400 / 1200\"", screen);
-            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/CurrencyBars(Clone)/CurrencyBarPvPLong/SoftCurrency/CurrencyAmountText \"24700\"", screen);
+            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/HeroInfoBox/ProgressBar/BgBar/Label \"470 / 1200\"", screen);
+            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/CurrencyBars(Clone)/CurrencyBarPvPLong/SoftCurrency/CurrencyAmountText \"25200\"", screen);
             game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
             game.Run("wait 1");
             game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
             game.Run("wait 1.5");
             screen = game.Run("screen");
-            Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"37\"", screen);
-            Assert.Contains(Levels + "LevelListItem(Clone)#2 [image Sprites/MetaLoop/WorldMap/LevelCell] [button]", screen);
-            Assert.Contains(Levels + "LevelListItem(Clone)#3 [image Sprites/MetaLoop/WorldMap/LevelCell] [button disabled]", screen);
+            Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"32\"", screen);
+            Assert.Contains(Levels + "LevelListItem(Clone)#3 [image Sprites/MetaLoop/WorldMap/LevelCell] [button]", screen);
         }
     }
 
@@ -192,7 +204,9 @@ public class PvETests
 
             game.Run("click " + Result + "PvENavigation(Clone)/Buttons/ButtonAgain");
             game.Run("wait 3");
-            Assert.Contains(Drop + "WavePanel/WaveText \"Wave 1/2\"", game.Run("screen"));
+            screen = game.Run("screen");
+            Assert.Contains(Drop + "WavePanel/WaveText \"Wave 1/2\"", screen);
+            Assert.Equal(4, screen.Count(line => line.StartsWith(DropHero) && line.EndsWith(" [button] [drag]")));
             Assert.Equal(32, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
         }
     }

@@ -4,8 +4,9 @@ using UnityEngine;
 namespace ElroRia.RiftWorlds.Helpers.Pooling
 {
     /// <summary>
-    /// Keeps recycled instances, per prefab, inactive under its own object (which survives scene
-    /// loads) for Spawn to hand out again. Made on first use.
+    /// Keeps recycled instances, per prefab, inactive under its own object for Spawn to hand out
+    /// again. Made on first use in the open scene, it goes with that scene and takes them along, so a
+    /// scene's views start new in the next.
     /// </summary>
     public sealed class ObjectPool : MonoBehaviour
     {
@@ -20,9 +21,7 @@ namespace ElroRia.RiftWorlds.Helpers.Pooling
             {
                 if (instance == null)
                 {
-                    GameObject poolObject = new GameObject("ObjectPool");
-                    DontDestroyOnLoad(poolObject);
-                    instance = poolObject.AddComponent<ObjectPool>();
+                    instance = new GameObject("ObjectPool").AddComponent<ObjectPool>();
                 }
                 return instance;
             }
