@@ -75,14 +75,18 @@ namespace UnityEngine
             while (Time.unscaledTime < end);
         }
 
-        // Destroys every object and clears the loop's state: a fresh engine, for tests.
+        // Destroys every object and clears the loop's state: a fresh engine, for tests. Objects made while
+        // others are destroyed (a pool or manager made on first use in an OnDisable) go too.
         public static void Reset()
         {
-            foreach (GameObject root in s_Roots.ToArray())
+            while (s_Roots.Count > 0)
             {
-                DestroyNow(root);
+                foreach (GameObject root in s_Roots.ToArray())
+                {
+                    DestroyNow(root);
+                }
+                s_Roots.RemoveAll(Object.IsNull);
             }
-            s_Roots.Clear();
             s_Live.Clear();
             s_Destroy.Clear();
             s_Invokes.Clear();
