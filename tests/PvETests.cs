@@ -132,6 +132,7 @@ public class PvETests
 
             DropHeroes(game, 3);
             Assert.Contains(Drop + "ManaPanel/ManaText \"4/14\"", game.Run("screen"));
+            DropHeroes(game, 1);
             game.Run("click " + Drop + "PlayButton");
             game.Run("wait 0.5");
             screen = game.Run("screen");
@@ -163,7 +164,15 @@ public class PvETests
             screen = game.Run("screen");
             Assert.Equal(4, screen.Count(line => line.StartsWith(DropHero) && line.EndsWith(" [button] [drag]")));
             Assert.DoesNotContain(screen, line => line.StartsWith(Drop + "WavePanel/"));
-            DropHeroes(game, 3);
+
+            // Last team places the heroes of the last fight as drops: the one dragged moves, the others
+            // come while the battle's mana lasts.
+            DropHeroes(game, 1);
+            game.Run("click " + Drop + "AutodropButton");
+            screen = game.Run("screen");
+            Assert.Contains(Drop + "ManaPanel/ManaText \"2/12\"", screen);
+            Assert.Contains("MessageBoxPopup(Clone)/UICanvas/Background/MainPanel/MessageText \"Not enough mana left for this hero.\"", screen);
+            game.Run("click MessageBoxPopup(Clone)/UICanvas/Background/OkButton");
             game.Run("click " + Drop + "PlayButton");
             screen = WaitFor(game, Result + "PvERewards(Clone)/Background/CloseButton", 20);
             Assert.Single(screen, line => line.EndsWith("/VictoryLabel \"Victory!\""));

@@ -3,19 +3,23 @@ using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Grid;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
 {
     /// <summary>
     /// Keeps, for the rest of the game's run, how the player placed each team's heroes when a fight
-    /// started (SaveGridSetupSignal), and places the team's heroes so again (LoadSavedGridSignal); the
-    /// team is the one the battle is fought with.
+    /// started (SaveGridSetupSignal), and places the team's heroes so again (LoadSavedGridSignal), each
+    /// with the mana left for it as a drop; the team is the one the battle is fought with.
     /// </summary>
     public class GridPersistenceService
     {
@@ -63,10 +67,23 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
             }
 
             long playerId = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Id;
+            bool refused = false;
             foreach (GridSavedZoneVO savedZone in layout.SavedZones)
             {
+                // A hero not on the field yet comes as a drop does: only with the mana left for it.
+                long heroId = savedZone.HeroId;
+                if (!ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<HeroAdapter>(Teams.Player).Exists(hero => hero.HeroId == heroId)
+                    && !ServiceRegistry.Get<ManaService>().CanSpawnHero(Teams.Player, ServiceRegistry.Get<HeroConfigurationService>().GetCurrentPlayerHeroConfiguration(heroId).Id))
+                {
+                    refused = true;
+                    continue;
+                }
                 SpawnZoneVO zone = new SpawnZoneVO(new List<Cell>(savedZone.Cells)) { HeroId = savedZone.HeroId };
                 SignalRegistry<SpawnZoneVO, Teams, bool, long>.Get<SpawnHeroSignal>().Dispatch(zone, Teams.Player, true, playerId);
+            }
+            if (refused)
+            {
+                SignalRegistry<PopupDataVO>.Get<ShowPopupSignal>().Dispatch(new PopupDataVO { Title = "messagebox_title_information", Text = "tutorial_nomana_message_1" });
             }
         }
     }
