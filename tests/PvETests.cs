@@ -36,6 +36,7 @@ public class PvETests
     private const string Result = "BattleResultDialog(Clone)/UICanvas/";
     private const string Pause = "BattlePauseMenuPopup(Clone)/UICanvas/Background/";
     private const string DropHero = Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)";
+    private const string TeamBar = Fight + "Fightbar/TeamPanelLayouter/";
     private const string Bars = "BattleScene/HealthBarsMediator/HealthBarsView/UICanvas/HealthBar(Clone)";
 
     [Fact]
@@ -237,7 +238,12 @@ public class PvETests
             screen = game.Run("screen");
             Assert.Equal(3, screen.Count(line => line.StartsWith(Bars) && line.Contains("/FightPhaseContainer/Bar/BarCurrent ")));
             Assert.DoesNotContain(screen, line => line.StartsWith(Bars) && line.Contains("/DropPhaseContainer/"));
-            WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
+            Assert.Contains(TeamBar + "PlayerPanel/LblName \"My team\"", screen);
+            Assert.Contains(TeamBar + "PlayerPanel/Icon/LeaderImage [image Sprites/Heroes/Icons/3]", screen);
+            Assert.Contains(TeamBar + "EnemyPanel/LblName \"Enemy team\"", screen);
+            screen = WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
+            Assert.Contains(screen, line => line.StartsWith(TeamBar + "EnemyPanel/Healthbar/BgBar/Label ") && !line.EndsWith(" \"100%\""));
+            Assert.Contains(screen, line => line.StartsWith(Fight + "TimeText \"00:0") && !line.EndsWith("00:00\""));
 
             CameraMode mode = ModelRegistry.Get<CameraModel>().ActiveMode;
             game.Run("click " + Fight + "CameraButton");

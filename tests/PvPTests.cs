@@ -18,6 +18,7 @@ public class PvPTests
     private const string MatchUp = "PvPMatchMakingPopupDialog(Clone)/UICanvas/Background/MatchUpPanel/";
     private const string Drop = "DropPhaseDialog(Clone)/UICanvas/";
     private const string Result = "BattleResultDialog(Clone)/UICanvas/";
+    private const string TeamBar = "FightPhaseDialog(Clone)/UICanvas/Fightbar/TeamPanelLayouter/";
     private const string Boards = "PvPLeaderboardsDialog(Clone)/UICanvas/";
     private const string Daily = Boards + "TabControl/TabPanel1/PvPLeaderboardList(Clone)/ScrollRect/Content/";
 
@@ -52,9 +53,12 @@ public class PvPTests
             }
             Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
             game.Run("click " + Drop + "PlayButton");
-            WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
+            string[] screen = WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
+            Assert.Contains(TeamBar + "PlayerPanel/LblName \"Aria\"", screen);
+            Assert.Contains(TeamBar + "EnemyPanel/LblName \"Brann\"", screen);
+            Assert.Contains(TeamBar + "EnemyPanel/Icon/LeaderImage [image Sprites/Heroes/Icons/2]", screen);
             game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
-            string[] screen = WaitFor(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"", 40);
+            screen = WaitFor(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"", 40);
             Assert.Contains(Result + "PvPBottomBar(Clone)/ScoreLabel \"510 points + 30\"", screen);
             Assert.Equal(430, Saved("seed-device-2").PvP.Points);
 

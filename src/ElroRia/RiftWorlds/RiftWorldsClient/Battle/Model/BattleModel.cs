@@ -1,7 +1,10 @@
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
 {
@@ -20,6 +23,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
         public BattlePhases Phase { get; set; }
 
         public bool AutomaticUltimateSkills { get; set; }
+
+        /// <summary>
+        /// The spawn service of the enemy's side: the battle's one spawn service, which answers for both.
+        /// </summary>
+        public BaseHeroSpawnService EnemyHeroSpawnService
+        {
+            get { return ServiceRegistry.Get<HeroSpawnService>(); }
+        }
 
         public bool IsInBattle
         {

@@ -29,7 +29,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
     /// of its move speed tier; each keeps its star value and level, and a player's hero whether it leads the
     /// team. When the battle is stopped, its heroes are taken off.
     /// </summary>
-    public class HeroSpawnService
+    public class HeroSpawnService : BaseHeroSpawnService
     {
         private readonly List<HeroAdapter> heroes = new List<HeroAdapter>();
         private int lastInGameId;
