@@ -122,7 +122,9 @@ public class PvETests
             Assert.Contains(Setup + "TitleBar(Clone)/Title \"Meadow Ambush\"", screen);
             Assert.Contains(Setup + "BottomBar/StartButton/Text \"Start (5 energy)\"", screen);
 
-            // With no hero on the battlefield the fight can't start.
+            // With no hero on the battlefield the fight can't start. A second tap while the server answers
+            // the first starts nothing more.
+            game.Run("click " + Setup + "BottomBar/StartButton");
             game.Run("click " + Setup + "BottomBar/StartButton");
             game.Run("wait 3");
             screen = game.Run("screen");

@@ -77,6 +77,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
                 return;
             }
 
+            // Input stays blocked from here until the battle's scene is in, or the server refuses.
+            Signal<bool, BlockingSources> setInteractive = SignalRegistry<bool, BlockingSources>.Get<SetInteractiveSignal>();
+            setInteractive.Dispatch(false, BlockingSources.Dialog);
             RiftWorldsClientService client = ServiceRegistry.Get<RiftWorldsClientService>();
             Dictionary<string, object> request = new Dictionary<string, object> { { "battleId", battle.Id }, { "teamId", teamId } };
             client.Request("startPvEBattle", request, answer =>
@@ -86,7 +89,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services
                 ServiceRegistry.Get<TeamService>().SetCurrentActiveTeam(teamId);
                 ServiceRegistry.Get<BattleService>().SetUpPvEBattle(battle, teamId);
                 SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(battle.Location.Scene, new TransitionContext(true));
-            });
+            }, error => setInteractive.Dispatch(true, BlockingSources.Dialog));
         }
 
         /// <summary>
