@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.Json;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.CoreLoop.Battle.AI;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
@@ -15,6 +16,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using RiftWorldsServer;
 using UnityEngine;
 using Xunit;
@@ -246,6 +248,12 @@ public class PvETests
             screen = WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
             Assert.Contains(screen, line => line.StartsWith(TeamBar + "EnemyPanel/Healthbar/BgBar/Label ") && !line.EndsWith(" \"100%\""));
             Assert.Contains(screen, line => line.StartsWith(Fight + "TimeText \"00:0") && !line.EndsWith("00:00\""));
+
+            // The camera cuts to the bones the camera configuration gives the hero's configuration.
+            HeroAdapter placed = ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<HeroAdapter>(Teams.Player)[0];
+            CameraAIActor actor = UnityEngine.Object.FindObjectOfType<CameraTriggerAI>().GetCameraAIActor(placed.InGameId);
+            Assert.Equal(2, actor.CameraAIAttachments["CameraBone01"].InitialPriority);
+            Assert.Equal(1, actor.CameraAIAttachments["CameraBone02"].InitialPriority);
 
             CameraMode mode = ModelRegistry.Get<CameraModel>().ActiveMode;
             game.Run("click " + Fight + "CameraButton");

@@ -125,10 +125,6 @@ namespace ElroRia.RiftWorlds.CoreLoop.Camera
 
             var cameraTriggerConfiguration = priorityConfigurationVO.GetBones(CameraTriggerTypes.None);
 
-            cameraTriggerConfiguration = new Dictionary<string, int>();
-            cameraTriggerConfiguration.Add(cameraBone01, 1);
-            cameraTriggerConfiguration.Add(cameraBone02, 2);
-
             // A bone the hero lacks is logged and skipped, so an actor can end up with fewer than
             // three attachments, or with none.
             foreach (var boneName in cameraTriggerConfiguration.Keys)

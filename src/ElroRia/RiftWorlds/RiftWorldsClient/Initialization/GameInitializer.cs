@@ -28,6 +28,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Balancing.Services.External.api;
@@ -187,6 +188,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization
             ExternalDependenciesRegistry.Bind<IPvEWorldConfigurationProvider>(new UnityPvEWorldConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IPvPConfigurationProvider>(new UnityPvPConfigurationProvider());
             ExternalDependenciesRegistry.Bind<ICameraProvider>(new UnityCameraProvider());
+            ExternalDependenciesRegistry.Bind<ICameraPriorityConfigurationProvider>(new UnityCameraPriorityConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IBattleLayoutConfigurationProvider>(new UnityBattleLayoutConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IGridConfigurationProvider>(new UnityGridConfigurationProvider());
             ExternalDependenciesRegistry.Bind<IMoveSpeedConfigurationProvider>(new UnityMoveSpeedConfigurationProvider());

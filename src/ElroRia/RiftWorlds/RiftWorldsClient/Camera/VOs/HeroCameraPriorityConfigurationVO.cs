@@ -13,6 +13,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Camera.VOs
         private readonly Dictionary<CameraTriggerTypes, Dictionary<string, int>> bones = new Dictionary<CameraTriggerTypes, Dictionary<string, int>>();
 
         /// <summary>
+        /// Configures a bone the camera may cut to for a trigger, with its priority.
+        /// </summary>
+        public void SetBonePriority(CameraTriggerTypes triggerType, string boneName, int priority)
+        {
+            Dictionary<string, int> triggerBones;
+            if (!bones.TryGetValue(triggerType, out triggerBones))
+            {
+                triggerBones = new Dictionary<string, int>();
+                bones.Add(triggerType, triggerBones);
+            }
+            triggerBones[boneName] = priority;
+        }
+
+        /// <summary>
         /// The bones for a trigger, by name, with their priorities; none when not configured.
         /// </summary>
         public Dictionary<string, int> GetBones(CameraTriggerTypes triggerType)
