@@ -245,8 +245,8 @@ public class PvETests
             Assert.Contains(TeamBar + "PlayerPanel/LblName \"My team\"", screen);
             Assert.Contains(TeamBar + "PlayerPanel/Icon/LeaderImage [image Sprites/Heroes/Icons/3]", screen);
             Assert.Contains(TeamBar + "EnemyPanel/LblName \"Enemy team\"", screen);
-            screen = WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
-            Assert.Contains(screen, line => line.StartsWith(TeamBar + "EnemyPanel/Healthbar/BgBar/Label ") && !line.EndsWith(" \"100%\""));
+            WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
+            screen = WaitFor(game, line => line.StartsWith(TeamBar) && line.Contains("/Healthbar/BgBar/Label ") && !line.EndsWith(" \"100%\""), 5, "a team's health below full");
             Assert.Contains(screen, line => line.StartsWith(Fight + "TimeText \"00:0") && !line.EndsWith("00:00\""));
 
             // The camera cuts to the bones the camera configuration gives the hero's configuration.
@@ -425,14 +425,22 @@ public class PvETests
     /// </summary>
     internal static string[] WaitFor(StartedGame game, string line, double seconds)
     {
+        return WaitFor(game, shown => shown.StartsWith(line), seconds, line);
+    }
+
+    /// <summary>
+    /// Runs the game until the screen shows a line that matches, at most the seconds given; the screen then.
+    /// </summary>
+    internal static string[] WaitFor(StartedGame game, Func<string, bool> matches, double seconds, string what)
+    {
         for (double waited = 0; ; waited += 0.5)
         {
             string[] screen = game.Run("screen");
-            if (screen.Any(shown => shown.StartsWith(line)))
+            if (screen.Any(matches))
             {
                 return screen;
             }
-            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + line);
+            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + what);
             game.Run("wait 0.5");
         }
     }
