@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.Json;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.CoreLoop.Battle.AI;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
@@ -15,6 +16,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using RiftWorldsServer;
 using UnityEngine;
 using Xunit;
@@ -36,6 +38,7 @@ public class PvETests
     private const string Result = "BattleResultDialog(Clone)/UICanvas/";
     private const string Pause = "BattlePauseMenuPopup(Clone)/UICanvas/Background/";
     private const string DropHero = Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)";
+    private const string TeamBar = Fight + "Fightbar/TeamPanelLayouter/";
     private const string Bars = "BattleScene/HealthBarsMediator/HealthBarsView/UICanvas/HealthBar(Clone)";
 
     [Fact]
@@ -121,7 +124,9 @@ public class PvETests
             Assert.Contains(Setup + "TitleBar(Clone)/Title \"Meadow Ambush\"", screen);
             Assert.Contains(Setup + "BottomBar/StartButton/Text \"Start (5 energy)\"", screen);
 
-            // With no hero on the battlefield the fight can't start.
+            // With no hero on the battlefield the fight can't start. A second tap while the server answers
+            // the first starts nothing more.
+            game.Run("click " + Setup + "BottomBar/StartButton");
             game.Run("click " + Setup + "BottomBar/StartButton");
             game.Run("wait 3");
             screen = game.Run("screen");
@@ -132,6 +137,7 @@ public class PvETests
 
             DropHeroes(game, 3);
             Assert.Contains(Drop + "ManaPanel/ManaText \"4/14\"", game.Run("screen"));
+            DropHeroes(game, 1);
             game.Run("click " + Drop + "PlayButton");
             game.Run("wait 0.5");
             screen = game.Run("screen");
@@ -155,21 +161,41 @@ public class PvETests
             game.Run("click " + Result + "PvENavigation(Clone)/Buttons/ButtonNext");
             game.Run("wait 2");
             Assert.Contains(Setup + "TitleBar(Clone)/Title \"Thornwood Pass\"", game.Run("screen"));
+
+            // The next battle's screens show it alone: the whole hero bar, no wave panel for its one
+            // wave, and one result.
+            game.Run("click " + Setup + "BottomBar/StartButton");
+            game.Run("wait 3");
+            screen = game.Run("screen");
+            Assert.Equal(4, screen.Count(line => line.StartsWith(DropHero) && line.EndsWith(" [button] [drag]")));
+            Assert.DoesNotContain(screen, line => line.StartsWith(Drop + "WavePanel/"));
+
+            // Last team places the heroes of the last fight as drops: the one dragged moves, the others
+            // come while the battle's mana lasts.
+            DropHeroes(game, 1);
+            game.Run("click " + Drop + "AutodropButton");
+            screen = game.Run("screen");
+            Assert.Contains(Drop + "ManaPanel/ManaText \"2/12\"", screen);
+            Assert.Contains("MessageBoxPopup(Clone)/UICanvas/Background/MainPanel/MessageText \"Not enough mana left for this hero.\"", screen);
+            game.Run("click MessageBoxPopup(Clone)/UICanvas/Background/OkButton");
+            game.Run("click " + Drop + "PlayButton");
+            screen = WaitFor(game, Result + "PvERewards(Clone)/Background/CloseButton", 20);
+            Assert.Single(screen, line => line.EndsWith("/VictoryLabel \"Victory!\""));
+            Assert.Single(screen, line => line.Contains("/ButtonNext "));
         }
 
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
         {
             string[] screen = game.Run("screen");
-            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/HeroInfoBox/ProgressBar/BgBar/Label \"400 / 1200\"", screen);
-            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/CurrencyBars(Clone)/CurrencyBarPvPLong/SoftCurrency/CurrencyAmountText \"24700\"", screen);
+            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/HeroInfoBox/ProgressBar/BgBar/Label \"470 / 1200\"", screen);
+            Assert.Contains("HomeScreenDialog(Clone)/UICanvas/CurrencyBars(Clone)/CurrencyBarPvPLong/SoftCurrency/CurrencyAmountText \"25200\"", screen);
             game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
             game.Run("wait 1");
             game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
             game.Run("wait 1.5");
             screen = game.Run("screen");
-            Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"37\"", screen);
-            Assert.Contains(Levels + "LevelListItem(Clone)#2 [image Sprites/MetaLoop/WorldMap/LevelCell] [button]", screen);
-            Assert.Contains(Levels + "LevelListItem(Clone)#3 [image Sprites/MetaLoop/WorldMap/LevelCell] [button disabled]", screen);
+            Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"32\"", screen);
+            Assert.Contains(Levels + "LevelListItem(Clone)#3 [image Sprites/MetaLoop/WorldMap/LevelCell] [button]", screen);
         }
     }
 
@@ -192,7 +218,9 @@ public class PvETests
 
             game.Run("click " + Result + "PvENavigation(Clone)/Buttons/ButtonAgain");
             game.Run("wait 3");
-            Assert.Contains(Drop + "WavePanel/WaveText \"Wave 1/2\"", game.Run("screen"));
+            screen = game.Run("screen");
+            Assert.Contains(Drop + "WavePanel/WaveText \"Wave 1/2\"", screen);
+            Assert.Equal(4, screen.Count(line => line.StartsWith(DropHero) && line.EndsWith(" [button] [drag]")));
             Assert.Equal(32, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
         }
     }
@@ -214,7 +242,18 @@ public class PvETests
             screen = game.Run("screen");
             Assert.Equal(3, screen.Count(line => line.StartsWith(Bars) && line.Contains("/FightPhaseContainer/Bar/BarCurrent ")));
             Assert.DoesNotContain(screen, line => line.StartsWith(Bars) && line.Contains("/DropPhaseContainer/"));
+            Assert.Contains(TeamBar + "PlayerPanel/LblName \"My team\"", screen);
+            Assert.Contains(TeamBar + "PlayerPanel/Icon/LeaderImage [image Sprites/Heroes/Icons/3]", screen);
+            Assert.Contains(TeamBar + "EnemyPanel/LblName \"Enemy team\"", screen);
             WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
+            screen = WaitFor(game, line => line.StartsWith(TeamBar) && line.Contains("/Healthbar/BgBar/Label ") && !line.EndsWith(" \"100%\""), 5, "a team's health below full");
+            Assert.Contains(screen, line => line.StartsWith(Fight + "TimeText \"00:0") && !line.EndsWith("00:00\""));
+
+            // The camera cuts to the bones the camera configuration gives the hero's configuration.
+            HeroAdapter placed = ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<HeroAdapter>(Teams.Player)[0];
+            CameraAIActor actor = UnityEngine.Object.FindObjectOfType<CameraTriggerAI>().GetCameraAIActor(placed.InGameId);
+            Assert.Equal(2, actor.CameraAIAttachments["CameraBone01"].InitialPriority);
+            Assert.Equal(1, actor.CameraAIAttachments["CameraBone02"].InitialPriority);
 
             CameraMode mode = ModelRegistry.Get<CameraModel>().ActiveMode;
             game.Run("click " + Fight + "CameraButton");
@@ -386,14 +425,22 @@ public class PvETests
     /// </summary>
     internal static string[] WaitFor(StartedGame game, string line, double seconds)
     {
+        return WaitFor(game, shown => shown.StartsWith(line), seconds, line);
+    }
+
+    /// <summary>
+    /// Runs the game until the screen shows a line that matches, at most the seconds given; the screen then.
+    /// </summary>
+    internal static string[] WaitFor(StartedGame game, Func<string, bool> matches, double seconds, string what)
+    {
         for (double waited = 0; ; waited += 0.5)
         {
             string[] screen = game.Run("screen");
-            if (screen.Any(shown => shown.StartsWith(line)))
+            if (screen.Any(matches))
             {
                 return screen;
             }
-            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + line);
+            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + what);
             game.Run("wait 0.5");
         }
     }

@@ -19,6 +19,7 @@ public class PvPTests
     private const string MatchUp = "PvPMatchMakingPopupDialog(Clone)/UICanvas/Background/MatchUpPanel/";
     private const string Drop = "DropPhaseDialog(Clone)/UICanvas/";
     private const string Result = "BattleResultDialog(Clone)/UICanvas/";
+    private const string TeamBar = "FightPhaseDialog(Clone)/UICanvas/Fightbar/TeamPanelLayouter/";
     private const string Boards = "PvPLeaderboardsDialog(Clone)/UICanvas/";
     private const string Daily = Boards + "TabControl/TabPanel1/PvPLeaderboardList(Clone)/ScrollRect/Content/";
     private const string Crowns = Result + "PvPCrownChest(Clone)/CrownChestPanel/";
@@ -48,7 +49,12 @@ public class PvPTests
             Assert.Contains(MatchUp + "OpponentName \"Brann\"", game.Run("screen"));
             Assert.Equal(7, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvP_ENERGY).Amount);
 
-            string[] screen = WinMatch(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"");
+            string[] screen = WinMatch(game, Result + "PvPLeaguePromotion(Clone)/Background/BannerImage/LeagueName \"Silver league\"", fight =>
+            {
+                Assert.Contains(TeamBar + "PlayerPanel/LblName \"Aria\"", fight);
+                Assert.Contains(TeamBar + "EnemyPanel/LblName \"Brann\"", fight);
+                Assert.Contains(TeamBar + "EnemyPanel/Icon/LeaderImage [image Sprites/Heroes/Icons/2]", fight);
+            });
             Assert.Contains(Result + "PvPBottomBar(Clone)/ScoreLabel \"510 points + 30\"", screen);
             Assert.Contains(Crowns + "CounterLabel \"Crowns 12/10\"", screen);
             Assert.Contains(Crowns + "ProgressBar/BgBar/Label \"10/10\"", screen);
@@ -232,7 +238,7 @@ public class PvPTests
     /// Fights the match found with three heroes, twice as fast, until its won result shows the line; the
     /// screen then.
     /// </summary>
-    private static string[] WinMatch(StartedGame game, string line)
+    private static string[] WinMatch(StartedGame game, string line, Action<string[]> checkFight = null)
     {
         WaitFor(game, Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
         game.Run("wait 3");
@@ -242,7 +248,11 @@ public class PvPTests
         }
         Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
         game.Run("click " + Drop + "PlayButton");
-        WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
+        string[] fight = WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
+        if (checkFight != null)
+        {
+            checkFight(fight);
+        }
         game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
         return WaitFor(game, line, 40);
     }
