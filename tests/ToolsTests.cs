@@ -143,7 +143,7 @@ public class ToolsTests
             Assert.Equal(new[] { 3, 10 }, new[] { placed.ConfigurationId, placed.Level });
 
             game.Run("click " + Drop + "PlayButton");
-            for (int i = 0; i < 60 && ModelRegistry.Get<BattleModel>().Phase != BattlePhases.NON_BATTLE; i++)
+            for (int i = 0; i < 60 && ModelRegistry.Get<BattleModel>().Phase != BattlePhases.BattleResultReceived; i++)
             {
                 game.Run("wait 1");
             }

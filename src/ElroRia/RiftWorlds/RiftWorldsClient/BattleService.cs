@@ -32,7 +32,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
     /// begins it puts the wave's enemies on their half of the grid; when a fight starts it has the player's
     /// placement kept, and from then on it advances the battle's clock every frame. When a hero dies and one side has none left standing,
     /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
-    /// or, after the last wave, the player won. A battle stopped (StopBattleSignal) is left at once. Waves set on
+    /// or, after the last wave, the player won; the ended battle holds its result (BattleResultReceived) until it is
+    /// stopped (StopBattleSignal), which leaves a battle at once. Waves set on
     /// their own (SetWavesSignal) replace the battle's. The cheat hiding the fight's screen
     /// (HideFightPhaseUICheatSignal) is kept, so the screen of a later wave opens hidden too.
     /// </summary>
@@ -245,7 +246,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
 
         private void EndBattle(Teams winningTeam)
         {
-            ModelRegistry.Get<BattleModel>().Phase = BattlePhases.NON_BATTLE;
+            ModelRegistry.Get<BattleModel>().Phase = BattlePhases.BattleResultReceived;
             ServiceRegistry.Get<TimedActionService>().Remove(battleClock);
             battleClock = null;
             WonLastBattle = winningTeam;
