@@ -2,8 +2,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums
 {
     /// <summary>
     /// The parts of the tutorial: the initial tutorial, its download checks, the teachings and the PvE
-    /// story, each a group of steps the server keeps the progress of; StartingGear and GAMEPLAY are parts
-    /// of the initial tutorial that other screens ask about.
+    /// story, each a group of steps the server keeps the progress of; other screens ask whether
+    /// StartingGear and GAMEPLAY are finished.
     /// </summary>
     public enum TutorialGroups
     {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Model;
-using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services.Externals.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.VOs;
@@ -11,9 +9,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Model
 {
     /// <summary>
     /// The player's progress through the tutorials as the server keeps it: the step each group is at and
-    /// the groups finished. Whether the player finished the initial tutorial is the player's
-    /// TutorialFinished; the parts of it other screens ask about follow that. Tutorials run only once the
-    /// progress has come (AllowTutorialProcessing).
+    /// the groups finished. Tutorials run only once the progress has come (AllowTutorialProcessing).
     /// </summary>
     public class TutorialModel : BaseModel
     {
@@ -22,9 +18,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Model
 
         public bool AllowTutorialProcessing { get; set; }
 
+        /// <summary>
+        /// Whether the group's steps are all done; a group no tutorial holds has none left to do.
+        /// </summary>
         public bool IsTutorialFinished(TutorialGroups group)
         {
-            return ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().TutorialFinished;
+            TutorialStepVO data = GetTutorialStepData(group);
+            return data == null || data.CurrentStep >= data.NumberOfSteps;
         }
 
         /// <summary>
