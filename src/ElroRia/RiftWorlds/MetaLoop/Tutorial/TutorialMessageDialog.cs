@@ -6,6 +6,7 @@ using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Signals;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -91,6 +92,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial
                 // IsOpen becomes false even while the dialog stays visible because of
                 // PreventHiding.
                 IsOpen = false;
+                SignalRegistry<TutorialHooks>.Get<ExecuteTutorialHookSignal>().Dispatch(TutorialHooks.TUTORIALMESSAGEBOX_CLOSED);
 
                 //Only hide tutorial message dialog if it is not meant to be displayed during a future step (e.g. 1st info message -> current step -> 2nd info message; the 2nd info should be seen while current step)
                 if (!preserveVisiblility)

@@ -9,6 +9,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Signals;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services
 {
@@ -34,6 +36,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services
         {
             ModelRegistry.Get<QuestModel>().SetQuests(types, quests);
             SignalRegistry.Get<QuestLogUpdatedSignal>().Dispatch();
+            SignalRegistry<TutorialHooks>.Get<ExecuteTutorialHookSignal>().Dispatch(TutorialHooks.QuestProgressChange);
             if (types.Contains(QuestTypes.QUEST_TYPE_GUIDE))
             {
                 SignalRegistry.Get<GuideQuestsUpdatedSignal>().Dispatch();

@@ -13,6 +13,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.Signals;
@@ -28,7 +30,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
     /// <summary>
     /// The window manager. It opens dialogs and popups by name from their prefabs, keeps the stack of open
     /// dialogs (back closes the top one and opens the one below again), and changes scenes, preloading what
-    /// a scene needs (ScenePreloader) before it loads. Input is blocked
+    /// a scene needs (ScenePreloader) before it loads. A dialog opened is a tutorial hook. Input is blocked
     /// while a view opens; the view lifts the block once it shows the player's data.
     /// </summary>
     public class UIManager : MonoBehaviour
@@ -110,6 +112,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
                 }
                 current.SetContext(context, dialogName);
                 current.Open();
+                OnDialogOpened(dialogName);
                 return;
             }
             else if (CurrentDialog != null)
@@ -121,6 +124,20 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
             dialogStack.Add(new DialogContainer(dialog, prefab));
             dialog.SetContext(context, dialogName);
             dialog.Open();
+            OnDialogOpened(dialogName);
+        }
+
+        /// <summary>
+        /// Tells the tutorial that a screen opened (UIOpened), and when it is the home screen (HomeScreen).
+        /// </summary>
+        private static void OnDialogOpened(DialogNames dialogName)
+        {
+            ExecuteTutorialHookSignal hook = SignalRegistry<TutorialHooks>.Get<ExecuteTutorialHookSignal>();
+            hook.Dispatch(TutorialHooks.UIOpened);
+            if (dialogName == DialogNames.HomeScreen)
+            {
+                hook.Dispatch(TutorialHooks.HomeScreen);
+            }
         }
 
         private void CloseDialog()
