@@ -9,8 +9,9 @@ namespace RiftWorldsServer
     /// Starts and ends the signed-in player's PvE battles by the game's battle, zone and player level
     /// balancing, and tells how far the player got in each battle. In each zone the player plays the
     /// battles in order: a battle opens once the one before it is won. An adventure world's first zone
-    /// opens once the world before has its first zone won (the first world's is open), and each further
-    /// zone of a world once the one before is won. The daily dungeon has one zone a day, in turn. The
+    /// opens once the world before has its first battle won (the first world's is open: the initial
+    /// tutorial's second battle is the second world's first), and each further zone of a world once the one
+    /// before is won. The daily dungeon has one zone a day, in turn. The
     /// caller holds the store's SyncRoot.
     /// </summary>
     public class PvERequests
@@ -51,11 +52,8 @@ namespace RiftWorldsServer
                 {
                     AddZone(player, world[i], zoneOpen, states);
                     zoneOpen = IsWon(player, world[i]);
-                    if (i == 0)
-                    {
-                        worldOpen = zoneOpen;
-                    }
                 }
+                worldOpen = GetStars(player, world[0][0]) > 0;
             }
             foreach (List<int> zone in balancing.DungeonZones.Values)
             {
