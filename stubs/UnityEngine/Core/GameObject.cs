@@ -287,6 +287,9 @@ namespace UnityEngine
             return result.ToArray();
         }
 
+        /// <summary>
+        /// A path's first object is a scene root when the path starts with '/', else any object of that name.
+        /// </summary>
         public static GameObject Find(string name)
         {
             if (name.Contains("/"))
@@ -296,14 +299,17 @@ namespace UnityEngine
                 string rootName = slash < 0 ? path : path.Substring(0, slash);
                 foreach (GameObject root in PlayerLoop.SceneRoots())
                 {
-                    if (root.name != rootName || !root.activeInHierarchy)
+                    foreach (Transform first in root.GetComponentsInChildren<Transform>())
                     {
-                        continue;
-                    }
-                    Transform found = slash < 0 ? root.transform : root.transform.Find(path.Substring(slash + 1));
-                    if (found != null && found.gameObject.activeInHierarchy)
-                    {
-                        return found.gameObject;
+                        if (first.name != rootName || (name.StartsWith("/") && first != root.transform))
+                        {
+                            continue;
+                        }
+                        Transform found = slash < 0 ? first : first.Find(path.Substring(slash + 1));
+                        if (found != null && found.gameObject.activeInHierarchy)
+                        {
+                            return found.gameObject;
+                        }
                     }
                 }
                 return null;
