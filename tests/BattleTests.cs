@@ -36,7 +36,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A PvE battle of the started game, set up and loaded as the game does it, fought with one of the player's
+/// A PvE battle of the started game (the configuration's first, or the one at the index given), set up and
+/// loaded as the game does it, fought with one of the player's
 /// teams. The battle scene's drop screen prepares each wave; the test places the team's heroes before the
 /// first wave as the grid does and starts each wave as the screen's Play does.
 /// </summary>
@@ -46,11 +47,11 @@ internal sealed class PvEBattle
     public int WavesStarted;
     public float Seconds;
 
-    public PvEBattle(int teamId)
+    public PvEBattle(int teamId, int battle = 0)
     {
         int wavesPrepared = 0;
         SignalRegistry.Get<PrepareForWaveSignal>().AddListener(() => wavesPrepared++);
-        Load(ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[0], teamId);
+        Load(ExternalDependenciesRegistry.Get<IBattleConfigurationProvider>().GetBattles()[battle], teamId);
         SignalRegistry<Teams>.Get<BattleEndSuccessSignal>().AddListener(team => Winner = team);
         while (Winner == null && Seconds < 60)
         {
@@ -117,9 +118,9 @@ public class BattleTests
     [Fact]
     public void AWeakerTeamLosesTheLevel()
     {
-        using (new StartedGame("battle-test-new-player"))
+        using (new StartedGame("seed-device-5"))
         {
-            PvEBattle battle = new PvEBattle(1);
+            PvEBattle battle = new PvEBattle(1, 6);
 
             Assert.Equal(Teams.Enemy, battle.Winner);
             Assert.True(ServiceRegistry.Get<BattleService>().AreAllHeroesDead(Teams.Player));

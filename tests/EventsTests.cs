@@ -153,7 +153,7 @@ public class EventsTests
     [Fact]
     public void ASettingsToggleHoldsAfterARestartAndMutesTheMusic()
     {
-        string device = Guid.NewGuid().ToString();
+        string device = "seed-device-5";
         using (StartedGame game = new StartedGame(device))
         {
             game.Run("click " + Home + "CurrencyBars(Clone)/CurrencyBarPvPLong/SettingsButton");

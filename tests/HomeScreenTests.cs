@@ -132,7 +132,7 @@ public class HomeScreenTests
     [Fact]
     public void PvPBelowItsGateLevelShowsTheGateInsteadOfOpening()
     {
-        using (StartedGame game = new StartedGame(Guid.NewGuid().ToString()))
+        using (StartedGame game = new StartedGame("seed-device-5"))
         {
             List<DialogNames> opened = new List<DialogNames>();
             SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().AddListener((name, context) => opened.Add(name));

@@ -26,7 +26,7 @@ using Xunit;
 /// </summary>
 public class PvETests
 {
-    private const string Map = "WorldMapDialog(Clone)/";
+    private const string Map = "WorldMap(Clone)/";
     private const string Title = Map + "UICanvas/TitleBar(Clone)/Title ";
     private const string Panel = Map + "UICanvas/LevelPanel/Background/";
     private const string Levels = Panel + "PvEList/LevelsScroll/ScrollRect/Content/";
@@ -35,7 +35,7 @@ public class PvETests
     private const string Fight = "FightPhaseDialog(Clone)/UICanvas/";
     private const string Result = "BattleResultDialog(Clone)/UICanvas/";
     private const string Pause = "BattlePauseMenuPopup(Clone)/UICanvas/Background/";
-    private const string DropHero = Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)";
+    private const string DropHero = Drop + "PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone)";
     private const string Bars = "BattleScene/HealthBarsMediator/HealthBarsView/UICanvas/HealthBar(Clone)";
 
     [Fact]
@@ -49,12 +49,12 @@ public class PvETests
             Assert.Contains(Title + "\"World map\"", screen);
             Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"42\"", screen);
 
-            // The second world opens once the first world's first zone is won.
-            game.Run("click " + Map + "WorldMapContainer/HiveIsland/NamePlateCanvas/NamePlateImage/NameText");
+            // The second world opens once the first world's first level is won.
+            game.Run("click " + Map + "WorldMapContainer/Worlds/World_02World/NamePlateCanvas/NamePlateImage/NameText");
             game.Run("wait 1.5");
             Assert.Contains(Title + "\"World map\"", game.Run("screen"));
 
-            game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("click " + Map + "WorldMapContainer/Worlds/World_01World/NamePlateCanvas/NamePlateImage/NameText");
             game.Run("wait 1.5");
             screen = game.Run("screen");
             Assert.Contains(Title + "\"Choose a level\"", screen);
@@ -76,7 +76,7 @@ public class PvETests
     [Fact]
     public void TheDailyDungeonOpensAtItsLevelWithTodaysZoneAndItsBattleSetup()
     {
-        using (StartedGame game = new StartedGame("pve-test-newcomer"))
+        using (StartedGame game = new StartedGame("seed-device-5"))
         {
             game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
             game.Run("wait 1");
@@ -164,7 +164,7 @@ public class PvETests
             Assert.Contains("HomeScreenDialog(Clone)/UICanvas/CurrencyBars(Clone)/CurrencyBarPvPLong/SoftCurrency/CurrencyAmountText \"24700\"", screen);
             game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
             game.Run("wait 1");
-            game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
+            game.Run("click " + Map + "WorldMapContainer/Worlds/World_01World/NamePlateCanvas/NamePlateImage/NameText");
             game.Run("wait 1.5");
             screen = game.Run("screen");
             Assert.Contains(Map + "UICanvas/CurrencyBars(Clone)/CurrencyBarPvEShort/PvE_ENERGY/CurrencyAmountText \"37\"", screen);
@@ -178,7 +178,7 @@ public class PvETests
     {
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
-            OpenFirstLevel(game);
+            OpenDungeonLevel(game);
             game.Run("click " + Setup + "BottomBar/StartButton");
             game.Run("wait 3");
             game.Run("drag " + DropHero + "#4 " + Drop + "Battlefield");
@@ -192,8 +192,8 @@ public class PvETests
 
             game.Run("click " + Result + "PvENavigation(Clone)/Buttons/ButtonAgain");
             game.Run("wait 3");
-            Assert.Contains(Drop + "WavePanel/WaveText \"Wave 1/2\"", game.Run("screen"));
-            Assert.Equal(32, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
+            Assert.Contains(Drop + "ManaPanel/ManaText \"12/12\"", game.Run("screen"));
+            Assert.Equal(30, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
         }
     }
 
@@ -212,7 +212,7 @@ public class PvETests
             game.Run("click " + Drop + "PlayButton");
             game.Run("wait 0.5");
             screen = game.Run("screen");
-            Assert.Equal(3, screen.Count(line => line.StartsWith(Bars) && line.Contains("/FightPhaseContainer/Bar/BarCurrent ")));
+            Assert.Equal(2, screen.Count(line => line.StartsWith(Bars) && line.Contains("/FightPhaseContainer/Bar/BarCurrent ")));
             Assert.DoesNotContain(screen, line => line.StartsWith(Bars) && line.Contains("/DropPhaseContainer/"));
             WaitFor(game, "BattleScene/CombatTextMediator/CombatTextView/UICanvas/CombatText(Clone)/Label ", 5);
 
@@ -250,12 +250,7 @@ public class PvETests
 
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice, keepServerState: true))
         {
-            game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
-            game.Run("wait 1");
-            game.Run("click " + Map + "WorldMapContainer/DungeonIsland/NamePlateCanvas/NamePlateImage/NameText");
-            game.Run("wait 1.5");
-            game.Run("click " + Panel + "PlayButton");
-            game.Run("wait 1");
+            OpenDungeonLevel(game);
             game.Run("click " + Setup + "BottomBar/StartButton");
             game.Run("wait 3");
             DropHeroes(game, 3);
@@ -297,15 +292,15 @@ public class PvETests
         PvERequests requests = Requests();
         PlayerRecord player = Player(energy: 7);
 
-        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 2, 1));
-        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 1, 2));
+        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 102, 1));
+        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 101, 2));
         Assert.Throws<RequestRefusedException>(() => Start(requests, player, 99, 1));
         Assert.Equal(7, player.Currencies["PvE_ENERGY"]);
         Assert.Null(player.PvEBattle);
 
-        Start(requests, player, 1, 1);
+        Start(requests, player, 101, 1);
         Assert.Equal(2, player.Currencies["PvE_ENERGY"]);
-        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 1, 1));
+        Assert.Throws<RequestRefusedException>(() => Start(requests, player, 101, 1));
     }
 
     [Fact]
@@ -314,49 +309,50 @@ public class PvETests
         PvERequests requests = Requests();
         PlayerRecord player = Player(energy: 50);
 
-        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, true, 3));
-        Start(requests, player, 1, 1);
-        Assert.Throws<RequestRefusedException>(() => End(requests, player, 2, true, 3));
-        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, true, 0));
-        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, false, 1));
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 101, true, 3));
+        Start(requests, player, 101, 1);
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 102, true, 3));
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 101, true, 0));
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 101, false, 1));
 
-        End(requests, player, 1, false, 0);
+        End(requests, player, 101, false, 0);
         Assert.Equal(0, player.Currencies["SoftCurrency"]);
-        Assert.Equal("NotPlayed", requests.GetProgress(player)[1]);
-        Assert.Throws<RequestRefusedException>(() => End(requests, player, 1, true, 3));
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[101]);
+        Assert.Throws<RequestRefusedException>(() => End(requests, player, 101, true, 3));
 
-        Start(requests, player, 1, 1);
-        End(requests, player, 1, true, 2);
+        Start(requests, player, 101, 1);
+        End(requests, player, 101, true, 2);
         Assert.Equal(200, player.Currencies["SoftCurrency"]);
         Assert.Equal(60, player.Profile.Xp);
         Assert.Equal(40, player.Heroes[0].Xp);
-        Assert.Equal("TwoStars", requests.GetProgress(player)[1]);
-        Assert.Equal("NotPlayed", requests.GetProgress(player)[2]);
-        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[3]);
+        Assert.Equal("TwoStars", requests.GetProgress(player)[101]);
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[102]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[103]);
 
         // A win with fewer stars keeps the most won.
-        Start(requests, player, 1, 1);
-        End(requests, player, 1, true, 1);
-        Assert.Equal("TwoStars", requests.GetProgress(player)[1]);
+        Start(requests, player, 101, 1);
+        End(requests, player, 101, true, 1);
+        Assert.Equal("TwoStars", requests.GetProgress(player)[101]);
     }
 
     [Fact]
-    public void AZoneOpensOnceTheOneBeforeIsWonAndAWorldOnceTheFirstZoneOfTheOneBefore()
+    public void AZoneOpensOnceTheOneBeforeIsWonAndAWorldOnceTheFirstLevelOfTheOneBefore()
     {
         PvERequests requests = Requests();
         PlayerRecord player = Player(energy: 0);
-        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[4]);
-        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[8]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[104]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[201]);
         Assert.Equal("NotPlayed", requests.GetProgress(player)[11]);
 
-        player.PvEStars = new Dictionary<int, int> { { 1, 3 }, { 2, 1 } };
-        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[4]);
-        player.PvEStars[3] = 2;
-        Assert.Equal("NotPlayed", requests.GetProgress(player)[4]);
-        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[5]);
-        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[6]);
-        Assert.Equal("NotPlayed", requests.GetProgress(player)[8]);
-        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[9]);
+        player.PvEStars = new Dictionary<int, int> { { 101, 3 }, { 102, 1 } };
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[104]);
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[201]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[202]);
+        player.PvEStars[103] = 2;
+        Assert.Equal("NotPlayed", requests.GetProgress(player)[104]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[105]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[106]);
+        Assert.Equal(PvERequests.Locked, requests.GetProgress(player)[204]);
     }
 
     /// <summary>
@@ -366,7 +362,20 @@ public class PvETests
     {
         game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
         game.Run("wait 1");
-        game.Run("click " + Map + "WorldMapContainer/GrasslandIsland/NamePlateCanvas/NamePlateImage/NameText");
+        game.Run("click " + Map + "WorldMapContainer/Worlds/World_01World/NamePlateCanvas/NamePlateImage/NameText");
+        game.Run("wait 1.5");
+        game.Run("click " + Panel + "PlayButton");
+        game.Run("wait 1");
+    }
+
+    /// <summary>
+    /// From Home to the battle setup of today's daily dungeon level.
+    /// </summary>
+    private static void OpenDungeonLevel(StartedGame game)
+    {
+        game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
+        game.Run("wait 1");
+        game.Run("click " + Map + "WorldMapContainer/DungeonIsland/NamePlateCanvas/NamePlateImage/NameText");
         game.Run("wait 1.5");
         game.Run("click " + Panel + "PlayButton");
         game.Run("wait 1");
@@ -405,16 +414,16 @@ public class PvETests
         PlayerRecord player = Player(energy: 50);
         player.Quests = new List<QuestRecord> { new QuestRecord { Id = 101, Type = "QUEST_TYPE_DAILY", State = QuestRecord.InProgress } };
 
-        Start(requests, player, 1, 1);
-        End(requests, player, 1, false, 0);
+        Start(requests, player, 101, 1);
+        End(requests, player, 101, false, 0);
         Assert.Equal(0, player.Quests[0].Progress);
 
-        Start(requests, player, 1, 1);
-        End(requests, player, 1, true, 3);
+        Start(requests, player, 101, 1);
+        End(requests, player, 101, true, 3);
         Assert.Equal(1, player.Quests[0].Progress);
     }
 
-    private static PlayerStore NewServerState()
+    internal static PlayerStore NewServerState()
     {
         File.Delete(GameServer.DefaultStateFile);
         File.Delete(Path.Combine(Application.persistentDataPath, SettingsService.SettingsFileName));

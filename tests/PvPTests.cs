@@ -44,11 +44,11 @@ public class PvPTests
             Assert.Contains(MatchUp + "OpponentName \"Brann\"", game.Run("screen"));
             Assert.Equal(7, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvP_ENERGY).Amount);
 
-            WaitFor(game, Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
+            WaitFor(game, Drop + "PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
             game.Run("wait 3");
             for (int i = 0; i < 3; i++)
             {
-                game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
+                game.Run("drag " + Drop + "PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
             }
             Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
             game.Run("click " + Drop + "PlayButton");

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager;
 using ElroRia.RiftWorlds.Communication;
@@ -18,9 +19,9 @@ public class StartTests
     public void TheStartRunsThroughLoginToTheHomeSceneWithTheServersPlayer()
     {
         FreshGame.Reset();
-        // A device the server has never seen, so it makes the player from its template.
+        // A player past the tutorial, whom the start takes to Home (a new device goes into the tutorial's first battle).
         Directory.CreateDirectory(Application.persistentDataPath);
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, RiftWorldsClientService.DeviceIdFileName), System.Guid.NewGuid().ToString());
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, RiftWorldsClientService.DeviceIdFileName), "seed-device-5");
         List<string> log = new List<string>();
         Application.LogCallback record = (condition, stackTrace, type) => log.Add(type + " " + condition);
         Application.logMessageReceived += record;
@@ -45,12 +46,13 @@ public class StartTests
             }
             Assert.Equal(SceneNames.Home, UIManager.Instance.CurrentSceneState);
 
-            JsonElement newPlayer = JsonDocument.Parse(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Data", "Players.json"))).RootElement.GetProperty("newPlayer");
+            JsonElement seeded = JsonDocument.Parse(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Data", "Players.json"))).RootElement
+                .GetProperty("players").EnumerateArray().First(record => record.GetProperty("deviceId").GetString() == "seed-device-5");
             PlayerVO player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
-            Assert.Equal(newPlayer.GetProperty("profile").GetProperty("name").GetString(), player.Name);
-            Assert.Equal(newPlayer.GetProperty("profile").GetProperty("level").GetInt32(), player.Level);
-            Assert.Equal(newPlayer.GetProperty("profile").GetProperty("xp").GetInt64(), player.Xp);
-            foreach (JsonProperty currency in newPlayer.GetProperty("currencies").EnumerateObject())
+            Assert.Equal(seeded.GetProperty("profile").GetProperty("name").GetString(), player.Name);
+            Assert.Equal(seeded.GetProperty("profile").GetProperty("level").GetInt32(), player.Level);
+            Assert.Equal(seeded.GetProperty("profile").GetProperty("xp").GetInt64(), player.Xp);
+            foreach (JsonProperty currency in seeded.GetProperty("currencies").EnumerateObject())
             {
                 ResourceTypes type = (ResourceTypes)System.Enum.Parse(typeof(ResourceTypes), currency.Name);
                 Assert.Equal(currency.Value.GetInt32(), ServiceRegistry.Get<ResourceService>().GetResourceByType(type).Amount);

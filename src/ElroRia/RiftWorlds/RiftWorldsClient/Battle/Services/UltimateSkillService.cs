@@ -56,13 +56,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
         }
 
         /// <summary>
-        /// The seconds until the team's ultimates may fire again.
+        /// The seconds until the team's ultimates may fire again; none may while an ultimate runs.
         /// </summary>
         public float GetRemainingGlobalCooldown(Teams team)
         {
             float end;
             globalCooldownEnds.TryGetValue(team, out end);
-            return Mathf.Max(end - ServiceRegistry.Get<BattleTimeService>().GetTimeSinceBattleStarted(), 0f);
+            return runningUltimateSkill != null ? float.PositiveInfinity : Mathf.Max(end - ServiceRegistry.Get<BattleTimeService>().GetTimeSinceBattleStarted(), 0f);
         }
 
         /// <summary>

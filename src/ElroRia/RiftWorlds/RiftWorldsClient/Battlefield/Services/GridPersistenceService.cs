@@ -13,9 +13,9 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
 {
     /// <summary>
-    /// Keeps, for the rest of the game's run, how the player placed each team's heroes when a fight
-    /// started (SaveGridSetupSignal), and places the team's heroes so again (LoadSavedGridSignal); the
-    /// team is the one the battle is fought with.
+    /// Keeps, for the rest of the game's run, how the player placed each team's heroes (not a hero with no
+    /// player's hero behind it, like the tutorial's helper) when a fight started (SaveGridSetupSignal), and
+    /// places the team's heroes so again (LoadSavedGridSignal); the team is the one the battle is fought with.
     /// </summary>
     public class GridPersistenceService
     {
@@ -46,7 +46,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         {
             List<GridSavedZoneVO> savedZones = new List<GridSavedZoneVO>();
             BattleFieldGridService gridService = ServiceRegistry.Get<BattleFieldGridService>();
-            foreach (HeroAdapter hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<HeroAdapter>(Teams.Player))
+            foreach (HeroAdapter hero in ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<HeroAdapter>(Teams.Player).FindAll(hero => hero.HeroId >= 0))
             {
                 SpawnZoneVO zone = gridService.GetZoneOfHero(hero.InGameId);
                 savedZones.Add(new GridSavedZoneVO(hero.HeroId, new List<Cell>(zone.Cells)));
