@@ -86,7 +86,7 @@ public class QuestTests
     public void WhatThePlayerDoesCountsForTheQuestsOnItsConditionUpToTheirGoal()
     {
         GameBalancing balancing = GameBalancing.Load(GameBalancing.DefaultResourcesDirectory);
-        PlayerRecord player = SeedData.Load(GameServer.DefaultDataFile).NewPlayer;
+        PlayerRecord player = SeedData.Load(GameServer.DefaultDataFile).Players.First(record => record.DeviceId == "seed-device-5");
 
         // A won battle: the result requests count it so.
         QuestRequests.Count(player, balancing, "WIN_BATTLES_X", 1);
