@@ -37,7 +37,7 @@ public class TutorialTests
     private const string Setup = "BattleSetupDialog(Clone)/UICanvas/";
 
     [Fact]
-    public void ANewPlayerStartsInTheFirstBattleAndIsLedThroughItsWavesTheSummonTheTeamAndTheMapIntoTheSecondBattle()
+    public void ANewPlayerStartsInTheFirstBattleAndIsLedThroughBothBattlesSummonsAndTheFirstTeamSetup()
     {
         using (StartedGame game = new StartedGame(Guid.NewGuid().ToString()))
         {
@@ -115,7 +115,27 @@ public class TutorialTests
             game.Run("click " + Drop + "PlayButton");
             PvETests.WaitFor(game, MessageText + "\"Use the ultimate skill again!\"", 10);
             Assert.Equal(201, ModelRegistry.Get<BattleModel>().Battle.Id);
-            Assert.Equal(2, ServiceRegistry.Get<HeroService>().GetCurrentPlayerHeroCollectionCount());
+            Close(game, null);
+            game.Run("click " + Fight + "HeroBarScrollView/Viewport/Content/FightHeroButton(Clone)#2/SkillButton");
+
+            // The level reached gives the second summon's ticket; the summon leads to the second team setup,
+            // where seed-device-4 goes on.
+            PvETests.WaitFor(game, MessageText + "\"You reached a new level and earned another ticket.\"", 30);
+            Close(game, null);
+            game.Run("click PlayerLevelUpDialog(Clone)/UICanvas/OkButton");
+            PvETests.WaitFor(game, Arrow, 3);
+            game.Run("click " + Result + "HomeButton(Clone)");
+            PvETests.WaitFor(game, Home + "GachaButton ", 5);
+            game.Run("wait 0.5");
+            game.Run("click " + Home + "GachaButton");
+            game.Run("wait 1.5");
+            game.Run("click GachaDialog(Clone)/UICanvas/BottomBar/SummoningButton");
+            PvETests.WaitFor(game, MessageText + "\"Another hero for your team!\"", 10);
+            Close(game, null);
+            game.Run("click GachaDialog(Clone)/UICanvas/BottomBar/ContinueButton");
+            PvETests.WaitFor(game, MessageText + "\"Put your new hero into your team.\"", 5);
+            Assert.Equal(2, ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Level);
+            Assert.Equal(3, ServiceRegistry.Get<HeroService>().GetCurrentPlayerHeroCollectionCount());
             Assert.Contains(TutorialHooks.UIOpened, hooks);
             Assert.Contains(TutorialHooks.HomeScreen, hooks);
             Assert.Contains(TutorialHooks.TUTORIALMESSAGEBOX_CLOSED, hooks);
