@@ -156,7 +156,7 @@ public class EventsTests
     [Fact]
     public void ASettingsToggleHoldsAfterARestartAndMutesTheMusic()
     {
-        string device = Guid.NewGuid().ToString();
+        string device = "seed-device-5";
         using (StartedGame game = new StartedGame(device))
         {
             game.Run("click " + Home + "CurrencyBars(Clone)/CurrencyBarPvPLong/SettingsButton");
@@ -286,7 +286,7 @@ public class EventsTests
             game.Run("click BattleSetupDialog(Clone)/UICanvas/BottomBar/StartButton");
             game.Run("wait 3");
             Assert.Equal(new[] { "audio/ambience/world_01" }, Playing("AmbienceManager"));
-            game.Run("drag DropPhaseDialog(Clone)/UICanvas/HeroBar/HeroesScroll/Content/HeroCell(Clone)#4 DropPhaseDialog(Clone)/UICanvas/Battlefield");
+            game.Run("drag DropPhaseDialog(Clone)/UICanvas/PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone)#4 DropPhaseDialog(Clone)/UICanvas/Battlefield");
             game.Run("click DropPhaseDialog(Clone)/UICanvas/PlayButton");
             game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
             game.Run("wait 1.5");

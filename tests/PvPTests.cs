@@ -240,11 +240,11 @@ public class PvPTests
     /// </summary>
     private static string[] WinMatch(StartedGame game, string line, Action<string[]> checkFight = null)
     {
-        WaitFor(game, Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
+        WaitFor(game, Drop + "PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
         game.Run("wait 3");
         for (int i = 0; i < 3; i++)
         {
-            game.Run("drag " + Drop + "HeroBar/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
+            game.Run("drag " + Drop + "PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone) " + Drop + "Battlefield");
         }
         Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
         game.Run("click " + Drop + "PlayButton");

@@ -34,7 +34,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
     /// begins it puts the wave's enemies on their half of the grid; when a fight starts it has the player's
     /// placement kept, and from then on it advances the battle's clock every frame. When a hero dies and one side has none left standing,
     /// the wave is over: the player's side lost, or the next wave comes after the configured delay,
-    /// or, after the last wave, the player won. A battle stopped (StopBattleSignal) is left at once. Waves set on
+    /// or, after the last wave, the player won; the ended battle holds its result (BattleResultReceived) until it is
+    /// stopped (StopBattleSignal), which leaves a battle at once. Waves set on
     /// their own (SetWavesSignal) replace the battle's. The cheat hiding the fight's screen
     /// (HideFightPhaseUICheatSignal) is kept, so the screen of a later wave opens hidden too. The application
     /// is in battle while a fight runs, and back on the battle point once it is over.
@@ -253,6 +254,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         private void EndBattle(Teams winningTeam)
         {
             OnBattleStopped();
+            ModelRegistry.Get<BattleModel>().Phase = BattlePhases.BattleResultReceived;
             WonLastBattle = winningTeam;
             SignalRegistry<Teams>.Get<BattleEndSignal>().Dispatch(winningTeam);
         }
