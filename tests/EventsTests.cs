@@ -278,17 +278,16 @@ public class EventsTests
         using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
         {
             Assert.Equal(new[] { "audio/music/meta" }, Playing("MusicManager"));
-            PvETests.OpenFirstLevel(game);
+            PvETests.OpenDungeonLevel(game);
             Assert.Equal(new[] { "audio/music/meta" }, Playing("MusicManager"));
             Assert.Empty(Playing("AmbienceManager"));
 
             // The battle's scene is its battle point, with its world's ambience, until the fight starts.
             game.Run("click BattleSetupDialog(Clone)/UICanvas/BottomBar/StartButton");
             game.Run("wait 3");
-            Assert.Equal(new[] { "audio/ambience/world_01" }, Playing("AmbienceManager"));
+            Assert.Equal(new[] { "audio/ambience/world_02" }, Playing("AmbienceManager"));
             game.Run("drag DropPhaseDialog(Clone)/UICanvas/PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone)#4 DropPhaseDialog(Clone)/UICanvas/Battlefield");
             game.Run("click DropPhaseDialog(Clone)/UICanvas/PlayButton");
-            game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
             game.Run("wait 1.5");
             Assert.Equal(new[] { "audio/music/battle" }, Playing("MusicManager"));
             Assert.Empty(Playing("AmbienceManager"));
@@ -297,7 +296,7 @@ public class EventsTests
             game.Run("wait 1");
             Assert.Equal(new[] { "audio/music/meta" }, Playing("MusicManager"));
             Assert.Empty(Playing("AmbienceManager"));
-            Assert.Contains(game.Log, line => line.EndsWith("AmbientTrack stops audio/ambience/world_01"));
+            Assert.Contains(game.Log, line => line.EndsWith("AmbientTrack stops audio/ambience/world_02"));
             // The fight's sounds, at the heroes' attacks, skills and deaths.
             foreach (string sound in new[] { "attack", "skill", "death" })
             {

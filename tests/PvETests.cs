@@ -410,7 +410,7 @@ public class PvETests
     /// <summary>
     /// From Home to the battle setup of today's daily dungeon level.
     /// </summary>
-    private static void OpenDungeonLevel(StartedGame game)
+    internal static void OpenDungeonLevel(StartedGame game)
     {
         game.Run("click HomeScreenDialog(Clone)/UICanvas/AdventureButton");
         game.Run("wait 1");
