@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
@@ -235,6 +236,21 @@ public class TutorialTests
             Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("Boot/TutorialManager/"));
             Assert.True(TakesTaps(Home + "QuestButton"));
             Assert.True(ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().TutorialFinished);
+        }
+    }
+
+    [Fact]
+    public void TheTutorialsTwoSummonsBringANewPlayerTwoHeroesItLacksForItsTeamOfThree()
+    {
+        GameBalancing balancing = GameBalancing.Load(GameBalancing.DefaultResourcesDirectory);
+        for (int seed = 0; seed < 20; seed++)
+        {
+            PlayerRecord player = SeedData.Load(GameServer.DefaultDataFile).NewPlayer;
+            player.Tickets[0].Amount = 2;
+            GachaRequests gacha = new GachaRequests(balancing, new System.Random(seed));
+            gacha.RedeemTicket(player, JsonSerializer.SerializeToElement(new { ticketConfigId = 1 }));
+            gacha.RedeemTicket(player, JsonSerializer.SerializeToElement(new { ticketConfigId = 1 }));
+            Assert.Equal(3, player.Heroes.Select(hero => hero.ConfigId).Distinct().Count());
         }
     }
 

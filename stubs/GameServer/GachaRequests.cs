@@ -9,7 +9,9 @@ namespace RiftWorldsServer
     /// Summons a hero with one of the player's tickets, for the ticket's soft currency price: a rarity is
     /// rolled by the ticket's weights (among the rarities that have heroes), then one of the hero
     /// configurations of that rarity and a star value within the ticket's range, and the new hero joins
-    /// the player's heroes at level 1, which the quests count. The caller holds the store's SyncRoot.
+    /// the player's heroes at level 1, which the quests count. A player still in the initial tutorial, whose
+    /// summons bring the different heroes its team of three is built from, gets one of that rarity it lacks
+    /// where there is one. The caller holds the store's SyncRoot.
     /// </summary>
     public class GachaRequests
     {
@@ -32,6 +34,11 @@ namespace RiftWorldsServer
             }
 
             List<int> heroes = RollRarity(ticket);
+            List<int> lacking = heroes.FindAll(configId => !player.Heroes.Exists(had => had.ConfigId == configId));
+            if (!player.Profile.TutorialFinished && lacking.Count > 0)
+            {
+                heroes = lacking;
+            }
             player.Charge(0, ticket.SoftCurrencyCost);
             owned.Amount--;
 
