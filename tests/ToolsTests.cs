@@ -30,6 +30,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using Opencoding.Console;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -131,9 +132,13 @@ public class ToolsTests
             game.Run("click " + Menu + "Levels/Content/LocationButton(Clone)");
             game.Run("wait 1");
 
-            // Star value 3 on its slider, level 5 in four steps of one, the second layout, and a hero on a
-            // chosen cell of each half: the far half's by way of the battlefield, as the bar scrolls on a
-            // sideways drag.
+            // The slider stops at the heroes' highest star value, 5; then star value 3 on it, level 5 in four
+            // steps of one, the second layout, and a hero on a chosen cell of each half: the far half's by
+            // way of the battlefield, as the bar scrolls on a sideways drag.
+            game.Run("slide " + Drop + "HeroSettings/StarSelector/Slider 6");
+            Assert.Contains(game.Run("screen"), line => line.StartsWith(Drop + "HeroSettings/StarSelector/StarContainer/Star5 "));
+            Assert.Equal(5, GameObject.Find(Drop + "HeroSettings/StarSelector/Slider").GetComponent<Slider>().value);
+            Assert.DoesNotContain(game.Log, line => line.Contains("Could not get maximum level"));
             game.Run("slide " + Drop + "HeroSettings/StarSelector/Slider 3");
             for (int i = 0; i < 4; i++)
             {
