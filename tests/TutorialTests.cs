@@ -55,13 +55,20 @@ public class TutorialTests
             PvETests.WaitFor(game, Arrow, 2);
             Assert.True(TakesTaps(Drop + "PlayButton"));
             game.Run("click " + Drop + "PlayButton");
+            // The mask takes the taps on what it covers: the fight's Options opens no pause menu.
+            game.Run("click " + Fight + "OptionsButton");
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("BattlePauseMenuPopup(Clone)"));
 
-            // The second wave brings the tutorial's helper; its ultimate is the one to use.
+            // The second wave brings the tutorial's helper; its ultimate is the one to use. Autoplay, under the
+            // mask, stays off, so no ultimate goes before the prompt, which comes while the tank still stands.
             PvETests.WaitFor(game, MessageText + "\"More enemies are coming", 20);
             Close(game, null);
             PvETests.WaitFor(game, Arrow, 2);
             game.Run("click " + Drop + "PlayButton");
+            game.Run("click " + Fight + "AutoplayButton");
+            Assert.False(ModelRegistry.Get<BattleModel>().AutomaticUltimateSkills);
             screen = PvETests.WaitFor(game, MessageText + "\"Your hero's ultimate skill is charged", 10);
+            Assert.DoesNotContain(Fight + "Fightbar/TeamPanelLayouter/EnemyPanel/Healthbar/BgBar/Label \"0%\"", screen);
             Assert.Contains(Fight + "HeroBarScrollView/Viewport/Content/FightHeroButton(Clone)#2/SkillButton/HeroImage [image Sprites/Heroes/Icons/6]", screen);
             Assert.Contains(screen, line => line.StartsWith(Fight + "AutoplayButton "));
             Close(game, null);
@@ -77,6 +84,8 @@ public class TutorialTests
             game.Run("wait 0.5");
             Assert.True(TakesTaps(Home + "GachaButton"));
             Assert.False(TakesTaps(Home + "HeroesButton"));
+            game.Run("click " + Home + "ShopButton");
+            Assert.DoesNotContain(game.Run("screen"), line => line.StartsWith("ShopDialog(Clone)"));
             game.Run("click " + Home + "GachaButton");
             PvETests.WaitFor(game, "GachaDialog(Clone)/UICanvas/BottomBar/SummoningButton ", 3);
             game.Run("wait 1");
@@ -105,6 +114,7 @@ public class TutorialTests
             Assert.True(TakesTaps(Map + "UICanvas/LevelPanel/Background/PlayButton"));
             game.Run("click " + Map + "UICanvas/LevelPanel/Background/PlayButton");
             PvETests.WaitFor(game, Setup + "TitleBar(Clone)/Title \"Hive Gate\"", 3);
+            PvETests.WaitFor(game, Arrow, 3);
             game.Run("click " + Setup + "BottomBar/StartButton");
 
             // The second battle: the autodrop places the team, and its ultimate is prompted again.

@@ -60,7 +60,7 @@ namespace UnityEngine.EventSystems
         }
 
         // True when an enabled CanvasGroup on the object or above it turns raycasts off (blocksRaycasts = false).
-        private static bool GroupIgnoresRaycasts(Transform start)
+        internal static bool GroupIgnoresRaycasts(Transform start)
         {
             List<CanvasGroup> groups = new List<CanvasGroup>();
             for (Transform t = start; t != null; t = t.parent)

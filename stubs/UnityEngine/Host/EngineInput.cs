@@ -30,8 +30,10 @@
 // on that input (the value; the field's text replaced by the typed characters, each through its validation,
 // then the edit ended; the option of that text), firing its own events, and lift the pointer. The screen
 // position of an object is the centre of its rectangle (UI) or its position through Camera.main (other
-// objects). An object outside any canvas is hit through its colliders, as the physics raycaster does: a tap
-// on one whose colliders are all disabled is refused. While the host's pointer is on an object,
+// objects). An object on a canvas is hit through the graphics on it and below it that are raycast targets, as
+// the graphic raycaster does: a tap on one without any is refused (the tutorial's mask turns them off). An
+// object outside any canvas is hit through its colliders, as the physics raycaster does: a tap on one whose
+// colliders are all disabled is refused. While the host's pointer is on an object,
 // EventSystem.RaycastAll reports that object. Input is refused while the scene has an EventSystem and none of
 // them is active and enabled (the game blocks input that way); a scene with none takes input.
 using System.Collections.Generic;
@@ -174,6 +176,10 @@ namespace UnityEngine
             if (handler != null && !UnderCanvas(handler.transform) && CollidersOff(handler))
             {
                 return Refuse(what + ": " + handler.name + " can't be hit, its colliders are disabled");
+            }
+            if (UnderCanvas(target.transform) && !TakesRaycasts(target))
+            {
+                return Refuse(what + ": " + target.name + " can't be hit, no graphic on it or below it is a raycast target");
             }
             held = Press(target);
             heldTarget = target;
@@ -350,6 +356,19 @@ namespace UnityEngine
                 }
             }
             return colliders.Length > 0;
+        }
+
+        // Whether an active graphic on the object or below it takes raycasts, as the engine's graphic raycaster asks.
+        private static bool TakesRaycasts(GameObject go)
+        {
+            foreach (Graphic graphic in go.GetComponentsInChildren<Graphic>())
+            {
+                if (graphic.raycastTarget && graphic.isActiveAndEnabled && !EventSystem.GroupIgnoresRaycasts(graphic.transform))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static bool Interactable(GameObject clickHandler)

@@ -8,6 +8,7 @@ using ElroRia.RiftWorlds.Communication.Signals;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.Helpers.Pooling;
+using ElroRia.RiftWorlds.MetaLoop.Tutorial;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
@@ -122,6 +123,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
             }
 
             BaseDialog dialog = prefab.Spawn().GetComponent<BaseDialog>();
+            // A recycled dialog comes back as a new one does: without the tutorial's mask of its last showing.
+            TutorialGameObjectHelper.SetEnabledState(dialog.transform, true);
             dialogStack.Add(new DialogContainer(dialog, prefab));
             dialog.SetContext(context, dialogName);
             dialog.Open();
@@ -178,6 +181,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.WindowManager
             }
             BlockInput();
             BasePopup popup = prefab.Spawn().GetComponent<BasePopup>();
+            TutorialGameObjectHelper.SetEnabledState(popup.transform, true);
             popups.Add(popup);
             popup.OnPopupClosed = OnPopupClosed;
             popup.SetContext(context ?? new TransitionContext(), popupName);
