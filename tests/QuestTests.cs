@@ -16,6 +16,7 @@ public class QuestTests
     private const string Log = "QuestLogDialog(Clone)/UICanvas/";
     private const string Daily = Log + "TabControl/TabPanel1/Quests/ScrollRect/Content/ScrollListQuestCell(Clone)";
     private const string Guide = "HomeScreenDialog(Clone)/UICanvas/GuideQuestControl/Mask/DetailsArea/";
+    private const string Runes = "HeroDetailsDialog(Clone)/UICanvas/PanelContainer/";
 
     [Fact]
     public void TheQuestLogListsEachTabsQuestsWithProgressAndACollectedRewardStaysCollected()
@@ -84,6 +85,23 @@ public class QuestTests
             game.Run("wait 1");
             Assert.Contains(game.Run("screen"), line => line.StartsWith(Guide + "StartButton"));
             Assert.DoesNotContain(game.Log, line => line.Contains("input is blocked"));
+
+            // A rune powered up (from +0 its chance is 1): the server counts it, and Home's guide quest can be collected.
+            game.Run("click " + Guide + "StartButton");
+            game.Run("wait 1");
+            game.Run("click " + Runes + "TabButtons/RunesTab");
+            game.Run("click " + Runes + "TabPanels/PlayerRuneInventoryPanel/RuneContentContainer/RuneSetListPanel/ScrollRect/Content/RuneSetCell(Clone)");
+            game.Run("click " + Runes + "TabPanels/PlayerRuneInventoryPanel/RuneContentContainer/RuneListPanel/RunesGrid/Content/RuneRow(Clone)/RuneCell(Clone)");
+            game.Run("click HeroDetailsDialog(Clone)/UICanvas/HeroContextContainer/RuneContextContainer/PlayerInventoryRunePopUp/PopupContainer/ButtonBar/PowerUpButton");
+            game.Run("wait 1");
+            game.Run("click RunePowerUpPopup(Clone)/UICanvas/Background/SCButtonContainer/SCPowerupButton");
+            game.Run("wait 6");
+            game.Run("click RunePowerUpPopup(Clone)/UICanvas/Background/CloseButton");
+            game.Run("click HeroDetailsDialog(Clone)/UICanvas/BackButton(Clone)");
+            game.Run("wait 1");
+            game.Run("click " + Guide + "CollectButton");
+            game.Run("wait 1");
+            Assert.Contains("RewardAnimationPopup(Clone)/UICanvas/Background/RewardAnimationPanel/RewardCellWithoutButton(Clone)/Label \"25\"", game.Run("screen"));
             Assert.DoesNotContain(game.Log, line => line.StartsWith("Exception") || line.StartsWith("Error"));
         }
     }

@@ -10,8 +10,8 @@ namespace RiftWorldsServer
 {
     /// <summary>
     /// Reads the client's requests, one JSON object a line ({"id", "type", "data"}), and writes each
-    /// answer as {"id", "type", "data"} or {"id", "error"}. Remembers whether the version check passed
-    /// and which player signed in.
+    /// answer as {"id", "type", "data"} or {"id", "error"}; a message of the server's own, a push, is
+    /// {"type", "data"}. Remembers whether the version check passed and which player signed in.
     /// </summary>
     public class ClientSession
     {
@@ -20,6 +20,7 @@ namespace RiftWorldsServer
         private readonly TcpClient client;
         private readonly RequestHandler handler;
         private readonly object writeLock = new object();
+        private StreamWriter writer;
 
         public ClientSession(TcpClient client, RequestHandler handler)
         {
@@ -40,7 +41,7 @@ namespace RiftWorldsServer
             {
                 NetworkStream stream = client.GetStream();
                 StreamReader reader = new StreamReader(stream, Utf8);
-                StreamWriter writer = new StreamWriter(stream, Utf8);
+                writer = new StreamWriter(stream, Utf8);
                 writer.NewLine = "\n";
                 writer.AutoFlush = true;
 
@@ -76,6 +77,18 @@ namespace RiftWorldsServer
         public void Close()
         {
             client.Close();
+        }
+
+        /// <summary>
+        /// Sends the client a push: a message without an id.
+        /// </summary>
+        public void Push(string type, object data)
+        {
+            string line = JsonSerializer.Serialize(new Dictionary<string, object> { { "type", type }, { "data", data } }, SeedData.JsonOptions);
+            lock (writeLock)
+            {
+                writer.WriteLine(line);
+            }
         }
 
         /// <summary>

@@ -288,7 +288,8 @@ namespace RiftWorldsServer
 
         /// <summary>
         /// Applies a change to the signed-in player's state and saves it; a refused change leaves the
-        /// state as it was.
+        /// state as it was. When the change counted the player's quests, the quests are pushed to the
+        /// client ("quests", as the quest log answers).
         /// </summary>
         private object Change(ClientSession session, string type, Func<PlayerRecord, object> change)
         {
@@ -298,8 +299,13 @@ namespace RiftWorldsServer
             }
             lock (store.SyncRoot)
             {
+                string quests = JsonSerializer.Serialize(QuestRequests.Quests(session.Player));
                 object answer = change(session.Player);
                 store.Save();
+                if (JsonSerializer.Serialize(QuestRequests.Quests(session.Player)) != quests)
+                {
+                    session.Push("quests", new Dictionary<string, object> { { "quests", QuestRequests.Quests(session.Player) } });
+                }
                 return answer;
             }
         }

@@ -348,6 +348,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
+        /// Passes the data of the server's pushes of that type on.
+        /// </summary>
+        public void Listen(string type, Action<JsonElement> onPush)
+        {
+            socketService.Listen(type, message => onPush(message.Data));
+        }
+
+        /// <summary>
         /// Reads part of an answer into a client VO.
         /// </summary>
         public static T Read<T>(JsonElement data)

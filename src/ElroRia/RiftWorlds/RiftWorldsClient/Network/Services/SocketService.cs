@@ -25,6 +25,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
         private readonly object writeLock = new object();
         private readonly Dictionary<long, Action<SocketMessage>> pendingRequests = new Dictionary<long, Action<SocketMessage>>();
+        private readonly Dictionary<string, Action<SocketMessage>> pushListeners = new Dictionary<string, Action<SocketMessage>>();
 
         private TcpClient connection;
         private StreamWriter writer;
@@ -96,6 +97,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
                 }
                 Answer(onResponse, new SocketMessage(id, type, default(JsonElement), "sending failed: " + e.Message));
             }
+        }
+
+        /// <summary>
+        /// Hands the server's pushes of that type to the listener, on the frame loop's thread.
+        /// </summary>
+        public void Listen(string type, Action<SocketMessage> onPush)
+        {
+            pushListeners[type] = onPush;
         }
 
         public void Disconnect()
@@ -200,7 +209,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
 
             if (!message.Id.HasValue)
             {
-                Log.Warning(LogCategory.Client, "No listener for the server's " + message.Type + " message.");
+                Action<SocketMessage> listener;
+                if (pushListeners.TryGetValue(message.Type, out listener))
+                {
+                    listener(message);
+                }
+                else
+                {
+                    Log.Warning(LogCategory.Client, "No listener for the server's " + message.Type + " message.");
+                }
                 return;
             }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
@@ -15,10 +16,11 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Signals;
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services
 {
     /// <summary>
-    /// The player's quests: QuestModel holds what the server sent. From its creation on it asks the server
-    /// for the quests of the lists GetQuestLogRequestSignal names, and has it give a completed quest's
-    /// reward (CollectQuestRewardRequestSignal); the player's state after that goes to the services that
-    /// keep it and CollectQuestRewardResponseSignal is raised with what was given.
+    /// The player's quests: QuestModel holds what the server sent. From its creation on it keeps the quests
+    /// the server pushes once it has counted them ("quests"), asks the server for the quests of the lists
+    /// GetQuestLogRequestSignal names, and has it give a completed quest's reward
+    /// (CollectQuestRewardRequestSignal); the player's state after that goes to the services that keep it
+    /// and CollectQuestRewardResponseSignal is raised with what was given.
     /// </summary>
     public class QuestService
     {
@@ -26,6 +28,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services
         {
             SignalRegistry<IList<QuestTypes>>.Get<GetQuestLogRequestSignal>().AddListener(RequestQuestLog);
             SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().AddListener(CollectReward);
+            ServiceRegistry.Get<RiftWorldsClientService>().Listen("quests", pushed =>
+                SetQuests((QuestTypes[])Enum.GetValues(typeof(QuestTypes)), RiftWorldsClientService.Read<List<QuestVO>>(pushed.GetProperty("quests"))));
         }
 
         /// <summary>
