@@ -51,16 +51,21 @@ namespace UnityEngine.EventSystems
             raycastResults.Add(new RaycastResult { gameObject = hit });
             for (Transform t = hit.transform.parent; t != null; t = t.parent)
             {
-                Graphic graphic = t.GetComponent<Graphic>();
-                if (graphic != null && graphic.raycastTarget && graphic.isActiveAndEnabled && !GroupIgnoresRaycasts(t))
+                if (TakesRaycasts(t.GetComponent<Graphic>()))
                 {
                     raycastResults.Add(new RaycastResult { gameObject = t.gameObject });
                 }
             }
         }
 
+        // Whether the graphic takes raycasts: a raycast target, active and enabled, with no CanvasGroup turning them off.
+        internal static bool TakesRaycasts(Graphic graphic)
+        {
+            return graphic != null && graphic.raycastTarget && graphic.isActiveAndEnabled && !GroupIgnoresRaycasts(graphic.transform);
+        }
+
         // True when an enabled CanvasGroup on the object or above it turns raycasts off (blocksRaycasts = false).
-        internal static bool GroupIgnoresRaycasts(Transform start)
+        private static bool GroupIgnoresRaycasts(Transform start)
         {
             List<CanvasGroup> groups = new List<CanvasGroup>();
             for (Transform t = start; t != null; t = t.parent)

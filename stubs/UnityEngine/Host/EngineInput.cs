@@ -363,7 +363,7 @@ namespace UnityEngine
         {
             foreach (Graphic graphic in go.GetComponentsInChildren<Graphic>())
             {
-                if (graphic.raycastTarget && graphic.isActiveAndEnabled && !EventSystem.GroupIgnoresRaycasts(graphic.transform))
+                if (EventSystem.TakesRaycasts(graphic))
                 {
                     return true;
                 }
