@@ -449,7 +449,7 @@ public class PvETests
             {
                 return screen;
             }
-            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + what);
+            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + what + "\n" + string.Join("\n", screen.Where(shown => !shown.StartsWith("BattleScene")).Take(40)));
             game.Run("wait 0.5");
         }
     }

@@ -66,7 +66,7 @@ public class PvPTests
             game.Run("click " + Result + "PvPLeaguePromotion(Clone)/OkButton");
             game.Run("wait 0.5");
             Assert.Equal(2, game.Run("screen").Count(line => line.StartsWith(Result + "PvPCrownChest(Clone)/Overlay/Heroes/DeadHeroIcon(Clone)")));
-            WaitFor(game, Chest + "BigChest ", 3);
+            PvETests.WaitFor(game, Chest + "BigChest ", 3);
             game.Run("wait 1.5");
             screen = game.Run("screen");
             Assert.Contains(Crowns + "CollectButton/Text \"Open\"", screen);
@@ -74,7 +74,7 @@ public class PvPTests
             Assert.DoesNotContain(screen, line => line.StartsWith(Chest + "ChestPosition/SlotsFull"));
 
             game.Run("click " + Result + "PvPNavigation(Clone)/NextButton");
-            screen = WaitFor(game, Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/ScoreLabel \"30 points\"", 5);
+            screen = PvETests.WaitFor(game, Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/ScoreLabel \"30 points\"", 5);
             Assert.Contains(Boards + "TabControl/StatsArea/LeagueLabel \"Silver league\"", screen);
             game.Run("click " + Boards + "BackButton(Clone)");
             game.Run("wait 1");
@@ -92,7 +92,7 @@ public class PvPTests
             WinMatch(game, Chest + "ChestPosition/SlotsFull/Text \"Chest slots full\"");
             Assert.Equal(350, Saved(StartedGame.SeasonedPlayerDevice).EventPoints[2]);
             game.Run("click " + Result + "PvPNavigation(Clone)/NextButton");
-            WaitFor(game, Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/ScoreLabel \"60 points\"", 5);
+            PvETests.WaitFor(game, Daily + "ScrollListPvPLeaderboardGoldCell(Clone)/ScoreLabel \"60 points\"", 5);
         }
     }
 
@@ -107,11 +107,11 @@ public class PvPTests
             game.Run("wait 1");
             Assert.Contains(MatchUp + "OpponentBackground/OppenentLeaderCell/HeroImage [image Sprites/Heroes/Icons/6]", game.Run("screen"));
 
-            WaitFor(game, Drop + "OptionsButton", 10);
+            PvETests.WaitFor(game, Drop + "OptionsButton", 10);
             game.Run("click " + Drop + "OptionsButton");
             game.Run("wait 0.5");
             game.Run("click " + Pause + "ButtonBar/QuitBattleButton");
-            string[] screen = WaitFor(game, Lobby + "LeagueInfo/LeagueScore \"430 points\"", 5);
+            string[] screen = PvETests.WaitFor(game, Lobby + "LeagueInfo/LeagueScore \"430 points\"", 5);
             Assert.Contains(Lobby + "CurrencyBars(Clone)/CurrencyBarPvPLong/PvP_ENERGY/CurrencyAmountText \"4\"", screen);
             PlayerRecord brann = Saved("seed-device-2");
             Assert.Equal(new object[] { 430, 0L }, new object[] { brann.PvP.Points, brann.PvP.OpponentId });
@@ -240,7 +240,7 @@ public class PvPTests
     /// </summary>
     private static string[] WinMatch(StartedGame game, string line, Action<string[]> checkFight = null)
     {
-        WaitFor(game, Drop + "PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
+        PvETests.WaitFor(game, Drop + "PlacementController/DropHeroScroller/HeroesScroll/Content/HeroCell(Clone)#3 ", 10);
         game.Run("wait 3");
         for (int i = 0; i < 3; i++)
         {
@@ -248,13 +248,13 @@ public class PvPTests
         }
         Assert.Contains(Drop + "ManaPanel/ManaText \"3/14\"", game.Run("screen"));
         game.Run("click " + Drop + "PlayButton");
-        string[] fight = WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
+        string[] fight = PvETests.WaitFor(game, "FightPhaseDialog(Clone)/UICanvas/SpeedX2Button", 3);
         if (checkFight != null)
         {
             checkFight(fight);
         }
         game.Run("click FightPhaseDialog(Clone)/UICanvas/SpeedX2Button");
-        return WaitFor(game, line, 40);
+        return PvETests.WaitFor(game, line, 40);
     }
 
     private static StartedGame OpenLobby()
@@ -272,24 +272,6 @@ public class PvPTests
     {
         return screen.Where(line => line.StartsWith(Boards + "TabControl/" + list) && line.Contains("/PlayerNameLabel "))
             .Select(line => line.Substring(line.IndexOf(" ") + 1)).ToArray();
-    }
-
-    /// <summary>
-    /// Runs the game until the screen shows a line starting with the text, at most the seconds given;
-    /// the screen then.
-    /// </summary>
-    private static string[] WaitFor(StartedGame game, string line, double seconds)
-    {
-        for (double waited = 0; ; waited += 0.5)
-        {
-            string[] screen = game.Run("screen");
-            if (screen.Any(shown => shown.StartsWith(line)))
-            {
-                return screen;
-            }
-            Assert.True(waited < seconds, "not shown within " + seconds + " s: " + line + "\n" + string.Join("\n", screen.Where(shown => !shown.StartsWith("BattleScene")).Take(40)));
-            game.Run("wait 0.5");
-        }
     }
 
     /// <summary>
