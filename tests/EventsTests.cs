@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rating;
@@ -66,7 +65,7 @@ public class EventsTests
     [Fact]
     public void AWonBattleAddsTheEventsPointsAndGrantsTheTierItReaches()
     {
-        PlayerStore store = NewServerState();
+        PlayerStore store = PvETests.NewServerState();
         EventRequests events = new EventRequests(store, GameBalancing.Load(GameBalancing.DefaultResourcesDirectory));
         PlayerRecord aria = store.Players.First(player => player.DeviceId == StartedGame.SeasonedPlayerDevice);
         for (int battle = 0; battle < 6; battle++)
@@ -93,7 +92,7 @@ public class EventsTests
     [Fact]
     public void EventsRunInTheirWindowAndAPlayerWithoutPointsIsUnrankedWithNoTierReached()
     {
-        PlayerStore store = NewServerState();
+        PlayerStore store = PvETests.NewServerState();
         EventRequests events = new EventRequests(store, GameBalancing.Load(GameBalancing.DefaultResourcesDirectory));
         bool created;
         PlayerRecord newcomer = store.FindOrCreate("events-test-newcomer", out created);
@@ -325,17 +324,6 @@ public class EventsTests
         game.Run("click " + Home + "SideButtonBar/PointEventButton");
         game.Run("wait 2");
         return game;
-    }
-
-    /// <summary>
-    /// The server's players as its data file seeds them, saved where the next start reads them, and
-    /// the device without saved settings.
-    /// </summary>
-    private static PlayerStore NewServerState()
-    {
-        File.Delete(GameServer.DefaultStateFile);
-        File.Delete(Path.Combine(Application.persistentDataPath, SettingsService.SettingsFileName));
-        return new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
     }
 
     private static Dictionary<string, object> Event(object answer, int index)

@@ -277,7 +277,7 @@ public class PvPTests
     /// <summary>
     /// A player as the running server saved it.
     /// </summary>
-    private static PlayerRecord Saved(string deviceId)
+    internal static PlayerRecord Saved(string deviceId)
     {
         PlayerStore store = new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile);
         return store.Players.First(player => player.DeviceId == deviceId);

@@ -172,12 +172,12 @@ public class ShopTests
             game.Run("wait 1");
             Assert.Contains(Bar + "HardCurrency/CurrencyAmountText \"420\"", game.Run("screen"));
             // Prime Day's reward comes for each 500 gems bought: 250 + 100 reach none.
-            Assert.Equal(350, Saved(Brann).PrimeDay.BoughtHardCurrency);
-            Assert.Empty(Saved(Brann).Inbox);
+            Assert.Equal(350, PvPTests.Saved(Brann).PrimeDay.BoughtHardCurrency);
+            Assert.Empty(PvPTests.Saved(Brann).Inbox);
 
             string receipt = PaidReceipt();
             Assert.Null(Send(game, PaymentRequests.ValidatePurchase, new { productIdentifier = "gems_medium", receipt = receipt }));
-            PlayerRecord brann = Saved(Brann);
+            PlayerRecord brann = PvPTests.Saved(Brann);
             Assert.Equal(new[] { 400, 2 }, new[] { brann.PrimeDay.BoughtHardCurrency, brann.PrimeDay.ReceivedCount });
             Assert.Equal("prime_label_primeday_title", Assert.Single(brann.Inbox).Sender);
             Assert.Equal(new[] { "HERO", "HARD_CURRENCY" }, brann.Inbox[0].Rewards.Select(part => part.Type));
@@ -275,14 +275,6 @@ public class ShopTests
     /// <summary>
     /// Opens the shop on its store tab, then shows the tab named.
     /// </summary>
-    /// <summary>
-    /// A player as the running server saved it.
-    /// </summary>
-    private static PlayerRecord Saved(string deviceId)
-    {
-        return new PlayerStore(SeedData.Load(GameServer.DefaultDataFile), GameServer.DefaultStateFile).Players.First(player => player.DeviceId == deviceId);
-    }
-
     private static void OpenShop(StartedGame game, string tab = "StoreTab")
     {
         game.Run("click HomeScreenDialog(Clone)/UICanvas/ShopButton");
