@@ -85,6 +85,8 @@ public class BattleFieldScene : MonoBehaviour
     public BattleFieldConfiguration GetCurrentConfiguration()
     {
         // Returns null when no layout has been set yet, because currentLayout is null.
+        if (currentLayout == null)
+            return null;
         return currentLayout.GetComponent<BattleFieldConfiguration>();
     }
 
