@@ -24,9 +24,9 @@ public static class BoundsExtensions
         points[7] = camera.WorldToViewportPoint(center + new Vector3(-extents.x, extents.y, -extents.z));
 
         Vector2 minPoint = points[0];
-        // Starting the max at zero means a box lying entirely at negative viewport coordinates
-        // still reports a max of zero.
-        Vector2 maxPoint = Vector2.zero;
+        // Starting the max at the first corner keeps the rect tight wherever the box lies in
+        // viewport space.
+        Vector2 maxPoint = points[0];
 
         float shortestDistance = float.MaxValue;
 
