@@ -124,7 +124,10 @@ public class CameraComposerTargets : MonoBehaviour
             TargetBounds.yMax = Mathf.Max(TargetBounds.yMax, viewportPos.y);
         }
 
-        // If every target was removed above, the count is zero and this divides by it.
-        TargetCenter /= rendererTargets.Count;
+        // If every target was removed above, the count is zero and the center stays at zero.
+        if (rendererTargets.Count > 0)
+        {
+            TargetCenter /= rendererTargets.Count;
+        }
     }
 }
