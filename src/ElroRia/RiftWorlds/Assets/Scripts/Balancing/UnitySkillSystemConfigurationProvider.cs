@@ -43,21 +43,24 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
         }
 
         /// <summary>
-        /// Does not call Initialize, so calling this before any method that does initialize hits a
-        /// null configuration. The same holds for the two getters below.
+        /// Calls Initialize, so the configuration is loaded before it is read. The same holds for
+        /// the two getters below.
         /// </summary>
         public float GetFastModeSpeedModifier()
         {
+            Initialize();
             return configuration.FastModeSpeedModifier;
         }
 
         public float GetSwitchTargetTimer()
         {
+            Initialize();
             return configuration.SwitchTargetTimer;
         }
 
         public float GetEndBattleSpeedModifier()
         {
+            Initialize();
             return configuration.EndOfBattleSpeedModifier;
         }
 
