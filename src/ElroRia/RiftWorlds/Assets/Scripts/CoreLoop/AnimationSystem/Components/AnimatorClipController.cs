@@ -52,6 +52,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.AnimationSystem.Components
             {
                 AnimatorStateInfo stateInfo = animator.GetCurrentAnimatorStateInfo(0);
                 ApplyRuntimeController(originalController, stateInfo);
+                CurrentAnimationSetHash = 0;
             }
         }
 
