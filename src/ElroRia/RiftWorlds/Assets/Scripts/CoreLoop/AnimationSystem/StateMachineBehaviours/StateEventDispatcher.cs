@@ -64,7 +64,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.AnimationSystem.StateMachin
 				AnimationStatus = AnimationClipStatus.Running;
 				DispatchEvent(animator, AnimatorEventTypes.AnimationStarted);
 			}
-			else if (AnimationStatus == AnimationClipStatus.Running && NormalizedTime >= normalizedAnimationEnd)
+			else if (AnimationStatus == AnimationClipStatus.Running && stateInfo.normalizedTime >= normalizedAnimationEnd)
 			{
 				AnimationStatus = AnimationClipStatus.Finished;
 				DispatchEvent(animator, AnimatorEventTypes.AnimationFinished);
