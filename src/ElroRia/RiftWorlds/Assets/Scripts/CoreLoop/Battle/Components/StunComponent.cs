@@ -1,5 +1,6 @@
 #region
 
+using System.Collections.Generic;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Hero;
 using ElroRia.RiftWorlds.GeneralUtilities.ModifiableValues;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
@@ -10,6 +11,9 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Components
 {
 	public class StunComponent : BaseBattleComponent
 	{
+		private static readonly Dictionary<ITarget, int> activeStuns = new Dictionary<ITarget, int>();
+		private bool stunApplied;
+
 		public override void Setup(IBattleComponentSpawner battleComponentSpawner, IAttacker owner, ITarget target)
 		{
 			base.Setup(battleComponentSpawner, owner, target);
@@ -18,14 +22,30 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Components
 			if (!(bool)target.IsStunned)
 				TriggerStart("stun", this);
 			target.IsStunned.SetModifier(BattleBoolModifiers.Effect, true);
+			// A refresh sets up the same component again, which counts once.
+			if (!stunApplied)
+			{
+				int count;
+				activeStuns.TryGetValue(target, out count);
+				activeStuns[target] = count + 1;
+				stunApplied = true;
+			}
 		}
 
 		public override void Reset()
 		{
-			if (Target != null)
+			if (Target != null && stunApplied)
 			{
-				// Clears the single Effect modifier, which also lifts any stun another component
-				// set through the same key.
+				stunApplied = false;
+				int count;
+				activeStuns.TryGetValue(Target, out count);
+				if (count > 1)
+				{
+					activeStuns[Target] = count - 1;
+					return;
+				}
+				activeStuns.Remove(Target);
+				// Clears the single Effect modifier once no other stun component remains on the target.
 				Target.IsStunned.SetModifier(BattleBoolModifiers.Effect, false);
 				TriggerEnd("stun", this);
 			}
