@@ -8,9 +8,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Helpers
     public static class AnimatorExtension
     {
         /// <summary>
-        /// Returns a clip length in seconds, looked up by name. It returns 0 both for a missing
-        /// clip and for an empty override, so callers cannot tell these apart from a zero-length
-        /// clip.
+        /// Returns a clip length in seconds, looked up by name. It returns 0 for a missing clip,
+        /// so callers cannot tell this apart from a zero-length clip.
         /// </summary>
         public static float GetAnimationLength(this Animator animator, string animationName)
         {
@@ -22,13 +21,13 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Helpers
                 for (int i = 0; i < animatorOverrideController.clips.Length; ++i)
                 {
                     // With an override controller the match is on the original clip name, but the
-                    // returned length comes from the override clip.
+                    // returned length comes from the override clip, or from the original clip when
+                    // it is not overridden.
                     if (animatorOverrideController.clips[i].originalClip.name == animationName)
                     {
                         if (animatorOverrideController.clips[i].overrideClip == null)
                         {
-                            Log.Warning(LogCategory.AnimationSystem, 3, "The animation " + animationName + " doesnt exist");
-                            return 0;
+                            return animatorOverrideController.clips[i].originalClip.length;
                         }
 
                         return animatorOverrideController.clips[i].overrideClip.length;
