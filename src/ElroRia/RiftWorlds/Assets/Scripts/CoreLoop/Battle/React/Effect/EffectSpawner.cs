@@ -90,7 +90,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Effect {
             if (HasTarget()) {
                 GameObject targetHeroObj = HeroGameObjectManager.Instance
                     .GetHeroGameObject(((IBattleHeroEntity)CurrentTarget).InGameId);
-                Transform targetBone = targetHeroObj.transform.FindDeepChild(boneName);
+                Transform targetBone = targetHeroObj != null ? targetHeroObj.transform.FindDeepChild(boneName) : null;
 
                 // A bone name missing from the target's hierarchy spawns nothing and logs nothing,
                 // unlike SpawnAtBonePosition.
@@ -140,8 +140,12 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Effect {
         public void SpawnVFXAtTargetPosition([EffectReference] string vfxName,
             Vector3 offset, bool useRelativeRotation) {
             if (HasTarget()) {
-                Transform heroTransform = HeroGameObjectManager.Instance
-                    .GetHeroGameObject(((IBattleHeroEntity)CurrentTarget).InGameId).transform;
+                GameObject targetHeroObj = HeroGameObjectManager.Instance
+                    .GetHeroGameObject(((IBattleHeroEntity)CurrentTarget).InGameId);
+                if (targetHeroObj == null) {
+                    return;
+                }
+                Transform heroTransform = targetHeroObj.transform;
                 Vector3 position = heroTransform.position + heroTransform.rotation * offset;
                 Quaternion rotation = useRelativeRotation
                     ? Quaternion.LookRotation(heroTransform.position - transform.position, Vector3.up)
