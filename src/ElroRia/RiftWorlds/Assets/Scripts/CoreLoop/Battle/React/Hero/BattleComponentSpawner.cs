@@ -88,10 +88,11 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Hero
 
 		public virtual void DestroyAll()
 		{
-			// Calls component Destroy directly, bypassing BeforeDestroyComponent, so subclass
-			// bookkeeping is not notified.
+			// Runs BeforeDestroyComponent for each component so subclass bookkeeping is notified,
+			// then destroys it.
 			for (int i = 0; i < this.spawnedComponents.Count; i++)
 			{
+				this.BeforeDestroyComponent(this.spawnedComponents[i]);
 				this.spawnedComponents[i].Destroy();
 			}
 			this.spawnedComponents.Clear();
