@@ -116,9 +116,9 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Hero.Events {
 		public virtual NodeResult OnTargetAttacked(HeroReceivedDamageEvent ev) {
 			// Needs a current target; with no target this never succeeds. Dot ticks are ignored
 			// here too.
-			if (ev.HeroHealthVO.AttackType != AttackTypes.Dot && reactData.Target != null && ev.HeroHealthVO.AttackerIngameId == reactData.Target.InGameId) {
+			if (ev.HeroHealthVO.AttackType != AttackTypes.Dot && reactData.Target != null && ev.HeroHealthVO.AttackerIngameId == reactData.Target.InGameId && BelongsToHero(ev.HeroHealthVO.TargetIngameId)) {
 				// The target is attacking the receiving hero, so it should also target back
-				SetTarget(ev.HeroHealthVO.TargetIngameId);
+				SetTarget(ev.HeroHealthVO.AttackerIngameId);
 				return NodeResult.Success;
 			}
 			return NodeResult.Continue;
