@@ -46,10 +46,10 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Listeners
 				{
 					particles[index].Recycle();
 				}
+				particles.Clear();
 			}
-			// Lists are cleared along with their entries, so later StopTrigger or spawn lookups
-			// for these tags throw until the tags are registered again.
-			activeEffects.Clear();
+			// Only the lists are emptied; each registered tag keeps its entry for later StopTrigger
+			// or spawn lookups.
 		}
 
 		protected override void SimpleTrigger(TriggerableEffectGroup triggerableEffect, TriggerEvent triggerEvent)
@@ -107,8 +107,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Listeners
 
 		protected override void StopTrigger(TriggerableEffectGroup triggerableEffect, TriggerEvent triggerEvent)
 		{
-			// Throws KeyNotFoundException if the tag was never registered or TerminateAll cleared
-			// it.
+			// Throws KeyNotFoundException if the tag was never registered.
 			List<ParticleEffect> particles = activeEffects[triggerableEffect.TriggerTag];
 			//Remove sequentially so that the Recycle doesn't trigger a cascade of removes
 			while (particles.Count > 0)
@@ -292,6 +291,10 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Listeners
 			if (!string.IsNullOrEmpty(triggerableEffectData.AttachToBone))
 			{
 				attachTo = triggerableEffectData.StickToBone;
+				if (resultTransform == null)
+				{
+					return null;
+				}
 				Transform transformToAttachTo = resultTransform.FindDeepChild(triggerableEffectData.AttachToBone);
 				if (transformToAttachTo == null)
 				{
