@@ -31,7 +31,10 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.PathVisualization
 
             pathVisualizationView = gameObject.GetComponentInChildren<PathVisualizationView>();
             pathVisualizationController = pathVisualizationView.PathVisualizationController;
+        }
 
+        public void OnEnable()
+        {
             SignalRegistry<int>.Get<HeroSelectSignal>().AddListener(OnSelectHero);
             SignalRegistry.Get<SelectionResetSignal>().AddListener(OnSelectionReset);
         }
