@@ -36,9 +36,14 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils
             }
             else
             {
-                // Adding to a type already enabled changes only the stored delegate, not the live
-                // event, so the new method runs after that type is disabled and enabled again.
-                instance.GetVisualEffect(component.GetType()).update += method;
+                // Adding to a type already enabled also adds the method to the live event, so the
+                // new method runs from the next frame.
+                var effect = instance.GetVisualEffect(component.GetType());
+                effect.update += method;
+                if (effect.enabled)
+                {
+                    instance.update += method;
+                }
             }
         }
 
@@ -50,7 +55,12 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils
             }
             else
             {
-                instance.GetVisualEffect(component.GetType()).lateUpdate += method;
+                var effect = instance.GetVisualEffect(component.GetType());
+                effect.lateUpdate += method;
+                if (effect.enabled)
+                {
+                    instance.lateUpdate += method;
+                }
             }
         }
 
@@ -58,7 +68,12 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils
         {
             if (instance != null)
             {
-                instance.GetVisualEffect(component.GetType()).update -= method;
+                var effect = instance.GetVisualEffect(component.GetType());
+                effect.update -= method;
+                if (effect.enabled)
+                {
+                    instance.update -= method;
+                }
             }
         }
 
@@ -66,7 +81,12 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils
         {
             if (instance != null)
             {
-                instance.GetVisualEffect(component.GetType()).lateUpdate -= method;
+                var effect = instance.GetVisualEffect(component.GetType());
+                effect.lateUpdate -= method;
+                if (effect.enabled)
+                {
+                    instance.lateUpdate -= method;
+                }
             }
         }
 
@@ -118,8 +138,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils
                 effect.enabled = false;
                 if (effect.lateUpdate != null)
                 {
-                    // Removes the same combined delegate that EnableComponent added; the enabled
-                    // flag keeps add and remove paired.
+                    // Removes the stored combined delegate, which matches the methods added to the
+                    // event while enabled; the enabled flag keeps add and remove paired.
                     lateUpdate -= effect.lateUpdate;
                 }
                 if (effect.update != null)
@@ -148,8 +168,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Utils
 
         void Start()
         {
-            // Everything registered before Start is turned on here; later registrations wait for
-            // an explicit Enable.
+            // Everything registered before Start is turned on here; later registrations to a type
+            // not yet enabled wait for an explicit Enable.
             foreach (var key in effects.Keys)
             {
                 EnableComponent(key);
