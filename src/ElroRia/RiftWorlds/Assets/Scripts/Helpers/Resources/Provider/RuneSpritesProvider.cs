@@ -88,14 +88,16 @@ using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
          }
          
          /// <summary>
-         /// Sets every field to null, while the collections are only created in the constructor, so
-         /// a Load after Unload works on null fields.
+         /// Replaces the collections with empty ones and clears the colors, so a Load after Unload
+         /// fills fresh collections.
          /// </summary>
          protected override void UnloadAssets()
          {
-             runeSprites = null;
-             runeSetSprites = null;
-             runeEffectIcons = null;
+             runeSprites = new AssetCollection<int, RuneIconsVO> ();
+             runeSprites.DefaultValue = RuneIconsVO.Empty;
+             runeSetSprites = new AssetCollection<int, RuneSetIconsVO> ();
+             runeSetSprites.DefaultValue = RuneSetIconsVO.Empty;
+             runeEffectIcons = new SpriteCollection<RuneEffects> ();
              runeStatusColors = null;
          }
      }
