@@ -56,6 +56,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes
         string nextLayer;
 
         ASyncAssetLoader<GameObject> activeAssetLoader;
+        GameObject pendingPrefab;
 
         private void Awake()
         {
@@ -104,6 +105,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes
         {
             HeroConfigId = configId;
             state = AsyncHeroModelState.Loading;
+            pendingPrefab = null;
 
             // Only one load stays active. The previous loader is discarded so a prefab for an
             // older config id does not arrive over this one.
@@ -133,6 +135,10 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes
                     // loading.
                     ReapplySettings();
                 }
+                else
+                {
+                    pendingPrefab = heroPrefab;
+                }
             }
             // Cleared even when the result was ignored, so a later StartLoad does not discard an
             // already finished loader.
@@ -143,6 +149,12 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes
         {
             // This also runs right after Awake. With no character yet, only the stored values are
             // written back.
+            if (state == AsyncHeroModelState.Loaded && pendingPrefab != null)
+            {
+                currentCharacter = SpawnHeroModel(pendingPrefab);
+                currentCharacter.transform.localScale = Vector3.one;
+                pendingPrefab = null;
+            }
             ReapplySettings();
         }
 
