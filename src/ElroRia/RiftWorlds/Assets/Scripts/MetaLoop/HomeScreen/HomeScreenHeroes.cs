@@ -214,6 +214,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.HomeScreen
             float cameraZMotion = Mathf.Lerp(minTransition.CameraPositionZ, maxTransition.CameraPositionZ, heightCoefficient);
             Vector3 finalCameraPosition = this.defaultCameraPosition;
             finalCameraPosition.z += cameraZMotion;
+            this.defaultCameraPosition = finalCameraPosition;
             this.heroesCamera.transform.localPosition = finalCameraPosition;
 
             // apply camera rotation transition
