@@ -19,9 +19,13 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Rewards.Items
 
         public override Sprite GetIcon()
         {
-            // Unlike GetLocalizedDescription, this does not check for a missing configuration, so
-            // an unknown ConfigId reaches vo.Id as null.
+            // Like GetLocalizedDescription, this checks for a missing configuration, so an
+            // unknown ConfigId yields no icon.
             GachaTicketConfigurationVO vo = ServiceRegistry.Get<GachaConfigurationService>().GetGachaTicketConfiguration(rewardEntity.ConfigId);
+            if (vo == null)
+            {
+                return null;
+            }
             return GachaTicketsIconProvider.GetAsset(vo.Id);
         }
 
