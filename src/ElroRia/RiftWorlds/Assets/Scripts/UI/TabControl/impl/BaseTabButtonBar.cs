@@ -56,6 +56,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
             tab.SetOverrideAction(() => { OnTabButtonSelected(tab); });
 
             this.buttonList.Insert(index, tab);
+
+            SetupButton(tab, tabContext);
         }
 
         public virtual void RemoveButton(int index)
