@@ -37,9 +37,9 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
             if (!ids.Contains(id))
             {
                 tabControl.AddTab(index, title, panel);
-                // The id is always appended, even when an earlier index was given, so ids and tab
-                // positions stay aligned only for appends.
-                ids.Add(id);
+                // The id is inserted at the same position as the tab, clamped like the tab index, so
+                // ids and tab positions stay aligned.
+                ids.Insert(index < ids.Count ? index : ids.Count, id);
                 // After the first add SelectedIndex is 0. While no tab is selected it is -1, and
                 // indexing ids with it would throw.
                 SelectedId = ids[tabControl.SelectedIndex];
@@ -53,6 +53,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
             {
                 ids.RemoveAt(index);
                 tabControl.RemoveTab(index);
+                SelectedId = tabControl.SelectedIndex >= 0 ? ids[tabControl.SelectedIndex] : default(TIdType);
             }
         }
 
@@ -60,6 +61,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
         {
             ids.Clear();
             tabControl.ClearTabs();
+            SelectedId = default(TIdType);
         }
 
         public void SelectTab(TIdType id)
@@ -74,8 +76,9 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
 
         public void SelectTabByIndex(int index)
         {
-            // SelectedId is not updated on this path.
+            // SelectedId follows the index that TabController actually selected.
             tabControl.SelectTab(index);
+            SelectedId = tabControl.SelectedIndex >= 0 ? ids[tabControl.SelectedIndex] : default(TIdType);
         }
     }
 }
