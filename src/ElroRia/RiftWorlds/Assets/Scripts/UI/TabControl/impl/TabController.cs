@@ -69,6 +69,10 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
             {
                 SelectTab(index);
             }
+            else if (this.SelectedIndex >= index)
+            {
+                this.SelectedIndex++;
+            }
         }
 
         public void RemoveTab(int index)
