@@ -286,7 +286,7 @@ namespace ElroRia.RiftWorlds.Assets.Tools.SkillEditor.Scripts
 
 
 
-                ExecutingSkill.Execute(TargetAdapter);
+                ExecutingSkill.Execute(effectiveTarget);
             }
             else
             {
