@@ -70,6 +70,11 @@ namespace ElroRia.RiftWorlds.Audio.Managers
             RefreshMuteState();
         }
 
+        void OnDestroy()
+        {
+            SignalRegistry.Get<SettingsUpdatedSignal>().RemoveListener(OnSettingsUpdated);
+        }
+
         private void OnSettingsUpdated()
         {
             RefreshMuteState();
