@@ -37,14 +37,14 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.React.Hero.HeroAttributeModifiers {
 		}
 		
 		/// <summary>
-		/// This applies the value as a multiplicative modifier, so it goes through the same path as
-		/// SetMultiplicativeModifier.
+		/// This applies the value as an additive modifier, so it is cleared by
+		/// ResetAdditiveModifier.
 		/// </summary>
 		public void SetAdditiveModifier(AttributeModifiers type) {
 			UpdateTarget();
 			if (target != null) {
 				attributeModifier = type;
-				attribute.SetMultiplicativeModifier(attributeModifier, attributeBalancing.GetValue());
+				attribute.SetAdditiveModifier(attributeModifier, attributeBalancing.GetValue());
 			}
 		}
 
