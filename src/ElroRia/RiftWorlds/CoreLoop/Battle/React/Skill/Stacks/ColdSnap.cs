@@ -40,11 +40,11 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.React.Skill.Stacks
             {
                 int quantity = 0;
 
-                // Each stack is read before it is refilled; quantity is overwritten each time, so
-                // only the last stack's count reaches HealSelf.
+                // Each stack is read before it is refilled; the counts are summed, so
+                // the total across all stacks reaches HealSelf.
                 for (int i = 0; i < this.stackList.Length; i++)
                 {
-                    quantity = this.stackList[i].CurrentStacks;
+                    quantity += this.stackList[i].CurrentStacks;
 
                     this.stackList[i].FillStack();
                 }
