@@ -243,9 +243,10 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
                 {
                     gridView.ClearHighlight();
                     gridView.HighlightZone(zone);
+                    draggedSpawnZone = zone;
                     selectedHeroId = zone.HeroId;
                 }
-                else if (zone.HeroId != selectedHeroId)
+                else if (zone.HeroId != selectedHeroId && spawnZone.IsValid())
                 {
                     gridView.ClearHighlight();
                     spawnZone.HeroId = selectedHeroId;
@@ -378,8 +379,8 @@ namespace ElroRia.RiftWorlds.CoreLoop.Battle.UI
             var relativePosition = position - gridTransform.position;
             // Undoes the grid's rotation so that x and z run along the grid's columns and rows.
             relativePosition = Quaternion.Inverse(gridTransform.rotation) * relativePosition;
-            var pos = new Vector2(relativePosition.x / cellWidth + cellWidth * 0.5f,
-                relativePosition.z / cellHeight + cellHeight * 0.5f);
+            var pos = new Vector2(relativePosition.x / cellWidth + 0.5f,
+                relativePosition.z / cellHeight + 0.5f);
             var coordinatesInGrid = pos.ToIntVector2();
             return new Cell(coordinatesInGrid.x, coordinatesInGrid.y);
         }
