@@ -42,8 +42,8 @@ namespace ElroRia.RiftWorlds.CoreLoop.Camera
 
         private void OnCutCooldownFinished()
         {
-            // Throws if nothing has subscribed to CutCooldownFinished.
-            CutCooldownFinished();
+            // Does nothing if no listener has subscribed to CutCooldownFinished.
+            CutCooldownFinished?.Invoke();
         }
 
         public void CutCamera(Transform boneTransform, float duration, bool force)
