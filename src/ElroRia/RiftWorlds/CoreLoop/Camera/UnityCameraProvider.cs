@@ -48,6 +48,10 @@ namespace ElroRia.RiftWorlds.CoreLoop.Camera
 
         public void ResetCameraCullingMask()
         {
+            if (defaultCullingMaskCached == false)
+            {
+                return;
+            }
             SetCameraCullingMask(defaultCameraCullingMask);
         }
 
