@@ -37,9 +37,9 @@ namespace ElroRia.RiftWorlds.Helpers.Resources.Provider
 
         protected override void UnloadAssets()
         {
-            // After this, a later Load runs ParseCollection on a null field, because the
-            // collection is only created in the constructor.
-            characterSprites = null;
+            // A fresh, empty collection is kept so that a later Load can parse into it again.
+            characterSprites = new AssetCollection<Characters, CharacterSpritesVO> ();
+            characterSprites.DefaultValue = CharacterSpritesVO.Empty;
         }
     }
 }
