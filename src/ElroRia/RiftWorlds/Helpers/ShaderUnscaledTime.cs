@@ -27,8 +27,10 @@ namespace ElroRia.RiftWorlds.Helpers
 
 		private void Update()
 		{
-			// At timeScale 0.5 a base speed of 2 becomes 4. At timeScale 0 the division gives
-			// infinity.
+			// At timeScale 0.5 a base speed of 2 becomes 4. At timeScale 0 the last speed is
+			// kept.
+			if (Time.timeScale == 0f)
+				return;
 			image.material.SetFloat("_Speed", originalSpeed * (1f / Time.timeScale));
 		}
 	}
