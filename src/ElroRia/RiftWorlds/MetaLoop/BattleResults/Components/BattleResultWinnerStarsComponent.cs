@@ -111,9 +111,9 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleResults.Components
         {
             fireworksVFX.SetActive(true);
 
-            // Every star in the hierarchy is revealed, spaced 0.3s apart. Only the star at index
+            // Only the earned stars are revealed, spaced 0.3s apart. Only the star at index
             // starCount-1 carries the completion callback.
-            for(int i = 0; i < resultStars.Length; i++)
+            for(int i = 0; i < resultStars.Length && i < starCount; i++)
             {
                 var star = resultStars[i];
                 var delay = i * 0.3f;
