@@ -49,15 +49,16 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleResults.Components
         public void Configure(ResultScreenContext context)
         {
             var chestEntityAvailable = context.Reward != null && context.Reward.Chests.Count > 0;
+            chestEntity = null;
             if(chestEntityAvailable)
             {
                 chestEntity = context.Reward.Chests[0];
             }
             chestImage.gameObject.SetActive(false);
             bigChestImage.gameObject.SetActive(false);
-            // "Slots full" appears only on a win that produced no chest. chestEntity is never
-            // reset here, so a chest from an earlier Configure on this instance would hide the
-            // notice and still be animated.
+            // "Slots full" appears only on a win that produced no chest. chestEntity is reset
+            // above, so a chest from an earlier Configure on this instance does not hide the
+            // notice or get animated.
             slotsFullContainer.SetActive(chestEntity == null && context.HasPlayerWon);
         }
 
