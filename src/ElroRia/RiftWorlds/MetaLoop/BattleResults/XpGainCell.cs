@@ -116,12 +116,14 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleResults
         /// </summary>
         private IEnumerator AnimateCell()
         {
+            float endPercentage = didLevelUp && targetPercentage < startPercentage ? targetPercentage + 1 : targetPercentage;
             while(true)
             {
-                // When the target equals the start, the loop stops at once. A target below the
-                // start also stops immediately, because the check uses >=.
-                if(currentPercentage >= targetPercentage)
+                // When the target equals the start, the loop stops at once. After a level up with a
+                // lower target, the bar fills to full and wraps around to the target.
+                if(currentPercentage >= endPercentage)
                 {
+                    UpdateXpBar(targetPercentage);
                     if(didLevelUp)
                     {
                         BounceLevelUp();
@@ -129,8 +131,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.BattleResults
                     BounceStatus();
                     break;
                 }
-                currentPercentage += (targetPercentage - startPercentage) / 25;
-                UpdateXpBar(currentPercentage);
+                currentPercentage += (endPercentage - startPercentage) / 25;
+                UpdateXpBar(currentPercentage > 1 ? currentPercentage - 1 : currentPercentage);
                 yield return new WaitForEndOfFrame();
             }
         }
