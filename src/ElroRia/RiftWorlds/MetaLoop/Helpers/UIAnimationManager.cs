@@ -25,7 +25,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Helpers
         /// </summary>
         private int iconsAmountToAnimate;
         private int arrivedObjectCount;
-        private Vector3 oldPosition;
+        private IDictionary<AnimationTargetType, Vector3> oldPositions = new Dictionary<AnimationTargetType, Vector3>();
 
         private IList<Tweener> activeTweens;
         private IList<GameObject> animatedGameObjects;
@@ -84,7 +84,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Helpers
             }
 
             this.iconsAmountToAnimate = amount;
-            this.oldPosition = this.targets[type].position;
+            this.oldPositions[type] = this.targets[type].position;
             this.arrivedObjectCount = 0;
 
             // onAnimationFinished fires once per icon, not once per burst. An amount of 0 or less
@@ -204,7 +204,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Helpers
                 if (this.arrivedObjectCount == this.iconsAmountToAnimate)
                 {
                     this.activeTweens.Remove(shakeTweener);
-                    this.targets[type].position = this.oldPosition;
+                    this.targets[type].position = this.oldPositions[type];
                 }
             });
         }
