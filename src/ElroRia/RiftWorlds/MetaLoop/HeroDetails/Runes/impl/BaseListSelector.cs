@@ -66,6 +66,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes.impl
         public virtual void SetData(IReadyOnlyList<TDataType> data)
         {
             this.data = data;
+            this.selectedIndex = -1;
             // An empty list still gets index 0, which reads as default.
             this.SelectedIndex = 0;
         }
