@@ -79,6 +79,11 @@ namespace ElroRia.RiftWorlds.MetaLoop.PointEvent
 
         private void OnEventsUpdated(GameEventTypes eventType)
         {
+            if (eventType != GameEventTypes.POINT_EVENT)
+            {
+                return;
+            }
+
             // Old tabs are cleared first so each update rebuilds the list instead of appending to
             // it.
             tabController.ClearTabs();
