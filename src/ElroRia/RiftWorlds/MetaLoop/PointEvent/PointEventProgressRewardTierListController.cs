@@ -95,6 +95,12 @@ namespace ElroRia.RiftWorlds.MetaLoop.PointEvent
                 }
             }
 
+            if (progressRewards.Count > 0 &&
+                playerScore >= progressRewards[progressRewards.Count - 1].RequiredProgress)
+            {
+                progress += cellSize;
+            }
+
             progressBar.Progress = progress;
         }
     }
