@@ -243,6 +243,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.Rewards
             cells.RemoveAt(index);
 
             RecycleCell(cellGameObject);
+
+            OnDataUpdated();
         }
 
         private void RecycleCell(GameObject cell)
