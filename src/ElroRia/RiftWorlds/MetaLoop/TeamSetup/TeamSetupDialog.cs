@@ -308,7 +308,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.TeamSetup
             // The leader panel is filled directly here because it only reacts to leader signals
             // for the currently selected tab.
             var leaderId = GetTeamOfTab(selectedTab).LeaderId;
-            OnTeamLeaderAssigned(selectedTab, leaderId);
+            OnTeamLeaderAssigned(teamResponders[selectedTab].TeamId, leaderId);
         }
 
         TeamVO GetTeamOfTab(int tab)
@@ -318,8 +318,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.TeamSetup
 
         /// <summary>
         /// The first argument is compared against the selected tab's team id, not a tab index.
-        /// SelectTabAndHero passes the tab index, which lines up only because battle team ids equal
-        /// their grid index; for tab 0 this holds only if the PvP team id is 0.
+        /// SelectTabAndHero passes the team id of the selected tab.
         /// </summary>
         void OnTeamLeaderAssigned(int teamId, long heroId)
         {
