@@ -30,6 +30,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial
 
         private bool canBeClosedByClick;
         private bool preserveVisiblility;
+        private int messageVersion;
 
         protected override void SetupDialog()
         {
@@ -54,6 +55,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial
         {
             base.Close();
             IsOpen = false;
+            messageVersion++;
         }
 
         protected override void RegisterView()
@@ -102,6 +104,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial
 
         public void SetMessage(TutorialMessage message)
         {
+            messageVersion++;
             preserveVisiblility = message.PreventHiding;
 
             if(message.Type == TutorialMessageTypes.Blocking)
@@ -143,9 +146,10 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial
                 catchAllBackground.gameObject.SetActive(false);
 
                 TimedActionService timedActionService = ServiceRegistry.Get<TimedActionService>();
-                // The callback reads canBeClosedByClick when the timer fires, so a message set
-                // during the delay decides whether the background comes back.
-                GameTimedAction delayTimer = new GameTimedAction(() => { ActivateBackground(panel); }, message.Delay, false);
+                // The callback does nothing if another message was set or the dialog was closed
+                // during the delay.
+                int version = messageVersion;
+                GameTimedAction delayTimer = new GameTimedAction(() => { if (version == messageVersion) ActivateBackground(panel); }, message.Delay, false);
                 timedActionService.Add(delayTimer);
             }
         }
