@@ -78,8 +78,9 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap.LevelList
         {
             // Stored before the list is rebuilt, since without a target level the rebuild reads
             // ActiveZone, which presumably follows the stored difficulty.
-            ServiceRegistry.Get<PvEProgressService>().SetCurrentDifficulty(pvEDifficulties);
-            InitializeLevelsList();
+            var pveProgressService = ServiceRegistry.Get<PvEProgressService>();
+            pveProgressService.SetCurrentDifficulty(pvEDifficulties);
+            InitializeWithZone(pveProgressService.GetCurrentPvEWorld().ActiveZone);
         }
     }
 }
