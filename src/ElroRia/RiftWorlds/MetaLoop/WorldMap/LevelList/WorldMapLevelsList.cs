@@ -115,7 +115,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap.LevelList
         protected virtual void InitializeWithZone(Z zone)
         {
             // Stays null when every battle is locked; SelectLevel then stores null and
-            // JumpToElement would dereference it.
+            // no jump is made.
             WorldmapLevel uiTargetLevel = null;
 
             List<WorldmapLevel> worldMapLevels = new List<WorldmapLevel>();
@@ -145,7 +145,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap.LevelList
 
             SelectLevel(uiTargetLevel);
 
-            JumpToElement(uiTargetLevel);
+            if (uiTargetLevel != null)
+                JumpToElement(uiTargetLevel);
         }
 
         public virtual void Initialize(T targetLevel)
