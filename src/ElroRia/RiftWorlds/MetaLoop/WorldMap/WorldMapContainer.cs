@@ -71,7 +71,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap
             var z = worldMapCamera.transform.position.z;
 			// Shrinks the bounds by a horizontal margin based on the field of view and the
 			// camera's z distance, so the view edge stays inside the Bounds collider.
-			var expandFactor = Mathf.Abs(Mathf.Tan(Mathf.Rad2Deg * worldMapCamera.fieldOfView) * z);
+			var expandFactor = Mathf.Abs(Mathf.Tan(Mathf.Deg2Rad * worldMapCamera.fieldOfView) * z);
 	        
 			// If the margin is more than half the bounds width, x becomes greater than y and
 			// clamping pins the camera to one edge.
