@@ -187,6 +187,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap
 
         private void OnZoomInCompleted()
         {
+            SetUserInteractionEnabled(true);
             OpenLevelsPopup(selectedGameMode);
         }
 
