@@ -100,6 +100,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.WorldMap
         /// </summary>
         public void Show(GameModeTypes gameMode, IBattleEntity level)
         {
+            // A slide-out still running would hide the panel when completed, so finish it first.
+            popupContainer.DOComplete();
             SetVisible(true);
 
             dungeonLevelList.SetVisible(gameMode == GameModeTypes.DUNGEON);
