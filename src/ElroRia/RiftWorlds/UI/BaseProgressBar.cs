@@ -38,7 +38,10 @@ namespace ElroRia.RiftWorlds.UI
 
 		public override void SetLabel(string text)
 		{
-			label.SetLabel(text);
+			if(label != null)
+			{
+				label.SetLabel(text);
+			}
 		}
 
         protected override void Awake()
@@ -66,6 +69,10 @@ namespace ElroRia.RiftWorlds.UI
                 backgroundTransform = GetUIComponent<RectTransform>();
             }
             label = GetUIComponent<BaseLabel>("BgBar/Label");
+            if(label == null)
+            {
+                label = GetUIComponent<BaseLabel>("Label");
+            }
         }
     }
 }
