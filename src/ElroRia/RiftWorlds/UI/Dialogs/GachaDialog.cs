@@ -520,8 +520,11 @@ namespace ElroRia.RiftWorlds.UI.Dialogs
             quickButton.SetVisible(false);
 
             ShowSummonedHeroInfo();
-            heroToGive.gameObject.SetActive(true);
-            heroToGive.AnimatorStateController.PlayState(HeroAnimationStates.Birth);
+            if (heroToGive != null)
+            {
+                heroToGive.gameObject.SetActive(true);
+                heroToGive.AnimatorStateController.PlayState(HeroAnimationStates.Birth);
+            }
 
             UIAudioManager.Instance.PlaySound(UISounds.GachaExplosion);
             StartEffect(explosionsContainer, GetEffectNameByHeroStarsNumber(summonedHero.StarValue));
