@@ -57,7 +57,7 @@ public class RubberBone : BoneBehaviour {
 		force.y -= gravity;
 		accel = force / mass;
 		
-		velocity += accel * (1f - damping);
+		velocity = (velocity + accel * Time.deltaTime) * (1f - damping);
 		
 		//Euler integration
 		simulatedPosition += (velocity + force) * Time.deltaTime;
