@@ -138,7 +138,7 @@ public class Target : ReactBehaviour
 
     public bool SetMainTargetAsTarget()
     {
-        if (HasTarget())
+        if (reactData.Hero.CurrentTarget != null)
         {
             this.CurrentTarget = reactData.Hero.CurrentTarget;
             return true;
