@@ -151,10 +151,10 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Triggers.Listeners
 				{
 					BattleAudioManager.Instance.FadeOutSound(sounds[index]);
 				}
+				sounds.Clear();
 			}
-			// Clearing drops each tag's list, so StopTrigger on these tags throws until they are
-			// registered again.
-			activeSounds.Clear();
+			// Only the lists are emptied; each registered tag keeps its entry for later StopTrigger
+			// or start lookups.
 		}
 	}
 }
