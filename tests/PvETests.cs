@@ -3,12 +3,16 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.CoreLoop.Battle.AI;
+using ElroRia.RiftWorlds.MetaLoop.BattleResults.Components;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
+using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Model;
@@ -222,6 +226,24 @@ public class PvETests
             Assert.Contains(Drop + "ManaPanel/ManaText \"12/12\"", screen);
             Assert.Equal(4, screen.Count(line => line.StartsWith(DropHero) && line.EndsWith(" [button] [drag]")));
             Assert.Equal(30, ServiceRegistry.Get<ResourceService>().GetResourceByType(ResourceTypes.PvE_ENERGY).Amount);
+        }
+    }
+
+    [Fact]
+    public void AWinShowsOnlyTheStarsItEarnedAndThenCompletes()
+    {
+        using (StartedGame game = new StartedGame(StartedGame.SeasonedPlayerDevice))
+        {
+            GameObject display = UnityEngine.Object.Instantiate(ResourceManager.Get<GameObject>("Prefabs/MetaLoop/BattleResult/StarsDisplay"));
+            WinnerStarsBattleResultComponent stars = display.GetComponent<WinnerStarsBattleResultComponent>();
+            int completed = 0;
+            stars.Configure(new ResultScreenContext(BattleNatures.PvE, true, 2, null, null));
+            stars.EnterState(() => completed++);
+            game.Run("wait 3");
+
+            Assert.True(display.transform.Find("Stars/Star2/Star").gameObject.activeSelf);
+            Assert.False(display.transform.Find("Stars/Star3/Star").gameObject.activeSelf);
+            Assert.Equal(1, completed);
         }
     }
 
