@@ -48,7 +48,7 @@ public class Target : ReactBehaviour
                 if (value == null)
                     hik.SetTarget(null);
                 else
-                    hik.SetTarget(HeroGameObjectManager.Instance.GetHeroGameObject(value.InGameId).transform);
+                    hik.SetTarget(HeroGameObjectManager.Instance.GetHeroGameObject(value.InGameId)?.transform);
             }
 
             base.CurrentTarget = value;
