@@ -1,6 +1,5 @@
 #region
 
-using System.Collections.Generic;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Hero;
 using ElroRia.RiftWorlds.GeneralUtilities.ModifiableValues;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
@@ -11,7 +10,6 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Components
 {
 	public class StunComponent : BaseBattleComponent
 	{
-		private static readonly Dictionary<ITarget, int> activeStuns = new Dictionary<ITarget, int>();
 		private bool stunApplied;
 
 		public override void Setup(IBattleComponentSpawner battleComponentSpawner, IAttacker owner, ITarget target)
@@ -22,14 +20,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Components
 			if (!(bool)target.IsStunned)
 				TriggerStart("stun", this);
 			target.IsStunned.SetModifier(BattleBoolModifiers.Effect, true);
-			// A refresh sets up the same component again, which counts once.
-			if (!stunApplied)
-			{
-				int count;
-				activeStuns.TryGetValue(target, out count);
-				activeStuns[target] = count + 1;
-				stunApplied = true;
-			}
+			stunApplied = true;
 		}
 
 		public override void Reset()
@@ -37,15 +28,13 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Components
 			if (Target != null && stunApplied)
 			{
 				stunApplied = false;
-				int count;
-				activeStuns.TryGetValue(Target, out count);
-				if (count > 1)
+				// Every stun on a target sits on its hero's game object, so one still applied there keeps
+				// the single Effect modifier; the last one clears it.
+				foreach (StunComponent other in GetComponents<StunComponent>())
 				{
-					activeStuns[Target] = count - 1;
-					return;
+					if (other.stunApplied)
+						return;
 				}
-				activeStuns.Remove(Target);
-				// Clears the single Effect modifier once no other stun component remains on the target.
 				Target.IsStunned.SetModifier(BattleBoolModifiers.Effect, false);
 				TriggerEnd("stun", this);
 			}
