@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 
+using UnityEngine;
+
 using ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.api;
 
 using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes.api;
@@ -39,7 +41,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
                 tabControl.AddTab(index, title, panel);
                 // The id is inserted at the same position as the tab, clamped like the tab index, so
                 // ids and tab positions stay aligned.
-                ids.Insert(index < ids.Count ? index : ids.Count, id);
+                ids.Insert(Mathf.Clamp(index, 0, ids.Count), id);
                 // After the first add SelectedIndex is 0. While no tab is selected it is -1, and
                 // indexing ids with it would throw.
                 SelectedId = ids[tabControl.SelectedIndex];
