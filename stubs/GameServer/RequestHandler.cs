@@ -302,9 +302,10 @@ namespace RiftWorldsServer
                 string quests = JsonSerializer.Serialize(QuestRequests.Quests(session.Player));
                 object answer = change(session.Player);
                 store.Save();
-                if (JsonSerializer.Serialize(QuestRequests.Quests(session.Player)) != quests)
+                List<QuestRecord> counted = QuestRequests.Quests(session.Player);
+                if (JsonSerializer.Serialize(counted) != quests)
                 {
-                    session.Push("quests", new Dictionary<string, object> { { "quests", QuestRequests.Quests(session.Player) } });
+                    session.Push("quests", new Dictionary<string, object> { { "quests", counted } });
                 }
                 return answer;
             }
