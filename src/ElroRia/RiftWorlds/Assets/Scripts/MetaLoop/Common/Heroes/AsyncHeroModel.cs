@@ -127,9 +127,6 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes
                 if (gameObject.activeInHierarchy)
                 {
                     currentCharacter = SpawnHeroModel(heroPrefab);
-                    // Scale is reset to one, so the size comes only from this object's transform,
-                    // which HeroModelUI.ResizeModel scales.
-                    currentCharacter.transform.localScale = Vector3.one;
 
                     // SpawnHeroModel starts Idle. Reapplying restores whatever was requested while
                     // loading.
@@ -152,7 +149,6 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes
             if (state == AsyncHeroModelState.Loaded && pendingPrefab != null)
             {
                 currentCharacter = SpawnHeroModel(pendingPrefab);
-                currentCharacter.transform.localScale = Vector3.one;
                 pendingPrefab = null;
             }
             ReapplySettings();
@@ -176,6 +172,9 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.Common.Heroes
             trigger.TriggerStart("CONST_AllPersistantEffects");
 
             character.AnimatorStateController.PlayState(HeroAnimationStates.Idle);
+            // Scale is reset to one, so the size comes only from this object's transform, which
+            // HeroModelUI.ResizeModel scales.
+            character.transform.localScale = Vector3.one;
 
             return character;
         }
