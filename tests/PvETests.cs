@@ -7,6 +7,8 @@ using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.CoreLoop.Battle.AI;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.MetaLoop.LevelUp;
 using ElroRia.RiftWorlds.MetaLoop.BattleResults.Components;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
@@ -19,8 +21,12 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using RiftWorldsServer;
 using UnityEngine;
 using Xunit;
@@ -325,6 +331,12 @@ public class PvETests
 
             game.Run("click PlayerLevelUpDialog(Clone)/UICanvas/OkButton");
             WaitFor(game, Result + "PvERewards(Clone)/Background/RewardAnimationPanel/RewardCellWithoutButton(Clone)/Label \"25\"", 5);
+
+            // The next level up shows the popup again, with that level's reward.
+            RewardVO nextReward = new RewardVO(ServiceRegistry.Get<RewardConfigurationService>().GetRewardById(3));
+            SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().Dispatch(PopupNames.UNIT_UNLOCKED, new PlayerLevelUpContext(14, nextReward));
+            screen = WaitFor(game, "PlayerLevelUpDialog(Clone)/UICanvas/LevelUpAnimationContainer/LevelupLabel \"Level 14\"", 5);
+            Assert.Contains("PlayerLevelUpDialog(Clone)/UICanvas/Background/RewardsList/ScrollRect/Content/RewardCell(Clone)/Label \"25\"", screen);
         }
     }
 

@@ -34,6 +34,7 @@ public class QuestTests
             Assert.True(GameObject.Find("QuestLogDialog(Clone)/UICanvas/GuideQuests").GetComponent<GuideQuestListController>().isActiveAndEnabled);
             Assert.DoesNotContain(screen, line => line.StartsWith(Log + "GuideQuests/NoDataAvailableLabel"));
             Assert.Contains(Log + "TabControl/Tabs/MonthlyTab/NotificationTag/Text \"1\"", screen);
+            Assert.Contains(Daily + "/NameLabel \"Victorious\"", screen);
             Assert.Contains(Daily + "/DescriptionLabel \"Win 3 battles\"", screen);
             Assert.Contains(Daily + "#2/StatusView/Label \"0/1\"", screen);
             Assert.Contains(Log + "TabControl/TabPanel1/Quests/CompletedInfoBar/CompletedLabel \"1/2\"", screen);

@@ -262,10 +262,10 @@ namespace React
 
                 LocalRoot.Execute();
 
-                DeltaTime = Time.time - startTick;
                 // Set after every executed tick and never cleared in this class.
                 RefreshView = true;
                 yield return null;
+                DeltaTime = Time.time - startTick;
 
             }
         }

@@ -157,8 +157,8 @@ namespace ElroRia.RiftWorlds.Audio.Managers
                 {
                     activeMusicSlot.FadeIn(config.CrossFadeTime, 1f);
                 }
-                playingTrack = music;
             }
+            playingTrack = music;
         }
     }
 }

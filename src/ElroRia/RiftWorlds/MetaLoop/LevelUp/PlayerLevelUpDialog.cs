@@ -80,12 +80,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.LevelUp
         {
             PlayerLevelUpContext context = this.GetContext<PlayerLevelUpContext>();
 
-            // The reward list is built only once per dialog instance, so re-initialising shows the
-            // first context's rewards even if the context later changes.
-            if (this.rewards == null)
-            {
-                this.rewards = RewardHelper.CreateFrom(context.Reward, true);
-            }
+            this.rewards = RewardHelper.CreateFrom(context.Reward, true);
 
             this.rewardListController.UpdateData(this.rewards);
             // The argument 4 is passed straight to CenterElements, whose meaning is defined

@@ -76,7 +76,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
             // Subclasses may lack some children, so each optional element is null-checked.
             if (this.nameLabel != null)
             {
-                this.nameLabel.SetLabel(questTextIdService.LocalizeDescription(quest.Value.Id));
+                this.nameLabel.SetLabel(questTextIdService.LocalizeName(quest.Value.Id));
             }
             if (this.descriptionLabel != null)
             {

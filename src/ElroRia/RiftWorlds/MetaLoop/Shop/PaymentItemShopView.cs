@@ -93,11 +93,9 @@ namespace ElroRia.RiftWorlds.MetaLoop.Shop
             Sprite iconSprite =
                 AssetsDatabase.PaymentsIconProvider.GetAsset(paymentConfigurationVO.IconId);
 
-            // The size is set from the previous sprite before the new sprite is assigned, so the
-            // size shown can belong to the old icon.
             image.preserveAspect = true;
-            image.SetNativeSize();
             image.sprite = iconSprite;
+            image.SetNativeSize();
 
             var originalQuantityString = package.HardCurrencyOriginal.ToString();
             

@@ -88,11 +88,9 @@ namespace ElroRia.RiftWorlds.MetaLoop.Shop
             var spriteProvider = AssetsDatabase.ShopPackagesIconProvider;
             var sprite = spriteProvider.GetAsset(package.Id);
 
-            // SetNativeSize runs before the new sprite is assigned, so the size comes from the
-            // sprite that was shown earlier.
             Image.preserveAspect = true;
-            Image.SetNativeSize();
             Image.sprite = sprite;
+            Image.SetNativeSize();
 
             DescriptionLabel.SetLabel(package.Name);
 

@@ -7,7 +7,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.api
     /// </summary>
     public interface ITabPanelContainer
     {
-        void AddPanel(IView panel);
+        void AddPanel(int index, IView panel);
 
         void RemovePanel(int index);
 

@@ -38,11 +38,11 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
         }
 
         /// <summary>
-        /// Panels are always appended, so the tab order holds only when tabs are added at the end.
+        /// The panel takes the index of its tab, so the panels keep the tab order.
         /// </summary>
-        public void AddPanel(IView panel)
+        public void AddPanel(int index, IView panel)
         {
-            this.panelList.Add(panel);
+            this.panelList.Insert(index, panel);
             panel.transform.SetParent(transform, false);
             panel.OnAddedToViewport();
             // A new panel starts hidden; only ShowPanel makes it visible.

@@ -61,7 +61,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.UI.TabControl.impl
             }
 
             this.buttonBar.AddButton(index, title, tabContext);
-            this.panelContainer.AddPanel(panel);
+            this.panelContainer.AddPanel(index, panel);
 
             // Only the first enabled tab is selected automatically; later adds leave the selection
             // alone.
